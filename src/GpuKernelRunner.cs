@@ -1,0 +1,125 @@
+using SwShRNGLibrary;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Cloo;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace SeedSearch
+{
+    public class GpuKernelRunner
+    {
+        private static ulong RotateLeft(ulong value, int shift)
+        {
+            return value << shift | value >> 64 - shift;
+        }
+
+        private static string alternateKernelSource = StringDecoder.Decode("");
+        private static string kernelSource = StringDecoder.Decode("");
+
+        public static unsafe List<ulong> RunChunkedKernel(ulong[] data1, ulong[] data2, ulong[] data3, ulong[] data4, ulong[] data5, ulong[] data6, ulong[] data7, ulong[] data8, ulong[] data9, ulong[] data10, ulong[] data11, ulong[] data12, uint[] uintData, int[] skyMin, int[] skyMax, int[] jumpMin, int[] jumpMax, int[] weatherMin, int[] weatherMax, int[] hyperMin, int[] hyperMax, int[] lightIdMin, int[] lightIdMax, int[] specialLightIdMin, int[] specialLightIdMax, int[] sevenStarMin, ulong[] sevenStarMax, IntPtr stopFlag, int[] maxDeltaAllowed, ulong totalWork)
+        {
+            ulong[] results = RaidDenHelper.ReadStructs<ulong>(stopFlag, new ulong[20]);
+            ulong[] initialState = RaidDenHelper.ReadStructs<ulong>(stopFlag, new ulong[20]);
+            for (ulong i = 0; i < totalWork; i += 2147483648)
+            {
+                ulong work_items;
+                if (i + 2147483648 <= totalWork)
+                {
+                    work_items = 2147483648;
+                }
+                else
+                {
+                    work_items = totalWork % 2147483648;
+                }
+                results = initialState.ToArray();
+                List<ulong> list = new List<ulong>();
+                ComputeContextPropertyList computeContextPropertyList = new ComputeContextPropertyList(ComputePlatform.Platforms[0]);
+                ComputeContext computeContext = new ComputeContext(ComputeDeviceTypes.Gpu, computeContextPropertyList, null, IntPtr.Zero);
+                ComputeBuffer<ulong> cb1 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data1);
+                ComputeBuffer<ulong> cb2 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data2);
+                ComputeBuffer<ulong> cb3 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data3);
+                ComputeBuffer<ulong> cb4 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data4);
+                ComputeBuffer<ulong> cb5 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data5);
+                ComputeBuffer<ulong> cb6 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data6);
+                ComputeBuffer<ulong> cb7 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data7);
+                ComputeBuffer<ulong> cb8 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data8);
+                ComputeBuffer<ulong> cb9 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data9);
+                ComputeBuffer<ulong> b1 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data10);
+                ComputeBuffer<ulong> b2 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data11);
+                ComputeBuffer<ulong> b3 = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, data12);
+                ComputeBuffer<uint> b4 = new ComputeBuffer<uint>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, uintData);
+                ComputeBuffer<int> skyMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, skyMin);
+                ComputeBuffer<int> skyMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, skyMax);
+                ComputeBuffer<int> jumpMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, jumpMin);
+                ComputeBuffer<int> jumpMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, jumpMax);
+                ComputeBuffer<int> weatherMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, weatherMin);
+                ComputeBuffer<int> weatherMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, weatherMax);
+                ComputeBuffer<int> hyperMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, hyperMin);
+                ComputeBuffer<int> hyperMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, hyperMax);
+                ComputeBuffer<int> lightIdMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, lightIdMin);
+                ComputeBuffer<int> lightIdMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, lightIdMax);
+                ComputeBuffer<int> specialLightIdMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, specialLightIdMin);
+                ComputeBuffer<int> specialLightIdMaxBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, specialLightIdMax);
+                ComputeBuffer<int> sevenStarMinBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, sevenStarMin);
+                ComputeBuffer<ulong> sevenStarMaxBuffer = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, sevenStarMax);
+                ComputeBuffer<ulong> state = new ComputeBuffer<ulong>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadWrite, results);
+                ComputeBuffer<int> maxDeltaAllowedBuffer = new ComputeBuffer<int>(computeContext, ComputeMemoryFlags.CopyHostPointer | ComputeMemoryFlags.ReadOnly, maxDeltaAllowed);
+                ComputeProgram computeProgram = new ComputeProgram(computeContext, kernelSource);
+                computeProgram.Build(null, null, null, IntPtr.Zero);
+                ComputeKernel kernel = computeProgram.CreateKernel(StringDecoder.Decode(""));
+                kernel.SetMemoryArgument(0, cb1);
+                kernel.SetMemoryArgument(1, cb2);
+                kernel.SetMemoryArgument(2, cb3);
+                kernel.SetMemoryArgument(3, cb4);
+                kernel.SetMemoryArgument(4, cb5);
+                kernel.SetMemoryArgument(5, cb6);
+                kernel.SetMemoryArgument(6, cb7);
+                kernel.SetMemoryArgument(7, cb8);
+                kernel.SetMemoryArgument(8, cb9);
+                kernel.SetMemoryArgument(9, b1);
+                kernel.SetMemoryArgument(10, b2);
+                kernel.SetMemoryArgument(11, b3);
+                kernel.SetMemoryArgument(12, b4);
+                kernel.SetMemoryArgument(13, skyMinBuffer);
+                kernel.SetMemoryArgument(14, skyMaxBuffer);
+                kernel.SetMemoryArgument(15, jumpMinBuffer);
+                kernel.SetMemoryArgument(16, jumpMaxBuffer);
+                kernel.SetMemoryArgument(17, weatherMinBuffer);
+                kernel.SetMemoryArgument(18, weatherMaxBuffer);
+                kernel.SetMemoryArgument(19, hyperMinBuffer);
+                kernel.SetMemoryArgument(20, hyperMaxBuffer);
+                kernel.SetMemoryArgument(21, lightIdMinBuffer);
+                kernel.SetMemoryArgument(22, lightIdMaxBuffer);
+                kernel.SetMemoryArgument(23, specialLightIdMinBuffer);
+                kernel.SetMemoryArgument(24, specialLightIdMaxBuffer);
+                kernel.SetMemoryArgument(25, sevenStarMinBuffer);
+                kernel.SetMemoryArgument(26, sevenStarMaxBuffer);
+                kernel.SetMemoryArgument(27, state);
+                kernel.SetMemoryArgument(28, maxDeltaAllowedBuffer);
+                kernel.SetValueArgument(29, i);
+                ComputeCommandQueue commandQueue = new ComputeCommandQueue(computeContext, computeContext.Devices[0], ComputeCommandQueueFlags.None);
+                ComputeEventList events = new ComputeEventList();
+                Console.WriteLine(totalWork);
+                Console.WriteLine(work_items);
+                Console.WriteLine(i);
+                commandQueue.Execute(kernel, null, new long[] { (long)work_items / 65536, 1024, 64 }, null, events);
+                GCHandle h1 = GCHandle.Alloc(results, GCHandleType.Pinned);
+                commandQueue.Read(state, false, 0, 20, h1.AddrOfPinnedObject(), events);
+                commandQueue.Finish();
+                h1.Free();
+                if (results[0] == 1)
+                {
+                    *(long*)stopFlag.ToPointer() = 1;
+                }
+
+                if (*(long*)stopFlag.ToPointer() == 1)
+                {
+                    return results.ToList();
+                }
+            }
+            return results.ToList();
+        }
+    }
+}

@@ -1,0 +1,333 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace SeedSearch
+{
+    public partial class MainForm2 : Form
+    {
+        /// <summary>
+        /// The mode values are public const uint, so the compiler copies them into every caller;
+        /// changing one means rebuilding the code that reads it. ModeIdle is 0, which is also the
+        /// default of a uint field, so a mode field that has never been assigned reads as idle.
+        /// </summary>
+        public const uint ModeIdle = 0;
+
+        public const uint ModeSearching = 1;
+
+        public const uint ModeCapturing = 2;
+
+        public const uint ModeWaiting = 3;
+
+        public const uint ModeFinished = 4;
+
+        public const uint ModeLimit = 12;
+
+        /// <summary>
+        /// This field is public and static, so there is one value for the whole process and any
+        /// code that can see MainForm2 may change it. Like any bool field, it starts false.
+        /// </summary>
+        public static bool IsReady;
+
+        /// <summary>
+        /// These statics are shared by every MainForm2 instance rather than held per window. A
+        /// second form would read and overwrite the same values. They start at 0 and false.
+        /// </summary>
+        private static int RaidDifficulty;
+
+        private static bool canFillAll;
+
+        private static bool IsHolding;
+
+        private static int HoldFrames;
+
+        /// <summary>
+        /// Because it is readonly, this can be set only in its initializer or a constructor, so the
+        /// folder stays fixed for the form's lifetime.
+        /// </summary>
+        private readonly string dataFolder;
+
+        /// <summary>
+        /// These name arrays are null until assigned. Indexing or enumerating them earlier throws
+        /// NullReferenceException.
+        /// </summary>
+        private string[] formNames;
+
+        private string[] slotOneNames;
+
+        private string[] optionNames;
+
+        private string[] hintNames;
+
+        private ComboBox PrimaryCombo;
+
+        private ComboBox SecondaryCombo;
+
+        private ComboBox TertiaryCombo;
+
+        private ComboBox fourthCombo;
+
+        private PictureBox firstImage;
+
+        private PictureBox secondImage;
+
+        private PictureBox thirdImage;
+
+        private PictureBox fourthImage;
+
+        private AppSettings SearchConfig;
+
+        /// <summary>
+        /// This array stays null until assigned, so reading its Length or indexing it first throws.
+        /// </summary>
+        private TrainerProfile[] searchTargets;
+
+        private int DenCount;
+
+        private int areaCount;
+
+        private int columnIndex;
+
+        private int denIndexOffset;
+
+        private SwShRNGLibrary.Region SelectedRegion;
+
+        private bool isSearchEnabled;
+
+        private bool IsSecondaryEnabled;
+
+        /// <summary>
+        /// Tuple is a reference type with read-only Item1 and Item2. To change a pair, replace the
+        /// whole element; it cannot be edited in place.
+        /// </summary>
+        private Tuple<int, string>[] NameIndexPairs;
+
+        /// <summary>
+        /// This int field starts at 0, so until it is written it cannot be told apart from a real
+        /// count of 0.
+        /// </summary>
+        private int lastFlawlessCount;
+
+        /// <summary>
+        /// This array is null until assigned, not empty, so code reading it before then must handle
+        /// null.
+        /// </summary>
+        private int[] filterIndices;
+
+        private bool isLoaded;
+
+        private bool isDirty;
+
+        private System.ComponentModel.IContainer components;
+
+        private NumericTextBox leftStat;
+        private NumericTextBox centerStat;
+        private NumericTextBox rightStat;
+        private NumericTextBox topStat;
+        private NumericTextBox bottomStat;
+        private NumericTextBox extraStat;
+        private GroupBox seedGroup;
+        private Label messageLabel;
+        private ComboBox Slot1NameBox;
+        private Label seedHintLabel;
+        private Label seedValueLabel;
+        private ComboBox Slot1IdBox;
+        private GroupBox targetGroup;
+        private ComboBox Slot2NameBox;
+        private Label targetLabel;
+        private NumericUpDown Stars2Count;
+        private Label targetCountLabel;
+        private Label targetNoteLabel;
+        private ComboBox Slot2IdBox;
+        private Label hintLabel;
+        private Label firstLineLabel;
+        private Label targetRangeLabel;
+        private NumericTextBox targetMinStat;
+        private NumericTextBox targetMaxStat;
+        private NumericTextBox targetStatTotal;
+        private NumericTextBox targetStatSpeed;
+        private NumericTextBox targetStatBonus;
+        private NumericTextBox targetStatLimit;
+        private GroupBox ivGroup;
+        private ComboBox Slot3NameBox;
+        private Label ivLabel;
+        private NumericUpDown Stars3Count;
+        private Label ivCountLabel;
+        private Label ivNoteLabel;
+        private ComboBox Slot3IdBox;
+        private Label ivFilterLabel;
+        private NumericTextBox ivMinStat;
+        private NumericTextBox ivMaxStat;
+        private NumericTextBox ivStatTotal;
+        private NumericTextBox ivStatSpeed;
+        private NumericTextBox ivStatBonus;
+        private NumericTextBox ivStatLimit;
+        private GroupBox natureGroup;
+        private Button SearchButton;
+        private NumericTextBox natureFirst;
+        private NumericTextBox natureSecond;
+        private NumericTextBox natureThird;
+        private NumericTextBox natureFourth;
+        private NumericTextBox natureFifth;
+        private ComboBox OffsetCombo;
+        private Label natureLabel;
+        private ComboBox firstFilterBox;
+        private Label natureFilterLabel;
+        private ComboBox formBox1;
+        private Label natureSortLabel;
+        private ComboBox formBox2;
+        private Label natureOrderLabel;
+        private Label natureNoteLabel;
+        private Label natureStatusLabel;
+        private Label natureRangeLabel;
+        private GroupBox optionsGroup;
+        private CheckBox showHiddenCheck;
+        private Label optionsLabel;
+        private NumericTextBox optionsStat;
+        private Label optionsNoteLabel;
+        private NumericUpDown Stars1Count;
+        private Label optionsCountLabel;
+        private Label optionsStatusLabel;
+        private Label optionsRangeLabel;
+        private Button exportButton;
+        private NumericTextBox hiddenPowerBox;
+        private CheckBox autoRefreshCheck;
+        private ComboBox Species1Box;
+        private Label optionsComboLabel;
+        private ComboBox Species2Box;
+        private Label optionsSortLabel;
+        private Label optionsFilterLabel;
+        private ComboBox Species3Box;
+        private Label optionsOrderLabel;
+        private Label optionsHintLabel;
+        private Button ResultsButton;
+        private Button resetButton;
+        private Button saveButton;
+        private Button loadButton;
+        private GroupBox outputGroup;
+        private Button outputButton;
+        private ComboBox Species4Box;
+        private Label outputLabel;
+        private Label outputNoteLabel;
+        private Label outputStatusLabel;
+        private Label outputRangeLabel;
+        private ComboBox formBox3;
+        private Label outputFilterLabel;
+        private ComboBox Slot4NameBox;
+        private Label outputSortLabel;
+        private Label outputOrderLabel;
+        private Label outputHintLabel;
+        private ComboBox Slot4IdBox;
+        private Label outputCountLabel;
+        private NumericTextBox outputMinStat;
+        private NumericTextBox outputMaxStat;
+        private NumericTextBox outputStatTotal;
+        private NumericTextBox hiddenPowerBox2;
+        private NumericTextBox outputStatBonus;
+        private NumericTextBox outputStatLimit;
+        private Button startButton;
+        private Button revealButton;
+        private Label progressLabel;
+        private ComboBox LocationCombo;
+        /// <summary>
+        /// A Windows Forms timer raises Tick on the UI thread through the message loop. Handlers
+        /// may touch controls directly, and ticks never overlap. A slow handler freezes the window
+        /// and delays the next tick.
+        /// </summary>
+        private System.Windows.Forms.Timer HoldTimer;
+        private ComboBox Slot1IndexBox;
+        private ComboBox Slot2IndexBox;
+        private ComboBox Slot3IndexBox;
+        private ComboBox Slot4IndexBox;
+        private NumberedGridView resultGrid;
+        private ContextMenuStrip trayMenu;
+        private ToolStripMenuItem trayShowItem;
+        private Button browseButton;
+        private Button openButton;
+        private Button copyButton;
+        private Button pasteButton;
+        private Button clearButton;
+        private Button exportButton2;
+        /// <summary>
+        /// This is also a Windows Forms timer, so its Tick runs on the UI thread and is serialized
+        /// with HoldTimer and the control events.
+        /// </summary>
+        private System.Windows.Forms.Timer pollTimer;
+        private Button importButton;
+        private NumericTextBox importStat;
+        private Label importLabel;
+        private ComboBox ModeCombo;
+        private ComboBox importSortCombo;
+        private ComboBox importFilterCombo;
+        private ComboBox importOrderCombo;
+        private ComboBox importModeCombo;
+        private NumericUpDown Stars4Count;
+        private GroupBox importGroup;
+        private Label importNoteLabel;
+        private GroupBox historyGroup;
+        private ComboBox historyCombo;
+        private Label historyLabel;
+        private Label historyNoteLabel;
+        private ToolStripMenuItem fileMenuItem;
+        private ToolStripMenuItem AutoModeItem;
+        private ToolStripMenuItem FixedGenderItem;
+        private ToolStripMenuItem helpMenuItem;
+        private MenuStrip mainMenu;
+        private ToolStripMenuItem toolsMenuItem;
+        private GroupBox denGroupBox;
+        private RadioButton displayFirstRadio;
+        private RadioButton displaySecondRadio;
+        /// <summary>
+        /// Unlike the other controls, this menu item is public, so code outside the form can reach
+        /// and change it.
+        /// </summary>
+        public ToolStripMenuItem aboutMenuItem;
+        private GroupBox logGroup;
+        private Button logButton;
+        private NumericTextBox firstResultTextBox;
+        private Label logLabel;
+        private Button logClearButton;
+        private AppSettings2 settings;
+        private CheckBox Slot1Check;
+        private CheckBox Slot2Check;
+        private CheckBox Slot3Check;
+        private CheckBox Slot4Check;
+        private ToolStripMenuItem exitMenuItem;
+        private ToolStripMenuItem openMenuItem;
+        private ToolStripMenuItem saveMenuItem;
+        private ComboBox localeCombo;
+        private ComboBox AreaCombo;
+        private ToolStripMenuItem updateMenuItem;
+        private ToolStripMenuItem checkMenuItem;
+        private Button closeButton;
+        private ToolTip hintTip;
+        private LinkLabel linkLabel;
+        private ToolStripMenuItem donateMenuItem;
+        private ToolStripMenuItem websiteMenuItem;
+        private GroupBox advancedGroup;
+        private RadioButton columnFirstRadio;
+        private RadioButton columnSecondRadio;
+        private RadioButton columnThirdRadio;
+        private ToolStripMenuItem resetMenuItem;
+        private Label StatusLabel;
+        private Label columnNoteLabel;
+        private Label columnStatusLabel;
+        private NumericTextBox columnMinStat;
+        private NumericTextBox BaseTextBox;
+        private Label columnCountLabel;
+        private Label columnRangeLabel;
+        private Label columnOrderLabel;
+        private NumericTextBox Value1TextBox;
+        private NumericTextBox Value2TextBox;
+        private DataGridViewTextBoxColumn valueColumn;
+        private ToolStripMenuItem debugMenuItem;
+        private GroupBox summaryGroup;
+        private GroupBox detailGroup;
+        private Label summaryLabel;
+        private Label detailLabel;
+        private Label footerLabel;
+        private Label headerLabel;
+        private Label statusLabel;
+        private Label versionLabel;
+    }
+}
