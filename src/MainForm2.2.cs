@@ -1,5 +1,5 @@
 using SwShRNGLibrary;
-using SwShRNGLibrary.Pokemon;
+using static SwShRNGLibrary.Pokemon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,25 +38,25 @@ namespace SeedSearch
             }
             Instance = this;
 
-            Directory.CreateDirectory(StringDecoder.avm(""));
-            Directory.CreateDirectory(StringDecoder.avm(""));
+            Directory.CreateDirectory("data/");
+            Directory.CreateDirectory("event/");
 
             try
             {
-                var FileText = File.ReadAllText(StringDecoder.avm(""));
+                var FileText = File.ReadAllText(StringDecoder.Decode("CBwIFxMMDFQSGwdWFw8XDFcSG0NPX2JLS0BGVUcbQ0Y="));
                 SearchConfig = JsonSerializer.Deserialize<AppSettings>(FileText);
                 if (string.IsNullOrEmpty(SearchConfig.gameDataPath))
                 {
-                    SearchConfig.gameDataPath = StringDecoder.avm("");
+                    SearchConfig.gameDataPath = "data/";
                 }
             }
             catch (Exception)
             {
                 try
                 {
-                    SearchConfig = new AppSettings { gameDataPath = StringDecoder.avm(""), autotab = true, autoiv = true, use6f = true, usedenlist = true, outputsearchtime = false, use3cons = false };
+                    SearchConfig = new AppSettings { gameDataPath = "data/", autotab = true, autoiv = true, use6f = true, usedenlist = true, outputsearchtime = false, use3cons = false };
                     var InitText = JsonSerializer.Serialize(SearchConfig);
-                    File.WriteAllText(StringDecoder.avm(""), InitText);
+                    File.WriteAllText(StringDecoder.Decode("CBwIFxMMDFQSGwdWFw8XDFcSG0NPX2JLS0BGVUcbQ0Y="), InitText);
                 }
                 catch (Exception)
                 {

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using SwShRNGLibrary;
 
-using SwShRNGLibrary.Pokemon;
+using static SwShRNGLibrary.Pokemon;
 using static SwShRNGLibrary.LangExtension;
 
 namespace SeedSearch

@@ -92,7 +92,7 @@ namespace SeedSearch
 
         private SwShRNGLibrary.Region SelectedRegion;
 
-        private bool isSearchEnabled;
+        private bool IsSearching;
 
         private bool IsSecondaryEnabled;
 
@@ -287,7 +287,7 @@ namespace SeedSearch
         private NumericTextBox firstResultTextBox;
         private Label logLabel;
         private Button logClearButton;
-        private AppSettings2 settings;
+        private IntegerUpDown settings;
         private CheckBox Slot1Check;
         private CheckBox Slot2Check;
         private CheckBox Slot3Check;

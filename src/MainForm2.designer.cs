@@ -175,7 +175,7 @@ namespace SeedSearch
             columnMinStat = new NumericTextBox();
             BaseTextBox = new NumericTextBox();
             firstResultTextBox = new NumericTextBox();
-            settings = new AppSettings2();
+            settings = new IntegerUpDown();
             outputMinStat = new NumericTextBox();
             outputMaxStat = new NumericTextBox();
             outputStatTotal = new NumericTextBox();

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.IO.Compression;
 using System.Text.Json;
 using SwShRNGLibrary;
-using SwShRNGLibrary.Pokemon;
+using static SwShRNGLibrary.Pokemon;
 
 namespace SeedSearch
 {

@@ -23,7 +23,7 @@ namespace SeedSearch {
 
 		static RaidData() {
 			EventRaid raid = new();
-			string[] files = Directory.GetFiles(StringDecoder.avm(""));
+			string[] files = Directory.GetFiles("event/");
 			foreach (var file_name in files) {
 				string json = File.ReadAllText(file_name);
 				raid.Import(json);
@@ -32,7 +32,7 @@ namespace SeedSearch {
 		}
 		public static void Reload() {
 			EventRaid raid = new();
-			string[] files = Directory.GetFiles(StringDecoder.avm(""));
+			string[] files = Directory.GetFiles("event/");
 			foreach (var file_name in files) {
 				string json = File.ReadAllText(file_name);
 				raid.Import(json);

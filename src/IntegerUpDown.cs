@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace SeedSearch
+{
+    // A NumericUpDown read and written as a whole number.
+    public class IntegerUpDown : NumericUpDown
+    {
+        public int ScrollIncrement
+        {
+            get => (int)Increment;
+            set => Increment = value;
+        }
+
+        public int ValueAsInt
+        {
+            get => (int)Value;
+            set => Value = Math.Max(Minimum, Math.Min(Maximum, value));
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SeedSearch
+{
+    // Members of MainForm2 that the other parts use and that were not in them.
+    public partial class MainForm2 : Form
+    {
+        public static MainForm2 Instance;
+
+        // [0] stop or found, [1] stop on the first match, [2..19] result pairs (a pair of equal values is a match).
+        readonly IntPtr NativeFlagBuffer = Marshal.AllocCoTaskMem(sizeof(long) * 20);
+
+        private static string Translate(string text, SwShRNGLibrary.Language language) => SwShRNGLibrary.LangExtension.Translate(text, language);
+
+        private bool MatchesFirstComboText(Tuple<int, string> pair) => pair.Item2 == firstFilterBox.Text;
+
+        private bool MatchesSecondComboText(Tuple<int, string> pair) => pair.Item2 == formBox1.Text;
+
+        private bool MatchesThirdComboText(Tuple<int, string> pair) => pair.Item2 == formBox2.Text;
+
+        private bool MatchesFourthComboText(Tuple<int, string> pair) => pair.Item2 == formBox3.Text;
+
+        private sealed class DelegateCache
+        {
+            public static readonly DelegateCache Instance = new DelegateCache();
+
+            public static Func<int, string> IntToTextFunc;
+            public static Func<int[], int, int> FirstIfSecondAtLeastSixFunc, FirstIfSecondIsFiveFunc, FirstIfSecondIsFourFunc, FirstIfSecondIsThreeFunc;
+            public static Func<int, bool> IsFoundAtSixFunc, IsFoundAtFiveFunc, IsFoundAtFourFunc, IsFoundAtThreeFunc;
+            public static Func<int, string> FormatWithSuffixW1Func, FormatWithSuffixW2Func, FormatWithSuffixW3Func, FormatWithSuffixW4Func;
+            public static Func<int, string> FormatWithSuffixK1Func, FormatWithSuffixK2Func, FormatWithSuffixK3Func, FormatWithSuffixK4Func;
+            public static Func<NumericTextBox, bool> IsEditableFunc;
+
+            public string IntToText(int value) => value.ToString();
+
+            public int FirstIfSecondAtLeastSix(int[] candidate, int index) => candidate[1] >= 6 ? candidate[0] : 0;
+            public int FirstIfSecondIsFive(int[] candidate, int index) => candidate[1] == 5 ? candidate[0] : 0;
+            public int FirstIfSecondIsFour(int[] candidate, int index) => candidate[1] == 4 ? candidate[0] : 0;
+            public int FirstIfSecondIsThree(int[] candidate, int index) => candidate[1] == 3 ? candidate[0] : 0;
+
+            public bool IsFoundAtSix(int target) => target != 0;
+            public bool IsFoundAtFive(int target) => target != 0;
+            public bool IsFoundAtFour(int target) => target != 0;
+            public bool IsFoundAtThree(int target) => target != 0;
+
+            public bool IsThirtyOne(int iv) => iv == 31;
+
+            public int ParseFirstValue(NumericTextBox box) => int.Parse(box.Text);
+            public int ParseSecondValue(NumericTextBox box) => int.Parse(box.Text);
+            public int ParseThirdValue(NumericTextBox box) => int.Parse(box.Text);
+            public int ParseFourthValue(NumericTextBox box) => int.Parse(box.Text);
+
+            public bool IsEditable(NumericTextBox box) => !box.ReadOnly;
+
+            public string FormatWithSuffixW1(int count) => count.ToString();
+            public string FormatWithSuffixW2(int count) => count.ToString();
+            public string FormatWithSuffixW3(int count) => count.ToString();
+            public string FormatWithSuffixW4(int count) => count.ToString();
+            public string FormatWithSuffixK1(int count) => count.ToString();
+            public string FormatWithSuffixK2(int count) => count.ToString();
+            public string FormatWithSuffixK3(int count) => count.ToString();
+            public string FormatWithSuffixK4(int count) => count.ToString();
+        }
+
+        private sealed class FlawlessCounter
+        {
+            public MainForm2 OwnerForm;
+            public int ExpectedFirst;
+
+            public bool MatchesFirstValue(int[] candidate) => candidate[0] == ExpectedFirst;
+
+            public bool HasFlawlessMatch(int target) => target == ExpectedFirst;
+        }
+
+        private sealed class LoadContext
+        {
+            public NumericTextBox[][] TextGrid;
+            public int[] ColumnMap;
+            public int RowIndex;
+
+            // A characteristic fits when the stat that it names has the highest IV of the slot.
+            public bool MatchesTupleCell(Tuple<int, string> pair)
+            {
+                NumericTextBox[] row = TextGrid[RowIndex];
+                int best = row.Max(box => int.Parse(box.Text));
+                return int.Parse(row[ColumnMap[pair.Item1]].Text) == best;
+            }
+        }
+    }
+}

@@ -1,0 +1,151 @@
+using System;
+
+namespace SeedSearch
+{
+    // One entered creature of a den, as the search checks it.
+    //   ga..gf: the six IVs in box order; gg: flawless IV count
+    //   gi: ability draw (0 = one of two, 1 = one of three, 2 = fixed, no draw); gj: ability index or < 0
+    //   gk: gender is drawn; gh: nature or < 0; gl: characteristic or < 0; fz: form (natures drawn from a list)
+    //   fy: frame offset from the first creature (used by the native search)
+    public class SeedChecker
+    {
+        public int fy;
+        public int fz;
+        public int ga;
+        public int gb;
+        public int gc;
+        public int gd;
+        public int ge;
+        public int gf;
+        public int gg;
+        public int gh;
+        public int gi;
+        public int gj;
+        public bool gk;
+        public int gl;
+        public string gm;
+
+        //characteristic index -> IV box
+        private static readonly int[] CharacteristicStat = { 0, 1, 2, 5, 3, 4 };
+
+        //natures drawn for the two forms of fz 1 and 2
+        private static readonly int[] FormNatures1 = { 3, 4, 2, 8, 9, 19, 22, 11, 13, 14, 0, 6, 24 };
+        private static readonly int[] FormNatures2 = { 1, 5, 7, 10, 12, 15, 16, 17, 18, 20, 21, 23 };
+
+        public int[] gn()
+        {
+            return new int[] { ga, gb, gc, gd, ge, gf };
+        }
+
+        //Draws EC, ID and PID and the IVs with the given flawless count; returns the EC.
+        private static ulong GenerateIvs(Generator128 rng, int flawless, int[] ivs)
+        {
+            ulong ec = rng.NextBounded();
+            rng.NextBounded();
+            rng.NextBounded();
+            for (int i = 0; i < 6; i++)
+            {
+                ivs[i] = -1;
+            }
+            for (int i = 0; i < flawless; i++)
+            {
+                int stat;
+                do
+                {
+                    stat = (int)rng.NextBounded(6);
+                } while (ivs[stat] != -1);
+                ivs[stat] = 31;
+            }
+            for (int i = 0; i < 6; i++)
+            {
+                if (ivs[i] == -1)
+                {
+                    ivs[i] = (int)rng.NextBounded(32);
+                }
+            }
+            return ec;
+        }
+
+        public static bool gp(ulong seed, SeedChecker check)
+        {
+            Generator128 rng = new Generator128(seed, Generator128.Multiplier);
+            int[] ivs = new int[6];
+            ulong ec = GenerateIvs(rng, check.gg, ivs);
+            int[] entered = check.gn();
+            for (int i = 0; i < 6; i++)
+            {
+                if (ivs[i] != entered[i])
+                {
+                    return false;
+                }
+            }
+
+            if (check.gi == 0 || check.gi == 1)
+            {
+                int ability = (int)rng.NextBounded(check.gi == 0 ? 2uL : 3uL);
+                if (check.gj >= 0 && ability != check.gj)
+                {
+                    return false;
+                }
+            }
+
+            if (check.gk)
+            {
+                rng.NextBounded(253);
+            }
+
+            int nature;
+            if (check.fz == 1)
+            {
+                nature = FormNatures1[rng.NextBounded(13)];
+            }
+            else if (check.fz == 2)
+            {
+                nature = FormNatures2[rng.NextBounded(12)];
+            }
+            else
+            {
+                nature = (int)rng.NextBounded(25);
+            }
+            if (check.gh >= 0 && nature != check.gh)
+            {
+                return false;
+            }
+
+            if (check.gl >= 0)
+            {
+                int best = 0;
+                for (int i = 0; i < 6; i++)
+                {
+                    best = Math.Max(best, ivs[i]);
+                }
+                int characteristic = (int)(ec % 6);
+                while (ivs[CharacteristicStat[characteristic]] != best)
+                {
+                    characteristic = (characteristic + 1) % 6;
+                }
+                if (characteristic != check.gl)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        //The number of flawless IVs of the creature made from the seed with the given guaranteed count.
+        public static int CountMatches(ulong seed, int count)
+        {
+            int[] ivs = new int[6];
+            GenerateIvs(new Generator128(seed, Generator128.Multiplier), count, ivs);
+            int matches = 0;
+            for (int i = 0; i < 6; i++)
+            {
+                if (ivs[i] == 31)
+                {
+                    matches++;
+                }
+            }
+            return matches;
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SeedSearch.Tests
+{
+    // The program keeps its files beside where it starts: each test starts it in a new empty folder.
+    public abstract class InWorkFolder : IDisposable
+    {
+        private readonly string previous = Environment.CurrentDirectory;
+        protected readonly string Folder = Path.Combine(Path.GetTempPath(), "seedsearch-" + Guid.NewGuid().ToString("N"));
+
+        protected InWorkFolder()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "event"));
+            Environment.CurrentDirectory = Folder;
+        }
+
+        private readonly List<Form> windows = new List<Form>();
+
+        // Starts the main window as the program does, in this folder.
+        protected MainForm2 Start()
+        {
+            var window = new MainForm2();
+            windows.Add(window);
+            return window;
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Concat(windows).ToList())
+            {
+                form.Dispose();
+            }
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(Folder, true);
+        }
+
+        // A profile where RaidDenHelper.LoadDens reads it: a folder of its own holding polo.json.
+        protected static void SaveProfile(string name, int version = 0, int badges = 8)
+        {
+            var profile = new TrainerProfile { name = name, id = 1234, version = version, acquiredBadges = badges, latestEventRaid = true, eventRaid = "" };
+            Directory.CreateDirectory("data/" + name);
+            File.WriteAllText("data/" + name + @"\polo.json", System.Text.Json.JsonSerializer.Serialize(profile));
+        }
+    }
+
+    internal static class Ui
+    {
+        public static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] arguments)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
+        }
+
+        // Runs the action and answers each modal window it opens with the button given; returns their captions.
+        public static List<string> Answering(DialogResult answer, Action action)
+        {
+            var captions = new List<string>();
+            var known = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Except(known).Where(f => f.Modal).ToList())
+                {
+                    captions.Add(form.Text);
+                    form.DialogResult = answer;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return captions;
+        }
+    }
+}
