@@ -265,8 +265,8 @@ namespace SeedSearch
         public static string FormatTimer(int mc)
         {
             int byomotsu = (mc / 1000) % 60;
-            int funmae = (mc / 6000) % 60;
-            int jikanmae = mc / 360000;
+            int funmae = (mc / 60000) % 60;
+            int jikanmae = mc / 3600000;
 
             string hyouziByo = RaidDenHelper.currentLanguage == Language.JPN ? "秓" : "r";
             string hyouziFun = RaidDenHelper.currentLanguage == Language.JPN ? "切" : "l";

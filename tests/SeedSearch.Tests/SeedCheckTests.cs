@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Xunit;
+
+namespace SeedSearch.Tests
+{
+    public class SeedCheckTests
+    {
+        // The first creature of den seed 76066F59B881697F, as the den's third frame makes it.
+        private const ulong CreatureSeed = 0xFDEE83B92059A890;
+
+        private static SeedChecker Creature() => new SeedChecker { ga = 9, gb = 31, gc = 23, gd = 18, ge = 23, gf = 31, gg = 2, gi = 0, gj = 0, gk = false, gh = 18, gl = 1, fz = 0 };
+
+        [Fact]
+        public void CheckAcceptsTheCreatureOfItsSeedOnly()
+        {
+            Assert.True(SeedChecker.gp(CreatureSeed, Creature()));
+
+            var changedIv = Creature();
+            changedIv.gc = 24;
+            var changedNature = Creature();
+            changedNature.gh = 17;
+            var changedCharacteristic = Creature();
+            changedCharacteristic.gl = 2;
+            Assert.False(SeedChecker.gp(CreatureSeed, changedIv));
+            Assert.False(SeedChecker.gp(CreatureSeed, changedNature));
+            Assert.False(SeedChecker.gp(CreatureSeed, changedCharacteristic));
+        }
+
+        // The native search, given tables whose combinations hold the seed, writes it into a result pair.
+        [Theory]
+        [InlineData(23, true)]
+        [InlineData(24, false)]
+        public void NativeSearchFindsTheSeedAmongTheCombinations(int thirdIv, bool found)
+        {
+            var entry = Creature();
+            entry.gc = thirdIv;
+            var tables = Enumerable.Range(0, 12).Select(i => i == 0 ? new ulong[] { 1, CreatureSeed ^ 5, 7 } : i == 1 ? new ulong[] { 0, 5 } : new ulong[] { 0 }).ToArray();
+            IntPtr Ints(params int[] values)
+            {
+                IntPtr p = Marshal.AllocCoTaskMem(sizeof(int) * values.Length);
+                Marshal.Copy(values, 0, p, values.Length);
+                return p;
+            }
+            IntPtr[] t = tables.Select(table => { IntPtr p = Marshal.AllocCoTaskMem(8 * table.Length); Marshal.Copy(table.Select(v => (long)v).ToArray(), 0, p, table.Length); return p; }).ToArray();
+            long[] pairs = new long[20];
+            for (int i = 2; i < 20; i += 2) { pairs[i] = 254; pairs[i + 1] = 255; }
+            IntPtr output = Marshal.AllocCoTaskMem(8 * 20);
+            Marshal.Copy(pairs, 0, output, 20);
+
+            SeedSearcher.NativeSearch.xSwSeedSearch(t[0], t[1], t[2], t[3], t[4], t[5], t[6], t[7], t[8], t[9], t[10], t[11],
+                Ints(tables.Select(table => table.Length).ToArray()), Ints(entry.gg), Ints(entry.ga), Ints(entry.gb), Ints(entry.gc), Ints(entry.gd), Ints(entry.ge), Ints(entry.gf),
+                Ints(entry.gi), Ints(entry.gj), Ints(0), Ints(entry.gh), Ints(entry.gl), Ints(entry.fz), 1, output, Ints(0));
+
+            Marshal.Copy(output, pairs, 0, 20);
+            Assert.Equal(found, pairs[2] == pairs[3] && (ulong)pairs[2] == CreatureSeed);
+            Assert.Equal(255, pairs[found ? 5 : 3]);
+        }
+    }
+}
