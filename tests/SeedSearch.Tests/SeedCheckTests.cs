@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
@@ -57,5 +60,29 @@ namespace SeedSearch.Tests
             Assert.Equal(found, pairs[2] == pairs[3] && (ulong)pairs[2] == CreatureSeed);
             Assert.Equal(255, pairs[found ? 5 : 3]);
         }
+    }
+}
+
+namespace SeedSearch.Tests
+{
+    public class SavedSeedTests : InWorkFolder
+    {
+        [Fact]
+        public void TheLoggedSeedIsSavedForTheDenUnderTheProfile()
+        {
+            SaveProfile("Ash");
+            File.Copy(ServedSample(), "event/sample-event.json");
+            RaidData.Reload();
+            var window = Start();
+            Ui.Get<NumericTextBox>(window, "firstResultTextBox").Text = "76066F59B881697F";
+
+            Ui.Answering(DialogResult.OK, () => Ui.Call(window, "HandleSearchClick", null, null));
+
+            var profile = Ui.Get<TrainerProfile[]>(window, "searchTargets")[0];
+            Assert.Equal(0x76066F59B881697FUL, RaidDenHelper.LoadRaidState("data/", profile, SwShRNGLibrary.Region.WildArea).Item5);
+        }
+
+        static string ServedSample([CallerFilePath] string here = "") =>
+            Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "update-server", "files", "event", "sample-event.json");
     }
 }

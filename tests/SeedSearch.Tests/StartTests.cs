@@ -33,7 +33,6 @@ namespace SeedSearch.Tests
         {
             var window = Start();
             Ui.Get<ToolStripMenuItem>(window, "exitMenuItem").Checked = true;
-            window.Show();
             window.Close();
 
             var next = Start();

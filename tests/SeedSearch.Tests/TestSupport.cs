@@ -29,6 +29,7 @@ namespace SeedSearch.Tests
         {
             var window = new MainForm2();
             windows.Add(window);
+            window.Show();
             return window;
         }
 
