@@ -75,7 +75,8 @@ namespace SeedSearch
 
             public bool MatchesFirstValue(int[] candidate) => candidate[0] == ExpectedFirst;
 
-            public bool HasFlawlessMatch(int target) => target == ExpectedFirst;
+            // In the den list, the IVs can be used when one of the den's encounters has a flawless count they allow.
+            public bool HasFlawlessMatch(int target) => OwnerForm.Species3Forms.Any(entry => entry.FlawlessIV == target);
         }
 
         private sealed class LoadContext
@@ -84,13 +85,8 @@ namespace SeedSearch
             public int[] ColumnMap;
             public int RowIndex;
 
-            // A characteristic fits when the stat that it names has the highest IV of the slot.
-            public bool MatchesTupleCell(Tuple<int, string> pair)
-            {
-                NumericTextBox[] row = TextGrid[RowIndex];
-                int best = row.Max(box => int.Parse(box.Text));
-                return int.Parse(row[ColumnMap[pair.Item1]].Text) == best;
-            }
+            // A characteristic names the stat with the highest IV; the odds count it only where that IV is 31.
+            public bool MatchesTupleCell(Tuple<int, string> pair) => int.Parse(TextGrid[RowIndex][ColumnMap[pair.Item1]].Text) == 31;
         }
     }
 }

@@ -15,6 +15,9 @@ namespace SeedSearch
         public int ListIndex;
         public int FirstStar;
         public int LastStar;
-        public string Label;
+
+        // The species name as the den list shows it, ending with the last star level the entry is found at;
+        // the star stands where ParseSpecies looks for a form, so the name reads back as the form-less species.
+        public string Label => RaidDenHelper.TranslateSpeciesName(Species.GetDefaultName()) + " (" + LastStar;
     }
 }

@@ -78,25 +78,22 @@ namespace SwShRNGLibrary
         /// <paramref name="position"/> has, per star s (0..4), three slots k = 0..2 of species
         /// (position + 4k + 2kind + (s >= 3 ? 1 : 0)) mod N, with min(s+1, 4) flawless IVs (5 for the
         /// third slot at 5 stars) and the hidden ability allowed from 3 stars; at 5 stars the rare
-        /// table's third slot repeats the second with its hidden ability forced. Shield swaps the
+        /// table has a fourth slot repeating the third with its hidden ability forced. Shield swaps the
         /// species pairs listed in data.json's shieldSwaps.</summary>
         private static RaidTable[] MakeTables(Rom rom, int position, int kind)
         {
             var tables = new RaidTable[5];
             for (int s = 0; s < 5; s++)
             {
-                var slots = new RaidBattleSlot[3];
+                var slots = new RaidBattleSlot[kind == 1 && s == 4 ? 4 : 3];
                 for (int k = 0; k < 3; k++)
                 {
-                    if (kind == 1 && s == 4 && k == 2)
-                    {
-                        slots[k] = new RaidBattleSlot(slots[1].pokemon, slots[1].FlawlessIVs, true, true);
-                        continue;
-                    }
                     var species = Pick(rom, position + 4 * k + 2 * kind + (s >= 3 ? 1 : 0));
                     int flawless = Math.Min(s + 1, 4) + (s == 4 && k == 2 ? 1 : 0);
                     slots[k] = new RaidBattleSlot(species, flawless, s >= 2, false);
                 }
+                if (slots.Length == 4)
+                    slots[3] = new RaidBattleSlot(slots[2].pokemon, slots[2].FlawlessIVs, true, true);
                 tables[s] = new RaidTable(slots);
             }
             return tables;
