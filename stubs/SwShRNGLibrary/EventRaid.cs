@@ -7,7 +7,9 @@ using System.Text.Json;
 namespace SwShRNGLibrary
 {
     /// <summary>Event raids imported from JSON, one event per Import call, kept in import order.
-    /// See sample-event.json for the format.</summary>
+    /// One event a file: { "label", "sword": [5 lists of slots, 1 to 5 stars], "shield": [...] }, a slot being
+    /// { "species" (Japanese or English name), "form"?, "flawlessIVs", "ability" (0 = first two, 1 = hidden allowed,
+    /// 2 = hidden forced), "shiny"?, "gender"? (Male/Female), "nature"? (English name) }; absent = not fixed.</summary>
     public sealed class EventRaid
     {
         private readonly List<string> labels = new List<string>();

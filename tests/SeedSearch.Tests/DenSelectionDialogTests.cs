@@ -13,37 +13,19 @@ namespace SeedSearch.Tests
         {
             string[] dens = null;
             string[] encounters = null;
-            System.Exception failure = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<DenSelectionDialog>().FirstOrDefault(f => f.Visible);
-                if (dialog == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                try
-                {
-                    Ui.Get<ComboBox>(dialog, "cbArea").SelectedIndex = 11;
-                    var denList = Ui.Get<ComboBox>(dialog, "cbDen");
-                    dens = denList.Items.Cast<string>().ToArray();
-                    denList.SelectedIndex = 7;
-                    Ui.Get<RadioButton>(dialog, "rbRare").Checked = true;
-                    encounters = Ui.Get<DataGridView>(dialog, "dgSeedList").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).Distinct().ToArray();
-                    Ui.Get<Button>(dialog, "btnHarf").PerformClick();
-                }
-                catch (System.Exception error)
-                {
-                    failure = error;
-                    dialog.Close();
-                }
-            };
-            timer.Start();
+            IReadOnlyList<int> chosen = null;
 
             // Shield, 5 badges, opened on the first den of the first area, as the main window's den button opens it.
-            IReadOnlyList<int> chosen = DenSelectionDialog.SelectDen(1, 5, 0, 0, 0);
-            timer.Dispose();
+            var failure = Ui.Driving<DenSelectionDialog>(() => chosen = DenSelectionDialog.SelectDen(1, 5, 0, 0, 0), dialog =>
+            {
+                Ui.Get<ComboBox>(dialog, "cbArea").SelectedIndex = 11;
+                var denList = Ui.Get<ComboBox>(dialog, "cbDen");
+                dens = denList.Items.Cast<string>().ToArray();
+                denList.SelectedIndex = 7;
+                Ui.Get<RadioButton>(dialog, "rbRare").Checked = true;
+                encounters = Ui.Get<DataGridView>(dialog, "dgSeedList").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).Distinct().ToArray();
+                Ui.Get<Button>(dialog, "btnHarf").PerformClick();
+            });
 
             Assert.Null(failure);
             Assert.Equal(RaidData.GetDenNames(11), dens);

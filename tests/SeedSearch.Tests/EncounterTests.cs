@@ -17,9 +17,7 @@ namespace SeedSearch.Tests
         private MainForm2 StartWithBadges(int badges)
         {
             SaveProfile("Ash", 0, badges);
-            var window = Start();
-            window.Show();
-            return window;
+            return Start();
         }
 
         [Theory]
@@ -78,40 +76,21 @@ namespace SeedSearch.Tests
             Ui.Get<ComboBox>(window, "importSortCombo").Text = "Mossbear";
             string[] maxedStats = null;
             uint[] min = null, max = null;
-            Exception failure = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
+            var failure = Ui.Driving<IvCalculatorForm>(() => Ui.Get<Button>(window, "resetButton").PerformClick(), calculator =>
             {
-                var calculator = Application.OpenForms.OfType<IvCalculatorForm>().FirstOrDefault(f => f.Visible);
-                if (calculator == null)
+                Ui.Get<NumericTextBox>(calculator, "levelBox").Text = "100";
+                var stats = Ui.Get<NumericTextBox[]>(calculator, "statBoxes");
+                maxedStats = stats.Select(box => box.Text).ToArray();
+                Ui.Get<NumericTextBox>(calculator, "evAtkBox").Text = "252";
+                for (int i = 0; i < 6; i++)
                 {
-                    return;
+                    stats[i].Text = MossbearStats[i];
                 }
-                timer.Stop();
-                try
-                {
-                    Ui.Get<NumericTextBox>(calculator, "levelBox").Text = "100";
-                    var stats = Ui.Get<NumericTextBox[]>(calculator, "statBoxes");
-                    maxedStats = stats.Select(box => box.Text).ToArray();
-                    Ui.Get<NumericTextBox>(calculator, "evAtkBox").Text = "252";
-                    for (int i = 0; i < 6; i++)
-                    {
-                        stats[i].Text = MossbearStats[i];
-                    }
-                    Ui.Get<Button>(calculator, "applyButton").PerformClick();
-                    min = calculator.minIvs.ToArray();
-                    max = calculator.maxIvs.ToArray();
-                    Ui.Get<Button>(calculator, "okButton").PerformClick();
-                }
-                catch (Exception error)
-                {
-                    failure = error;
-                    calculator.Close();
-                }
-            };
-            timer.Start();
-            Ui.Get<Button>(window, "resetButton").PerformClick();
-            timer.Dispose();
+                Ui.Get<Button>(calculator, "applyButton").PerformClick();
+                min = calculator.minIvs.ToArray();
+                max = calculator.maxIvs.ToArray();
+                Ui.Get<Button>(calculator, "okButton").PerformClick();
+            });
 
             Assert.Null(failure);
             // The same species and level with all IVs 31 and no EVs.

@@ -10,9 +10,8 @@ using Xunit;
 
 namespace SeedSearch.Tests
 {
-    // InstallResources writes to "event/" under the working folder: the test moves it to a temporary folder
-    // (the tests run one at a time, TestSupport.cs).
-    public class RemoteFilesTests
+    // InstallResources writes to "event/" under the working folder: InWorkFolder gives each test a new one.
+    public class RemoteFilesTests : InWorkFolder
     {
         const string SampleEvent =
             "{ \"label\": \"Test event\", \"sword\": [[{ \"species\": \"Sproutle\" }], [], [], [], []], \"shield\": [[], [], [], [], []] }";
@@ -62,27 +61,21 @@ namespace SeedSearch.Tests
                 }
             });
 
-            string home = Environment.CurrentDirectory;
-            string folder = Path.Combine(Path.GetTempPath(), "RemoteFilesTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(folder, "event"));
-            File.WriteAllText(Path.Combine(folder, "event", "old.json"), "{}");
+            File.WriteAllText("event/old.json", "{}");
             try
             {
-                Environment.CurrentDirectory = folder;
                 WithServer(address, () =>
                 {
                     RemoteFiles.InstallResources();
                     Assert.Equal("9.9", RemoteFiles.FetchFirstLine("running"));
                 });
                 Assert.Equal(new[] { "new.json" }, Directory.GetFiles("event").Select(Path.GetFileName));
-                Assert.Equal(SampleEvent, File.ReadAllText(Path.Combine("event", "new.json")));
+                Assert.Equal(SampleEvent, File.ReadAllText("event/new.json"));
             }
             finally
             {
-                Environment.CurrentDirectory = home;
                 listener.Close();
                 serving.Wait(5000);
-                Directory.Delete(folder, true);
             }
         }
 

@@ -64,6 +64,41 @@ namespace SeedSearch.Tests
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, arguments);
         }
 
+        // Opens a modal window with open and, once it shows, drives it; returns what the driving threw.
+        public static Exception Driving<T>(Action open, Action<T> drive) where T : Form
+        {
+            Exception failure = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                try
+                {
+                    drive(form);
+                }
+                catch (Exception error)
+                {
+                    failure = error;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return failure;
+        }
+
         // Runs the action and answers each modal window it opens with the button given; returns their captions.
         public static List<string> Answering(DialogResult answer, Action action)
         {
