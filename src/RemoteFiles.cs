@@ -1,11 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using SwShRNGLibrary;
 
 namespace SeedSearch
 {
@@ -16,55 +13,35 @@ namespace SeedSearch
     //   event/NAME       each of those event files
     internal static class RemoteFiles
     {
-        public const string ServerSetting = "UpdateServer";
         const string EventFolder = "event/";
-        const int TimeoutMs = 5000;
 
         // The server's address, read from the setting once; tests point it elsewhere.
-        internal static string Server = ConfigurationManager.AppSettings[ServerSetting];
+        internal static string Server = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"];
 
-        // Replaces the files in the event folder with the server's current event files.
-        // Throws when the server can't be reached or a file is not a valid event; the folder is then left as it was.
+        // Replaces the files in the event folder with the server's current event files; throws when it can't fetch them.
         public static void InstallResources()
         {
-            var names = Download("event/index.txt")
-                .Split('\n')
-                .Select(line => line.Trim())
+            var files = Download("event/index.txt").Split('\n').Select(line => line.Trim())
                 .Where(line => line.Length != 0 && !line.StartsWith("#"))
-                .ToList();
-            if (names.Count == 0)
-                throw new InvalidDataException("The update server lists no event files.");
-
-            var files = new Dictionary<string, string>();
-            foreach (string name in names)
-            {
-                if (name != Path.GetFileName(name) || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name.StartsWith("."))
-                    throw new InvalidDataException("Bad event file name: " + name);
-                string json = Download("event/" + Uri.EscapeDataString(name));
-                new EventRaid().Import(json); // throws on a malformed event
-                files[name] = json;
-            }
+                .ToDictionary(name => name, name => Download("event/" + name));
 
             Directory.CreateDirectory(EventFolder);
             foreach (string old in Directory.GetFiles(EventFolder))
             {
-                if (!files.ContainsKey(Path.GetFileName(old)))
-                    File.Delete(old);
+                File.Delete(old);
             }
             foreach (var file in files)
-                File.WriteAllText(Path.Combine(EventFolder, file.Key), file.Value, new UTF8Encoding(false));
+            {
+                File.WriteAllText(EventFolder + file.Key, file.Value);
+            }
         }
 
-        // The first line of the server's version file, or fallback when there is none or the server can't be reached.
+        // The first line of the server's version file, or fallback when the server can't be reached.
         public static string FetchFirstLine(string fallback)
         {
             try
             {
-                using (var reader = new StringReader(Download("version.txt")))
-                {
-                    string line = reader.ReadLine()?.Trim();
-                    return string.IsNullOrEmpty(line) ? fallback : line;
-                }
+                return new StringReader(Download("version.txt")).ReadLine();
             }
             catch (Exception)
             {
@@ -74,18 +51,9 @@ namespace SeedSearch
 
         static string Download(string path)
         {
-            string server = Server;
-            if (string.IsNullOrWhiteSpace(server))
-                throw new ConfigurationErrorsException("The setting " + ServerSetting + " is missing.");
-            if (!server.EndsWith("/"))
-                server += "/";
-            var request = (HttpWebRequest)WebRequest.Create(new Uri(new Uri(server), path));
-            request.Timeout = TimeoutMs;
-            request.ReadWriteTimeout = TimeoutMs;
-            using (var response = request.GetResponse())
-            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            using (var client = new WebClient { Encoding = Encoding.UTF8 })
             {
-                return reader.ReadToEnd();
+                return client.DownloadString(new Uri(new Uri(Server), path));
             }
         }
     }
