@@ -97,7 +97,6 @@ namespace SeedSearch
                 {
                     StatValues[i] = int.Parse(OwnerForm.FilterBoxes[i].Text);
                 }
-                HasFilterSet = RaidDifficulty > 0;
                 SearchMode = OwnerForm.ModeCombo.SelectedIndex;
                 StopOnFirstMatch = OwnerForm.showHiddenCheck.Checked;
                 ShowResultMessage = true;

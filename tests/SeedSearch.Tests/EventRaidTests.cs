@@ -1,5 +1,4 @@
 using System.IO;
-using System.Runtime.CompilerServices;
 using SwShRNGLibrary;
 using Xunit;
 
@@ -7,14 +6,11 @@ namespace SeedSearch.Tests
 {
     public class EventRaidTests
     {
-        static string ServedSample([CallerFilePath] string here = "") =>
-            Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "update-server", "files", "event", "sample-event.json");
-
         [Fact]
         public void ImportsTheServedSampleEventLikeRaidData()
         {
             var raid = new EventRaid();
-            raid.Import(File.ReadAllText(ServedSample()));
+            raid.Import(File.ReadAllText(Ui.ServedSample()));
 
             Assert.Equal(new[] { "Stand-in server event" }, raid.GetEventLabelList());
             RaidBattleSlot slot = raid.GetEventList(Rom.Sword)[0][4][1];

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -61,17 +60,14 @@ namespace SeedSearch.Tests
             Assert.Equal(255, pairs[found ? 5 : 3]);
         }
     }
-}
 
-namespace SeedSearch.Tests
-{
     public class SavedSeedTests : InWorkFolder
     {
         [Fact]
         public void TheLoggedSeedIsSavedForTheDenUnderTheProfile()
         {
             SaveProfile("Ash");
-            File.Copy(ServedSample(), "event/sample-event.json");
+            File.Copy(Ui.ServedSample(), "event/sample-event.json");
             RaidData.Reload();
             var window = Start();
             Ui.Get<NumericTextBox>(window, "firstResultTextBox").Text = "76066F59B881697F";
@@ -81,8 +77,5 @@ namespace SeedSearch.Tests
             var profile = Ui.Get<TrainerProfile[]>(window, "searchTargets")[0];
             Assert.Equal(0x76066F59B881697FUL, RaidDenHelper.LoadRaidState("data/", profile, SwShRNGLibrary.Region.WildArea).Item5);
         }
-
-        static string ServedSample([CallerFilePath] string here = "") =>
-            Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "update-server", "files", "event", "sample-event.json");
     }
 }
