@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 
 namespace SeedSearch
@@ -15,7 +14,7 @@ namespace SeedSearch
         public int ValueAsInt
         {
             get => (int)Value;
-            set => Value = Math.Max(Minimum, Math.Min(Maximum, value));
+            set => Value = value;
         }
     }
 }

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 
 namespace SeedSearch
 {
-    // Members of MainForm2 that the other parts use and that were not in them.
+    // Members of MainForm2 that its other parts use: the open window, the native search's result buffer, the combo matchers
+    // and the classes that hold its callbacks.
     public partial class MainForm2 : Form
     {
         public static MainForm2 Instance;

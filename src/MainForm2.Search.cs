@@ -37,7 +37,7 @@ namespace SeedSearch
             }
         }
 
-        // Times the check of one seed against the entered creatures, in ticks.
+        // Times the check of one seed against a fixed creature with all IVs 31, in ticks.
         private void RunBenchmark()
         {
             var check = new SeedChecker { ga = 31, gb = 31, gc = 31, gd = 31, ge = 31, gf = 31, gg = 1, gh = -1, gi = 0, gj = -1, gk = false, gl = -1 };

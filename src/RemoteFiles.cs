@@ -15,7 +15,7 @@ namespace SeedSearch
     {
         const string EventFolder = "event/";
 
-        // The server's address, read from the setting once; tests point it elsewhere.
+        // The server's address, read from the setting once.
         internal static string Server = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"];
 
         // Replaces the files in the event folder with the server's current event files; throws when it can't fetch them.

@@ -100,29 +100,20 @@ static int check_slot(uint64_t seed, const slot_t *e)
 }
 
 /* Puts the seed into the next free pair of output[2..19] (a pair is free while its two values
- * differ); returns 0 when no pair is free. */
-static int write_result(int64_t *output, uint64_t seed)
+ * differ). */
+static void write_result(int64_t *output, uint64_t seed)
 {
-    int i, written = 0;
+    int i;
     while (__atomic_test_and_set(&output_lock, __ATOMIC_ACQUIRE))
         ;
     for (i = 2; i < 20; i += 2) {
-        int64_t a = __atomic_load_n(&output[i], __ATOMIC_RELAXED);
-        int64_t b = __atomic_load_n(&output[i + 1], __ATOMIC_RELAXED);
-        if (a == b) {
-            if ((uint64_t)a == seed) {
-                written = 1;
-                break;
-            }
+        if (__atomic_load_n(&output[i], __ATOMIC_RELAXED) == __atomic_load_n(&output[i + 1], __ATOMIC_RELAXED))
             continue;
-        }
         __atomic_store_n(&output[i], (int64_t)seed, __ATOMIC_RELAXED);
         __atomic_store_n(&output[i + 1], (int64_t)seed, __ATOMIC_RELAXED);
-        written = 1;
         break;
     }
     __atomic_clear(&output_lock, __ATOMIC_RELEASE);
-    return written;
 }
 
 int xSwSeedSearch(const uint64_t *p0, const uint64_t *p1, const uint64_t *p2, const uint64_t *p3,
@@ -137,12 +128,9 @@ int xSwSeedSearch(const uint64_t *p0, const uint64_t *p1, const uint64_t *p2, co
     uint64_t partial[13];
     uint32_t index[12];
     slot_t slots[4];
-    int n = slotCount < 4 ? (int)slotCount : 4;
+    int n = (int)slotCount;
     int i, level, found = 0;
 
-    for (i = 0; i < 12; i++)
-        if (counts[i] == 0)
-            return 0;
     for (i = 0; i < n; i++) {
         slots[i].flawless = hp[i];
         slots[i].ivs[0] = at[i];
