@@ -124,14 +124,14 @@ namespace SeedSearch {
 				for (int i = 0; i < 64; i++) {
 					ulong m = (ulong)1 << 63 - i;
 					if ((mtx.LowBits[c] & m) != 0) {
-						if (i > count) count = i + 1;
+						if (i >= count) count = i + 1;
 					}
 
 				}
 				for (int i = 64; i < 128; i++) {
 					ulong m = (ulong)1 << 127 - i;
 					if ((mtx.HighBits[c] & m) != 0) {
-						if (i > count) count = i + 1;
+						if (i >= count) count = i + 1;
 					}
 				}
 			}
@@ -310,6 +310,7 @@ namespace SeedSearch {
 			}
 			byte[][] ret = new byte[2][];
 			ret[0] = new byte[size];
+			ret[1] = new byte[size];
 			Generator128 pad = new(r_init, salt_init);
 			int size_temp = 0;
 			for (int i = 0; i < seed_char.Length; i++) {
@@ -489,7 +490,7 @@ namespace SeedSearch {
 				}
 
 			}
-			for (int i = maxRange; i != (maxRange == 0 ? seed_format.Length : maxRange - 1); i = (i + 1) % seed_format.Length) {
+			for (int i = maxRange; i != (maxRange == 0 ? seed_format.Length : maxRange - 1); i = maxRange == 0 ? i + 1 : (i + 1) % seed_format.Length) {
 				char now = seed_format[i];
 				if (now.ToString() == StringDecoder.avm("b")) {
 					char[] CArray = seed_format.ToCharArray();
@@ -742,6 +743,7 @@ namespace SeedSearch {
 			x |= x >> 4;
 			x |= x >> 8;
 			x |= x >> 16;
+			x |= x >> 32;
 			x++;
 			return x;
 		}

@@ -222,7 +222,7 @@ namespace SeedSearch
 
                 try
                 {
-                    if (!SeedSearcher.NativeSearch.CudaAvailable())
+                    if (SeedSearcher.NativeSearch.CudaAvailable())
                     {
                         ModeCombo.Items.Add(StringDecoder.avm("GŖɆ̀"));
                         ModeCombo.SelectedIndex = ModeCombo.Items.Count - 1;

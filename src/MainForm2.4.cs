@@ -408,8 +408,9 @@ namespace SeedSearch
         }
         public IntPtr FindProcessWindow(string processName)
         {
-            Process current = Process.GetCurrentProcess();
+            using Process current = Process.GetCurrentProcess();
             Process[] processes = Process.GetProcessesByName(processName);
+            Array.ForEach(processes, process => process.Dispose());
             foreach (Process process in processes)
             {
                 if (current.MainWindowHandle != IntPtr.Zero)
@@ -591,7 +592,7 @@ namespace SeedSearch
             TertiaryCombo.Text = Translate(StringDecoder.avm("ュㆼ㋠㏲"), RaidDenHelper.currentLanguage);
             Slot1IndexBox.SelectedIndex = 0;
             Slot2IndexBox.SelectedIndex = 1;
-            Slot2IndexBox.SelectedIndex = 0;
+            Slot3IndexBox.SelectedIndex = 0;
             firstFilterBox.Text = StringDecoder.avm("");
             formBox1.Text = StringDecoder.avm("牬雷㉨晍攞");
             formBox2.Text = StringDecoder.avm("ィㆹ㊿㏭㑏屿㙌");

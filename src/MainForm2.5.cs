@@ -859,7 +859,7 @@ namespace SeedSearch
 
 		private void OnEditProfilesClick(object sender, EventArgs e)
 		{
-			PasserEditorForm editor = new PasserEditorForm(searchTargets, RaidDenHelper.currentLanguage);
+			using PasserEditorForm editor = new PasserEditorForm(searchTargets, RaidDenHelper.currentLanguage);
 			editor.ShowDialog();
 			searchTargets = editor.profilePassers;
 			RaidDenHelper.SaveDens(SearchConfig.gameDataPath, searchTargets);

@@ -143,6 +143,8 @@ namespace SeedSearch
 
                     if (step < 0 && (ulong)(-step) > mValue)
                         mValue = 0;
+                    else if (step > 0 && (ulong)step > ulong.MaxValue - mValue)
+                        mValue = maxValue;
                     else
                         mValue += (ulong)step;
                     if (mValue > Convert.ToUInt64(maxValue))
@@ -157,8 +159,8 @@ namespace SeedSearch
 
                     if (mValue < 0)
                         mValue = 0;
-                    if (mValue > Convert.ToInt64(maxValue))
-                        mValue = Convert.ToInt64(maxValue);
+                    if ((ulong)mValue > maxValue)
+                        mValue = (long)maxValue;
 
                     Text = mValue.ToString();
                 }
@@ -296,7 +298,9 @@ namespace SeedSearch
                     }
                 }
 
+                int caretStart = SelectionStart, caretLength = SelectionLength;
                 Text = Text.ToUpper();
+                Select(caretStart, caretLength);
                 e.KeyChar = Char.ToUpper(e.KeyChar);
             }
             else

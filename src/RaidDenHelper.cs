@@ -255,7 +255,7 @@ namespace SeedSearch
             {
                 pokename = array[0].Translate(RaidDenHelper.currentLanguage);
 
-                pokename = pokename + ")" + Left(array[1], array[1].Length - 1).Translate(RaidDenHelper.currentLanguage) + "(";
+                pokename = pokename + "(" + Left(array[1], array[1].Length - 1).Translate(RaidDenHelper.currentLanguage) + ")";
             }
 
             return pokename;
@@ -740,10 +740,17 @@ namespace SeedSearch
                 foreach (string buffer in dir_sKai)
                 {
                     System.Console.WriteLine(buffer + @"\");
-                    // JSONを読み込み
-                    string read_text = System.IO.File.ReadAllText(buffer + @"\" + "polo.json");
+                    try
+                    {
+                        // JSONを読み込み
+                        string read_text = System.IO.File.ReadAllText(buffer + @"\" + "polo.json");
 
-                    pokemonInfo_s.Add(JsonSerializer.Deserialize<TrainerProfile>(read_text));
+                        pokemonInfo_s.Add(JsonSerializer.Deserialize<TrainerProfile>(read_text));
+                    }
+                    catch
+                    {
+                        // プロフィールを読めないフォルダは飛ばす
+                    }
                 }
 
             }

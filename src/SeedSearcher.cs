@@ -1028,7 +1028,7 @@ namespace SeedSearch
             int num8 = num4 / partCount;
             int num9 = (num8 * partIndex) + num8;
             int num10 = num8 * partIndex;
-            if (partIndex == partCount)
+            if (partIndex == partCount - 1)
             {
                 num9 = num4;
             }
@@ -1237,6 +1237,9 @@ namespace SeedSearch
                         {
                             num ^= matrix.LowBits[offset + (num2 * 2)];
                         }
+
+                        terms.Add(num);
+                        num = 0uL;
                     }
                 }
             }

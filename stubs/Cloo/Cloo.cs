@@ -27,6 +27,14 @@ namespace Cloo
         public ReadOnlyCollection<ComputeDevice> Devices { get; } = new ReadOnlyCollection<ComputeDevice>(new[] { new ComputeDevice() });
     }
 
+    // Each OpenCL object is released by Dispose; the stand-ins hold nothing to release.
+    public abstract class ComputeResource : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+
     public class ComputeContextPropertyList
     {
         public ComputeContextPropertyList(ComputePlatform platform)
@@ -37,7 +45,7 @@ namespace Cloo
         public ComputePlatform Platform { get; }
     }
 
-    public class ComputeContext
+    public class ComputeContext : ComputeResource
     {
         public ComputeContext(ComputeDeviceTypes deviceType, ComputeContextPropertyList properties, object notify, IntPtr userDataPtr)
         {
@@ -47,7 +55,7 @@ namespace Cloo
         public ReadOnlyCollection<ComputeDevice> Devices { get; }
     }
 
-    public abstract class ComputeMemory
+    public abstract class ComputeMemory : ComputeResource
     {
     }
 
@@ -61,7 +69,7 @@ namespace Cloo
         }
     }
 
-    public class ComputeProgram
+    public class ComputeProgram : ComputeResource
     {
         public ComputeProgram(ComputeContext context, string source)
         {
@@ -77,7 +85,7 @@ namespace Cloo
         }
     }
 
-    public class ComputeKernel
+    public class ComputeKernel : ComputeResource
     {
         public void SetMemoryArgument(int index, ComputeMemory memObj)
         {
@@ -92,7 +100,7 @@ namespace Cloo
     {
     }
 
-    public class ComputeCommandQueue
+    public class ComputeCommandQueue : ComputeResource
     {
         public ComputeCommandQueue(ComputeContext context, ComputeDevice device, ComputeCommandQueueFlags properties)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SwShRNGLibrary;
 using Xunit;
@@ -58,6 +59,8 @@ namespace SeedSearch.Tests
                 Assert.Same(entry.Species, RaidDenHelper.ParseSpecies(entry.Label));
             }
             string listed = Ui.Get<ComboBox>(window, "Species1Box").Text;
+            // A form stays in its brackets.
+            Assert.Equal("Nameless(Form)", RaidDenHelper.TranslateSpeciesName("Nameless(Form)"));
 
             Ui.Get<ToolStripMenuItem>(window, "FixedGenderItem").Checked = false;
             var typed = Ui.Get<ComboBox>(window, "importSortCombo");
@@ -66,6 +69,16 @@ namespace SeedSearch.Tests
 
             Assert.Same(Pokemon.GetPokemon("Mossbear", Language.ENG), Ui.Get<Pokemon.Species[]>(window, "selectedSpecies")[0]);
             Assert.Equal(new[] { "Thick Moss", "Sleepyhead" }, Ui.Get<ComboBox>(window, "Slot1NameBox").Items.Cast<string>().Take(2));
+        }
+
+        [Fact]
+        public void TheWheelStepsANumberBoxWhateverItsLargestValue()
+        {
+            var box = new NumericTextBox { MaxValue = ulong.MaxValue, Text = "30" };
+
+            typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+
+            Assert.Equal("31", box.Text);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace SeedSearch.Tests
@@ -58,6 +59,20 @@ namespace SeedSearch.Tests
             Marshal.Copy(output, pairs, 0, 20);
             Assert.Equal(found, pairs[2] == pairs[3] && (ulong)pairs[2] == CreatureSeed);
             Assert.Equal(255, pairs[found ? 5 : 3]);
+        }
+
+        // A pattern of plain digit fields: each field's low bits and top bit go to the two vectors,
+        // and the candidates end when the widest field comes first.
+        [Fact]
+        public void APatternOfDigitFieldsGivesItsBitsAndEndsItsCandidates()
+        {
+            byte[][] bits = BitMatrix.BuildBitPairs("5", 0x1F, 0x10);
+            Assert.Equal(new byte[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 }, bits[0]);
+            Assert.Equal(new byte[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0 }, bits[1]);
+
+            var candidates = Task.Run(() => BitMatrix.ExpandCandidates("55"));
+            Assert.True(candidates.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal("55", candidates.Result);
         }
     }
 
