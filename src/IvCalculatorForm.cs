@@ -432,7 +432,7 @@ namespace SeedSearch
 
         void FocusTextBox(object sender, KeyEventArgs e, NumericTextBox[] tb)
         {
-            if (!AutoAdvanceOptions.aboutMenuItem.Checked)
+            if (!AutoAdvanceOptions.autoTabMenuItem.Checked)
                 return;
 
             TextBox textBox = (TextBox)sender;

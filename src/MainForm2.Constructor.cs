@@ -24,9 +24,9 @@ namespace SeedSearch
         int ParallelWorkers = Environment.ProcessorCount;
         List<UInt64> seedResults = new List<ulong>();
         List<int> candidateIds = new List<int>();
-        Tuple<int, string>[] jpnChoices = new Tuple<int, string>[] { new Tuple<int, string>(0, StringDecoder.avm("")), new Tuple<int, string>(1, StringDecoder.avm("")), new Tuple<int, string>(2, StringDecoder.avm("")), new Tuple<int, string>(4, StringDecoder.avm("ィㆹ㊿㏭㑏屿㙌")), new Tuple<int, string>(5, StringDecoder.avm("")), new Tuple<int, string>(3, StringDecoder.avm("牬雷㉨晍攞")) };
-        Tuple<int, string>[] engChoices = new Tuple<int, string>[] { new Tuple<int, string>(0, StringDecoder.avm("")), new Tuple<int, string>(1, StringDecoder.avm("")), new Tuple<int, string>(2, StringDecoder.avm("")), new Tuple<int, string>(4, StringDecoder.avm("")), new Tuple<int, string>(5, StringDecoder.avm("")), new Tuple<int, string>(3, StringDecoder.avm("")) };
-        MainForm dataLoader = new MainForm();
+        Tuple<int, string>[] jpnCharacteristics = new Tuple<int, string>[] { new Tuple<int, string>(0, StringDecoder.avm("")), new Tuple<int, string>(1, StringDecoder.avm("")), new Tuple<int, string>(2, StringDecoder.avm("")), new Tuple<int, string>(4, StringDecoder.avm("ィㆹ㊿㏭㑏屿㙌")), new Tuple<int, string>(5, StringDecoder.avm("")), new Tuple<int, string>(3, StringDecoder.avm("牬雷㉨晍攞")) };
+        Tuple<int, string>[] engCharacteristics = new Tuple<int, string>[] { new Tuple<int, string>(0, StringDecoder.avm("")), new Tuple<int, string>(1, StringDecoder.avm("")), new Tuple<int, string>(2, StringDecoder.avm("")), new Tuple<int, string>(4, StringDecoder.avm("")), new Tuple<int, string>(5, StringDecoder.avm("")), new Tuple<int, string>(3, StringDecoder.avm("")) };
+        MainForm helpWindow = new MainForm();
 
         public MainForm2()
         {
@@ -76,27 +76,27 @@ namespace SeedSearch
                 }
             }
 
-            searchTargets = RaidDenHelper.LoadDens(SearchConfig.gameDataPath);
+            profiles = RaidDenHelper.LoadDens(SearchConfig.gameDataPath);
 
             if (RaidDenHelper.currentLanguage != Language.JPN)
             {
-                historyCombo.Items.Clear();
-                historyCombo.Items.Add(StringDecoder.avm(""));
+                profileCombo.Items.Clear();
+                profileCombo.Items.Add(StringDecoder.avm(""));
                 LocationCombo.Visible = true;
-                localeCombo.Visible = false;
+                denNameCombo.Visible = false;
                 AreaCombo.Visible = false;
             }
             else
             {
                 LocationCombo.Visible = false;
-                localeCombo.Visible = true;
+                denNameCombo.Visible = true;
                 AreaCombo.Visible = true;
             }
 
-            if (searchTargets.Length != 0)
+            if (profiles.Length != 0)
             {
-                historyCombo.Items.Clear();
-                historyCombo.Enabled = true;
+                profileCombo.Items.Clear();
+                profileCombo.Enabled = true;
                 historyGroup.Enabled = true;
                 logGroup.Enabled = true;
                 advancedGroup.Enabled = true;
@@ -105,18 +105,18 @@ namespace SeedSearch
                 ivGroup.Enabled = true;
                 outputGroup.Enabled = true;
                 summaryGroup.Enabled = true;
-                natureGroup.Enabled = true;
-                fileMenuItem.Enabled = true;
+                searchGroup.Enabled = true;
+                optionsMenuItem.Enabled = true;
 
-                foreach (var item in searchTargets)
+                foreach (var item in profiles)
                 {
                     var content = item.name + StringDecoder.avm(")") + (item.version == 0 ? RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.avm("ゾㇾ㋈") : StringDecoder.avm("") : RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.avm("コㇿ㋩㏈") : StringDecoder.avm("")) + StringDecoder.avm("(");
-                    historyCombo.Items.Add(content);
+                    profileCombo.Items.Add(content);
                 }
 
             }
 
-            historyCombo.SelectedIndex = 0;
+            profileCombo.SelectedIndex = 0;
 
             dataFolder = this.Text;
 
@@ -159,10 +159,10 @@ namespace SeedSearch
             Slot2IdBox.SelectedIndex = 0;
             Slot3IdBox.SelectedIndex = 0;
             Slot4IdBox.SelectedIndex = 0;
-            firstFilterBox.SelectedIndex = 0;
-            formBox1.SelectedIndex = 0;
-            formBox2.SelectedIndex = 0;
-            formBox3.SelectedIndex = 0;
+            Slot1CharacteristicBox.SelectedIndex = 0;
+            Slot2CharacteristicBox.SelectedIndex = 0;
+            Slot3CharacteristicBox.SelectedIndex = 0;
+            Slot4CharacteristicBox.SelectedIndex = 0;
             OffsetCombo.SelectedIndex = 0;
 
             unsafe
@@ -171,7 +171,7 @@ namespace SeedSearch
 
                 *((Int64*)dst) = (Int64)(0);
                 dst = this.NativeFlagBuffer;
-                *(((Int64*)dst) + 1) = showHiddenCheck.Checked ? (Int64)1 : (Int64)0;
+                *(((Int64*)dst) + 1) = stopOnFirstMatchCheck.Checked ? (Int64)1 : (Int64)0;
                 dst = this.NativeFlagBuffer;
                 ((Int64*)dst)[2] = 254L;
                 dst = this.NativeFlagBuffer;
@@ -231,17 +231,17 @@ namespace SeedSearch
                 catch { }
             }
 
-            columnThirdRadio.Checked = true;
+            wildAreaRadio.Checked = true;
             LoadLocationList();
 
-            importSortCombo.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
-            importFilterCombo.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
-            importOrderCombo.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
-            importModeCombo.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
+            Slot1FreeSpeciesBox.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
+            Slot2FreeSpeciesBox.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
+            Slot3FreeSpeciesBox.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
+            Slot4FreeSpeciesBox.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
 
-            LocationCombo.MouseWheel += OnHoldMouseDown;
-            localeCombo.MouseWheel += OnHoldMouseDown;
-            AreaCombo.MouseWheel += OnHoldMouseDown;
+            LocationCombo.MouseWheel += OnComboMouseWheel;
+            denNameCombo.MouseWheel += OnComboMouseWheel;
+            AreaCombo.MouseWheel += OnComboMouseWheel;
 
             Slot1IndexBox.SelectedIndex = 0;
             Slot2IndexBox.SelectedIndex = 0;
@@ -250,43 +250,43 @@ namespace SeedSearch
 
             if (RaidDenHelper.currentLanguage == Language.JPN)
             {
-                NameIndexPairs = jpnChoices;
+                CharacteristicPairs = jpnCharacteristics;
             }
             else
             {
-                NameIndexPairs = engChoices;
+                CharacteristicPairs = engCharacteristics;
             }
             List<string> inText;
-            inText = NameIndexPairs.Select(t => t.Item2).ToList();
+            inText = CharacteristicPairs.Select(t => t.Item2).ToList();
 
-            firstFilterBox.Items.Clear();
+            Slot1CharacteristicBox.Items.Clear();
             object[] A1;
             A1 = inText.ToArray();
-            firstFilterBox.Items.AddRange(A1);
-            firstFilterBox.SelectedIndex = 0;
+            Slot1CharacteristicBox.Items.AddRange(A1);
+            Slot1CharacteristicBox.SelectedIndex = 0;
 
-            formBox1.Items.Clear();
+            Slot2CharacteristicBox.Items.Clear();
             object[] A2;
             A2 = inText.ToArray();
-            formBox1.Items.AddRange(A2);
-            formBox1.SelectedIndex = 0;
+            Slot2CharacteristicBox.Items.AddRange(A2);
+            Slot2CharacteristicBox.SelectedIndex = 0;
 
-            formBox2.Items.Clear();
+            Slot3CharacteristicBox.Items.Clear();
             object[] A3;
             A3 = inText.ToArray();
-            formBox2.Items.AddRange(A3);
-            formBox2.SelectedIndex = 0;
+            Slot3CharacteristicBox.Items.AddRange(A3);
+            Slot3CharacteristicBox.SelectedIndex = 0;
 
-            formBox3.Items.Clear();
+            Slot4CharacteristicBox.Items.Clear();
             object[] A4;
             A4 = inText.ToArray();
-            formBox3.Items.AddRange(A4);
-            formBox3.SelectedIndex = 0;
+            Slot4CharacteristicBox.Items.AddRange(A4);
+            Slot4CharacteristicBox.SelectedIndex = 0;
 
 
             if (RaidDenHelper.currentLanguage == Language.ENG)
             {
-                websiteMenuItem.Visible = false;
+                manualMenuItem.Visible = false;
                 SearchButton.Text = StringDecoder.avm("");
                 resultGrid.Columns[0].HeaderText = StringDecoder.avm("");
                 messageLabel.Text = StringDecoder.avm("JŔɲ");
@@ -298,14 +298,14 @@ namespace SeedSearch
                 optionsOrderLabel.Text = StringDecoder.avm("Seed");
                 outputLabel.Text = StringDecoder.avm("Seed");
                 ResultsButton.Text = StringDecoder.avm("");
-                displayFirstRadio.Text = StringDecoder.avm("VŢɰͤ");
-                displaySecondRadio.Text = StringDecoder.avm("Re");
+                rareDenRadio.Text = StringDecoder.avm("VŢɰͤ");
+                normalDenRadio.Text = StringDecoder.avm("Re");
                 targetRangeLabel.Text = StringDecoder.avm("Clear");
                 importNoteLabel.Text = StringDecoder.avm("Autotab");
                 natureStatusLabel.Text = StringDecoder.avm("Autoinput IV");
                 natureRangeLabel.Text = StringDecoder.avm("Use IVs");
                 outputRangeLabel.Text = StringDecoder.avm("Use Denylist");
-                FixedGenderItem.Text = StringDecoder.avm("Sortɭͬ");
+                useDenListMenuItem.Text = StringDecoder.avm("Sortɭͬ");
                 seedValueLabel.Text = StringDecoder.avm("");
                 targetNoteLabel.Text = StringDecoder.avm("");
                 ivNoteLabel.Text = StringDecoder.avm("");
@@ -318,7 +318,7 @@ namespace SeedSearch
                 natureSortLabel.Text = StringDecoder.avm("");
                 natureOrderLabel.Text = StringDecoder.avm("");
                 outputFilterLabel.Text = StringDecoder.avm("");
-                trayMenu.Items[0].Text = StringDecoder.avm("");
+                resultMenu.Items[0].Text = StringDecoder.avm("");
                 optionsCountLabel.Text = StringDecoder.avm("");
                 targetCountLabel.Text = StringDecoder.avm("");
                 ivCountLabel.Text = StringDecoder.avm("");
@@ -333,9 +333,9 @@ namespace SeedSearch
                 columnOrderLabel.Text = StringDecoder.avm("");
                 optionsGroup.Text = StringDecoder.avm("");
                 summaryGroup.Text = StringDecoder.avm("");
-                natureGroup.Text = StringDecoder.avm("");
-                exportButton.Text = StringDecoder.avm("");
-                showHiddenCheck.Text = StringDecoder.avm("");
+                searchGroup.Text = StringDecoder.avm("");
+                clearResultsButton.Text = StringDecoder.avm("");
+                stopOnFirstMatchCheck.Text = StringDecoder.avm("");
                 autoRefreshCheck.Text = StringDecoder.avm("");
                 optionsLabel.Text = StringDecoder.avm("");
                 columnNoteLabel.Text = StringDecoder.avm("");
@@ -343,10 +343,10 @@ namespace SeedSearch
                 firstLineLabel.Text = StringDecoder.avm("");
                 optionsNoteLabel.Left -= 28;
                 historyNoteLabel.Text = StringDecoder.avm("");
-                resetButton.Text = StringDecoder.avm("");
-                saveButton.Text = StringDecoder.avm("");
-                loadButton.Text = StringDecoder.avm("");
-                outputButton.Text = StringDecoder.avm("");
+                ivCalculator1Button.Text = StringDecoder.avm("");
+                ivCalculator2Button.Text = StringDecoder.avm("");
+                ivCalculator3Button.Text = StringDecoder.avm("");
+                ivCalculator4Button.Text = StringDecoder.avm("");
                 OffsetCombo.Items.Clear();
                 object[] A5 = new object[] { StringDecoder.avm(""), StringDecoder.avm("1"), StringDecoder.avm("0") };
                 OffsetCombo.Items.AddRange(A5);
@@ -388,34 +388,34 @@ namespace SeedSearch
                 Slot3IndexBox.SelectedIndex = 0;
                 Slot4IndexBox.SelectedIndex = 0;
 
-                aboutMenuItem.Text = StringDecoder.avm("");
-                AutoModeItem.Text = StringDecoder.avm("");
+                autoTabMenuItem.Text = StringDecoder.avm("");
+                autoIvMenuItem.Text = StringDecoder.avm("");
                 importGroup.Text = StringDecoder.avm("");
                 historyGroup.Text = StringDecoder.avm("Gŧɯ");
                 advancedGroup.Text = StringDecoder.avm("Eűɧ͠");
-                columnThirdRadio.Text = StringDecoder.avm("Bťɯͣѳ");
-                columnSecondRadio.Text = StringDecoder.avm("");
-                columnFirstRadio.Text = StringDecoder.avm("");
+                wildAreaRadio.Text = StringDecoder.avm("Bťɯͣѳ");
+                isleOfArmorRadio.Text = StringDecoder.avm("");
+                crownTundraRadio.Text = StringDecoder.avm("");
                 historyLabel.Text = StringDecoder.avm("GťɧͥѤ");
                 denGroupBox.Text = StringDecoder.avm("");
-                logClearButton.Text = StringDecoder.avm("Aŧɫ͵");
-                clearButton.Text = StringDecoder.avm("");
-                logButton.Text = StringDecoder.avm("");
-                closeButton.Text = StringDecoder.avm("");
-                donateMenuItem.Text = StringDecoder.avm("");
-                debugMenuItem.Text = StringDecoder.avm("");
-                browseButton.Text = StringDecoder.avm("FŨɦͣѳ");
-                openButton.Text = StringDecoder.avm("FŨɦͣѳ");
-                copyButton.Text = StringDecoder.avm("FŨɦͣѳ");
-                pasteButton.Text = StringDecoder.avm("FŨɦͣѳ");
-                fileMenuItem.Text = StringDecoder.avm("");
+                editProfilesButton.Text = StringDecoder.avm("Aŧɫ͵");
+                denMapButton.Text = StringDecoder.avm("");
+                saveSeedButton.Text = StringDecoder.avm("");
+                saveProfilesButton.Text = StringDecoder.avm("");
+                useSeedMenuItem.Text = StringDecoder.avm("");
+                use3ConsMenuItem.Text = StringDecoder.avm("");
+                clearSlot1Button.Text = StringDecoder.avm("FŨɦͣѳ");
+                clearSlot2Button.Text = StringDecoder.avm("FŨɦͣѳ");
+                clearSlot3Button.Text = StringDecoder.avm("FŨɦͣѳ");
+                clearSlot4Button.Text = StringDecoder.avm("FŨɦͣѳ");
+                optionsMenuItem.Text = StringDecoder.avm("");
+                dataMenuItem.Text = StringDecoder.avm("");
+                dataFolderMenuItem.Text = StringDecoder.avm("");
+                eventMenuItem.Text = StringDecoder.avm("");
+                installEventMenuItem.Text = StringDecoder.avm("");
+                outputSearchTimeMenuItem.Text = StringDecoder.avm("");
                 helpMenuItem.Text = StringDecoder.avm("");
-                toolsMenuItem.Text = StringDecoder.avm("");
-                openMenuItem.Text = StringDecoder.avm("");
-                saveMenuItem.Text = StringDecoder.avm("");
-                exitMenuItem.Text = StringDecoder.avm("");
-                updateMenuItem.Text = StringDecoder.avm("");
-                checkMenuItem.Text = StringDecoder.avm("");
+                aboutMenuItem.Text = StringDecoder.avm("");
             }
             this.hintTip.SetToolTip(this.resultGrid, RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.avm("") : StringDecoder.avm(""));
 
@@ -442,14 +442,14 @@ namespace SeedSearch
 
             this.MaximumSize = new System.Drawing.Size(this.Width, this.Height);
 
-            historyCombo.SelectedIndex = -1;
-            historyCombo.SelectedIndex = 0;
+            profileCombo.SelectedIndex = -1;
+            profileCombo.SelectedIndex = 0;
 
-            aboutMenuItem.Checked = SearchConfig.autotab;
-            AutoModeItem.Checked = SearchConfig.autoiv;
-            FixedGenderItem.Checked = SearchConfig.usedenlist;
-            exitMenuItem.Checked = SearchConfig.outputsearchtime;
-            debugMenuItem.Checked = SearchConfig.use3cons;
+            autoTabMenuItem.Checked = SearchConfig.autotab;
+            autoIvMenuItem.Checked = SearchConfig.autoiv;
+            useDenListMenuItem.Checked = SearchConfig.usedenlist;
+            outputSearchTimeMenuItem.Checked = SearchConfig.outputsearchtime;
+            use3ConsMenuItem.Checked = SearchConfig.use3cons;
         }
 
     }

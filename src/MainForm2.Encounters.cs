@@ -24,7 +24,7 @@ namespace SeedSearch
 			}
 			List<object> list = new List<object>();
 			List<object> list2 = new List<object>();
-			int rows = (int)settings.Value;
+			int rows = (int)badgeCountBox.Value;
 			Species3Forms.Clear();
 			Species1Forms.Clear();
 			Species2Forms.Clear();
@@ -32,12 +32,12 @@ namespace SeedSearch
 			IReadOnlyList<RaidTable> readOnlyList;
 			if (LocationCombo.SelectedIndex < DenCount)
 			{
-				den = MaxRaidArea.GetAreaList((Rom)((searchTargets.Length != 0) ? searchTargets[historyCombo.SelectedIndex].version : 0), SelectedRegion)[RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][0]].DenList[RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][1]];
-				readOnlyList = (displayFirstRadio.Checked ? den.Rare : den.Normal);
+				den = MaxRaidArea.GetAreaList((Rom)((profiles.Length != 0) ? profiles[profileCombo.SelectedIndex].version : 0), SelectedRegion)[RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][0]].DenList[RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][1]];
+				readOnlyList = (rareDenRadio.Checked ? den.Rare : den.Normal);
 			}
 			else
 			{
-				readOnlyList = RaidData.GetRaidTables((Rom)((searchTargets.Length != 0) ? searchTargets[historyCombo.SelectedIndex].version : 0), 0, 0, 2, LocationCombo.SelectedIndex - DenCount, SwShRNGLibrary.Region.WildArea);
+				readOnlyList = RaidData.GetRaidTables((Rom)((profiles.Length != 0) ? profiles[profileCombo.SelectedIndex].version : 0), 0, 0, 2, LocationCombo.SelectedIndex - DenCount, SwShRNGLibrary.Region.WildArea);
 			}
 			for (int i = RaidDenHelper.denRegionMap[rows, 0]; i < RaidDenHelper.denRegionMap[rows, 1]; i++)
 			{
@@ -130,10 +130,10 @@ namespace SeedSearch
 			Slot2NameBox.EndUpdate();
 			Slot3NameBox.EndUpdate();
 			Slot4NameBox.EndUpdate();
-			if (!isLoaded)
+			if (!isFillingBoxes)
 			{
 				Console.WriteLine(StringDecoder.Decode(""));
-				OnSearchClick();
+				AnalyzeIvs();
 				Console.WriteLine(StringDecoder.Decode(""));
 				ApplyNatureFilter();
 			}
@@ -145,7 +145,7 @@ namespace SeedSearch
 			{
 				return;
 			}
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				targetGroup.Enabled = IsSecondaryEnabled;
 				if (!IsSecondaryEnabled)
@@ -178,9 +178,9 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnEncounterSelected(object sender, EventArgs e)
+		private void OnDenChanged(object sender, EventArgs e)
 		{
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				return;
 			}
@@ -199,25 +199,25 @@ namespace SeedSearch
 
 		private void OnAutoIvChanged(object sender, EventArgs e)
 		{
-			SearchConfig.autoiv = AutoModeItem.Checked;
-			if (!FixedGenderItem.Checked)
+			SearchConfig.autoiv = autoIvMenuItem.Checked;
+			if (!useDenListMenuItem.Checked)
 			{
-				Stars1Count.ReadOnly = AutoModeItem.Checked;
-				Stars2Count.ReadOnly = AutoModeItem.Checked;
-				Stars3Count.ReadOnly = AutoModeItem.Checked;
-				Stars4Count.ReadOnly = AutoModeItem.Checked;
-				Stars1Count.Increment = (decimal)(AutoModeItem.Checked ? 0 : 1);
-				Stars2Count.Increment = (decimal)(AutoModeItem.Checked ? 0 : 1);
-				Stars3Count.Increment = (decimal)(AutoModeItem.Checked ? 0 : 1);
-				Stars4Count.Increment = (decimal)(AutoModeItem.Checked ? 0 : 1);
-				if (AutoModeItem.Checked)
+				Slot1FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+				Slot2FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+				Slot3FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+				Slot4FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+				Slot1FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
+				Slot2FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
+				Slot3FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
+				Slot4FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
+				if (autoIvMenuItem.Checked)
 				{
 					RefreshCheckboxes();
 				}
 			}
 		}
 
-		private void OnSearchClick(object sender, EventArgs e)
+		private void OnRareDenChanged(object sender, EventArgs e)
 		{
 			RebuildResults();
 		}
@@ -228,30 +228,30 @@ namespace SeedSearch
 
 		private void OnRaidFilterChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 		}
 
-		private void OnNatureFilterChanged(object sender, EventArgs e)
+		private void OnSlot1FlawlessChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 		}
 
-		private void OnShinyFilterChanged(object sender, EventArgs e)
+		private void OnSlot2FlawlessChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 		}
 
-		private void OnHiddenFilterChanged(object sender, EventArgs e)
+		private void OnSlot3FlawlessChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 		}
 
-		private void OnIvFilterChanged(object sender, EventArgs e)
+		private void OnSlot4FlawlessChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 		}
 
-		private void OnFirstSlotChanged(object sender, EventArgs e)
+		private void OnSlot1AbilityTypeChanged(object sender, EventArgs e)
 		{
 			if (!((ComboBox)sender).Enabled)
 			{
@@ -262,11 +262,11 @@ namespace SeedSearch
 			{
 				return;
 			}
-			formNames = array;
+			slot1Abilities = array;
 			if (((ComboBox)sender).SelectedIndex == 1)
 			{
 				Slot1NameBox.Items.Clear();
-				string[] array2 = formNames.Distinct().ToArray();
+				string[] array2 = slot1Abilities.Distinct().ToArray();
 				if (RaidDenHelper.currentLanguage != Language.JPN)
 				{
 					for (int i = 0; i < array2.Length; i++)
@@ -305,7 +305,7 @@ namespace SeedSearch
 			Slot1NameBox.SelectedIndex = 0;
 		}
 
-		private void OnSecondSlotChanged(object sender, EventArgs e)
+		private void OnSlot2AbilityTypeChanged(object sender, EventArgs e)
 		{
 			if (!((ComboBox)sender).Enabled)
 			{
@@ -316,11 +316,11 @@ namespace SeedSearch
 			{
 				return;
 			}
-			slotOneNames = array;
+			slot2Abilities = array;
 			if (((ComboBox)sender).SelectedIndex == 1)
 			{
 				Slot2NameBox.Items.Clear();
-				string[] array2 = slotOneNames.Distinct().ToArray();
+				string[] array2 = slot2Abilities.Distinct().ToArray();
 				if (RaidDenHelper.currentLanguage != Language.JPN)
 				{
 					for (int i = 0; i < array2.Length; i++)
@@ -359,7 +359,7 @@ namespace SeedSearch
 			Slot2NameBox.SelectedIndex = 0;
 		}
 
-		private void OnThirdSlotChanged(object sender, EventArgs e)
+		private void OnSlot3AbilityTypeChanged(object sender, EventArgs e)
 		{
 			if (!((ComboBox)sender).Enabled)
 			{
@@ -370,11 +370,11 @@ namespace SeedSearch
 			{
 				return;
 			}
-			optionNames = array;
+			slot3Abilities = array;
 			if (((ComboBox)sender).SelectedIndex == 1)
 			{
 				Slot3NameBox.Items.Clear();
-				string[] array2 = optionNames.Distinct().ToArray();
+				string[] array2 = slot3Abilities.Distinct().ToArray();
 				if (RaidDenHelper.currentLanguage != Language.JPN)
 				{
 					for (int i = 0; i < array2.Length; i++)
@@ -413,7 +413,7 @@ namespace SeedSearch
 			Slot3NameBox.SelectedIndex = 0;
 		}
 
-		private void OnFourthSlotChanged(object sender, EventArgs e)
+		private void OnSlot4AbilityTypeChanged(object sender, EventArgs e)
 		{
 			if (!((ComboBox)sender).Enabled)
 			{
@@ -424,11 +424,11 @@ namespace SeedSearch
 			{
 				return;
 			}
-			hintNames = array;
+			slot4Abilities = array;
 			if (((ComboBox)sender).SelectedIndex == 1)
 			{
 				Slot4NameBox.Items.Clear();
-				string[] array2 = hintNames.Distinct().ToArray();
+				string[] array2 = slot4Abilities.Distinct().ToArray();
 				if (RaidDenHelper.currentLanguage != Language.JPN)
 				{
 					for (int i = 0; i < array2.Length; i++)
@@ -469,7 +469,7 @@ namespace SeedSearch
 
 		private void OnResultRowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 		{
-			exportButton.Enabled = resultGrid.RowCount != 0;
+			clearResultsButton.Enabled = resultGrid.RowCount != 0;
 			if (AreSlotsValid(Slot1Boxes) && AreSlotsValid(Slot3Boxes) && AreFilterValid(FilterBoxes))
 			{
 				ResultsButton.Enabled = resultGrid.RowCount != 0;
@@ -488,11 +488,11 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnJumpToResult(object sender, EventArgs e)
+		private void OnDenMapClick(object sender, EventArgs e)
 		{
 			int areaID = 0;
 			int denID = 0;
-			int num = (displayFirstRadio.Enabled ? (displayFirstRadio.Checked ? 1 : 0) : 0);
+			int num = (rareDenRadio.Enabled ? (rareDenRadio.Checked ? 1 : 0) : 0);
 			int num2 = 0;
 			if (LocationCombo.SelectedIndex < DenCount)
 			{
@@ -504,31 +504,31 @@ namespace SeedSearch
 				num = 2;
 				num2 = LocationCombo.SelectedIndex - DenCount;
 			}
-			IReadOnlyList<int> readOnlyList = DenSelectionDialog.SelectDen(searchTargets[historyCombo.SelectedIndex].version, (int)settings.Value, areaID, denID, num, num2);
+			IReadOnlyList<int> readOnlyList = DenSelectionDialog.SelectDen(profiles[profileCombo.SelectedIndex].version, (int)badgeCountBox.Value, areaID, denID, num, num2);
 			isDirty = true;
 			if (readOnlyList[2] < 2)
 			{
 				if (readOnlyList[0] < 17)
 				{
-					columnThirdRadio.Checked = true;
+					wildAreaRadio.Checked = true;
 					LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[readOnlyList[0] + columnIndex, readOnlyList[1]];
 				}
 				else if (readOnlyList[0] < 32)
 				{
-					columnSecondRadio.Checked = true;
+					isleOfArmorRadio.Checked = true;
 					LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[readOnlyList[0], readOnlyList[1]] - denIndexOffset;
 				}
 				else
 				{
-					columnFirstRadio.Checked = true;
+					crownTundraRadio.Checked = true;
 					LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[readOnlyList[0], readOnlyList[1]] - denIndexOffset;
 				}
-				displayFirstRadio.Checked = readOnlyList[2] == 1;
-				displaySecondRadio.Checked = readOnlyList[2] == 0;
+				rareDenRadio.Checked = readOnlyList[2] == 1;
+				normalDenRadio.Checked = readOnlyList[2] == 0;
 				if (RaidDenHelper.currentLanguage == Language.JPN)
 				{
 					AreaCombo.SelectedIndex = readOnlyList[0] - columnIndex;
-					localeCombo.SelectedIndex = readOnlyList[1];
+					denNameCombo.SelectedIndex = readOnlyList[1];
 				}
 			}
 			else
@@ -540,10 +540,10 @@ namespace SeedSearch
 				}
 			}
 			isDirty = false;
-			OnEncounterSelected(null, null);
+			OnDenChanged(null, null);
 		}
 
-		private void OnLoadDefaultLabels(object sender, EventArgs e)
+		private void ApplyPresetC(object sender, EventArgs e)
 		{
 			Slot1Boxes[0].Text = StringDecoder.Decode("1İ");
 			Slot1Boxes[1].Text = StringDecoder.Decode("0ĳ");
@@ -573,18 +573,18 @@ namespace SeedSearch
 			Slot2IndexBox.SelectedIndex = 1;
 			Slot3IndexBox.SelectedIndex = 0;
 			Slot2NameBox.SelectedIndex = 1;
-			firstFilterBox.SelectedIndex = 1;
-			formBox1.SelectedIndex = 0;
-			formBox2.SelectedIndex = 4;
+			Slot1CharacteristicBox.SelectedIndex = 1;
+			Slot2CharacteristicBox.SelectedIndex = 0;
+			Slot3CharacteristicBox.SelectedIndex = 4;
 			OffsetCombo.SelectedIndex = 2;
 		}
 
-		private unsafe void OnSetPatchFlag(object sender, EventArgs e)
+		private unsafe void OnStopOnFirstMatchChanged(object sender, EventArgs e)
 		{
-			*(long*)((byte*)NativeFlagBuffer.ToPointer() + 8) = ((!showHiddenCheck.Checked) ? 0 : 1);
+			*(long*)((byte*)NativeFlagBuffer.ToPointer() + 8) = ((!stopOnFirstMatchCheck.Checked) ? 0 : 1);
 		}
 
-		private void OnInvokeRefresh(object sender, EventArgs e)
+		private void OnPollTimerTick(object sender, EventArgs e)
 		{
 			Invoke(new Action(AddMatchingResult));
 		}
@@ -598,7 +598,7 @@ namespace SeedSearch
 			Invoke(new Action(appender.AppendResult));
 		}
 
-		private void OnResetSpeciesFields(object sender, EventArgs e)
+		private void OnClearSlot1Click(object sender, EventArgs e)
 		{
 			for (int i = 0; i < 6; i++)
 			{
@@ -606,33 +606,33 @@ namespace SeedSearch
 			}
 			Slot1IdBox.SelectedIndex = 0;
 			PrimaryCombo.SelectedIndex = 0;
-			firstFilterBox.SelectedIndex = 0;
+			Slot1CharacteristicBox.SelectedIndex = 0;
 			Slot1NameBox.SelectedIndex = 0;
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				Slot1IndexBox.SelectedIndex = 0;
 			}
 		}
 
-		private void OnResetFormFields(object sender, EventArgs e)
+		private void OnClearSlot2Click(object sender, EventArgs e)
 		{
 			for (int i = 0; i < 6; i++)
 			{
 				Slot2Boxes[i].Text = StringDecoder.Decode("");
 			}
-			filterIndices = null;
-			OnSearchClick();
+			lastIvs = null;
+			AnalyzeIvs();
 			Slot2IdBox.SelectedIndex = 0;
 			SecondaryCombo.SelectedIndex = 0;
-			formBox1.SelectedIndex = 0;
+			Slot2CharacteristicBox.SelectedIndex = 0;
 			Slot2NameBox.SelectedIndex = 0;
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				Slot2IndexBox.SelectedIndex = 0;
 			}
 		}
 
-		private void OnResetGenderFields(object sender, EventArgs e)
+		private void OnClearSlot3Click(object sender, EventArgs e)
 		{
 			for (int i = 0; i < 6; i++)
 			{
@@ -640,15 +640,15 @@ namespace SeedSearch
 			}
 			Slot3IdBox.SelectedIndex = 0;
 			TertiaryCombo.SelectedIndex = 0;
-			formBox2.SelectedIndex = 0;
+			Slot3CharacteristicBox.SelectedIndex = 0;
 			Slot3NameBox.SelectedIndex = 0;
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				Slot3IndexBox.SelectedIndex = 0;
 			}
 		}
 
-		private void OnResetNatureFields(object sender, EventArgs e)
+		private void OnClearSlot4Click(object sender, EventArgs e)
 		{
 			for (int i = 0; i < 6; i++)
 			{
@@ -656,9 +656,9 @@ namespace SeedSearch
 			}
 			Slot4IdBox.SelectedIndex = 0;
 			fourthCombo.SelectedIndex = 0;
-			formBox3.SelectedIndex = 0;
+			Slot4CharacteristicBox.SelectedIndex = 0;
 			Slot4NameBox.SelectedIndex = 0;
-			if (!FixedGenderItem.Checked)
+			if (!useDenListMenuItem.Checked)
 			{
 				Slot4IndexBox.SelectedIndex = 0;
 			}
@@ -713,9 +713,9 @@ namespace SeedSearch
 			Console.WriteLine(StringDecoder.Decode("") + num4.ToString(StringDecoder.Decode("[ĳȷ")));
 		}
 
-		private void OnThreadCountChanged(object sender, EventArgs e)
+		private void OnSearchModeChanged(object sender, EventArgs e)
 		{
-			OnSearchClick();
+			AnalyzeIvs();
 			if (ModeCombo.Text == StringDecoder.Decode(""))
 			{
 				ParallelWorkers = Math.Max(1, Environment.ProcessorCount / 2);
@@ -726,16 +726,16 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnRefreshClick2(object sender, EventArgs e)
+		private void OnSlot4FreeSpeciesTextChanged(object sender, EventArgs e)
 		{
 			RefreshCheckboxes();
 		}
 
-		private void OnGridSelectionChanged(object sender, EventArgs e)
+		private void OnResultDoubleClick(object sender, EventArgs e)
 		{
 			if (resultGrid.SelectedCells.Count != 0)
 			{
-				firstResultTextBox.Text = resultGrid.SelectedCells[0].Value.ToString();
+				seedTextBox.Text = resultGrid.SelectedCells[0].Value.ToString();
 			}
 		}
 
@@ -760,19 +760,19 @@ namespace SeedSearch
 		{
 			try
 			{
-				if (searchTargets.Length != 0)
+				if (profiles.Length != 0)
 				{
-					TrainerProfile profile = searchTargets[historyCombo.SelectedIndex];
+					TrainerProfile profile = profiles[profileCombo.SelectedIndex];
 					SwShRNGLibrary.Region region = SwShRNGLibrary.Region.WildArea;
-					if (columnThirdRadio.Checked)
+					if (wildAreaRadio.Checked)
 					{
 						region = SwShRNGLibrary.Region.WildArea;
 					}
-					if (columnSecondRadio.Checked)
+					if (isleOfArmorRadio.Checked)
 					{
 						region = SwShRNGLibrary.Region.IsleOfArmor;
 					}
-					if (columnFirstRadio.Checked)
+					if (crownTundraRadio.Checked)
 					{
 						region = SwShRNGLibrary.Region.CrownTundra;
 					}
@@ -797,10 +797,10 @@ namespace SeedSearch
 							offset = 189;
 						}
 					}
-					settings.ValueAsInt = profile.acquiredBadges;
-					firstResultTextBox.Text = id32.ToString(StringDecoder.Decode("[ĳȷ"));
-					firstResultTextBox.BackColor = System.Drawing.SystemColors.Control;
-					if (!FixedGenderItem.Checked)
+					badgeCountBox.ValueAsInt = profile.acquiredBadges;
+					seedTextBox.Text = id32.ToString(StringDecoder.Decode("[ĳȷ"));
+					seedTextBox.BackColor = System.Drawing.SystemColors.Control;
+					if (!useDenListMenuItem.Checked)
 					{
 						return;
 					}
@@ -818,28 +818,28 @@ namespace SeedSearch
 						}
 						catch
 						{
-							displayFirstRadio.Checked = false;
-							displaySecondRadio.Checked = true;
+							rareDenRadio.Checked = false;
+							normalDenRadio.Checked = true;
 							LocationCombo.SelectedIndex = 0;
 							if (RaidDenHelper.currentLanguage == Language.JPN)
 							{
 								AreaCombo.Tag = 1;
 								AreaCombo.SelectedIndex = 0;
-								localeCombo.SelectedIndex = 0;
+								denNameCombo.SelectedIndex = 0;
 								AreaCombo.Tag = 0;
 							}
 						}
 						break;
 					default:
-						displayFirstRadio.Checked = denType == 1;
-						displaySecondRadio.Checked = denType == 0;
+						rareDenRadio.Checked = denType == 1;
+						normalDenRadio.Checked = denType == 0;
 						LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[areaID + columnIndex, denID] - offset;
 						if (RaidDenHelper.currentLanguage == Language.JPN)
 						{
 							int num6 = denID;
 							AreaCombo.Tag = 1;
 							AreaCombo.SelectedIndex = areaID;
-							localeCombo.SelectedIndex = num6;
+							denNameCombo.SelectedIndex = num6;
 							AreaCombo.Tag = 0;
 						}
 						break;
@@ -859,14 +859,14 @@ namespace SeedSearch
 
 		private void OnEditProfilesClick(object sender, EventArgs e)
 		{
-			using PasserEditorForm editor = new PasserEditorForm(searchTargets, RaidDenHelper.currentLanguage);
+			using PasserEditorForm editor = new PasserEditorForm(profiles, RaidDenHelper.currentLanguage);
 			editor.ShowDialog();
-			searchTargets = editor.profilePassers;
-			RaidDenHelper.SaveDens(SearchConfig.gameDataPath, searchTargets);
-			historyCombo.Items.Clear();
-			if (searchTargets.Length != 0)
+			profiles = editor.profilePassers;
+			RaidDenHelper.SaveDens(SearchConfig.gameDataPath, profiles);
+			profileCombo.Items.Clear();
+			if (profiles.Length != 0)
 			{
-				historyCombo.Enabled = true;
+				profileCombo.Enabled = true;
 				historyGroup.Enabled = true;
 				logGroup.Enabled = true;
 				advancedGroup.Enabled = true;
@@ -875,19 +875,19 @@ namespace SeedSearch
 				ivGroup.Enabled = true;
 				outputGroup.Enabled = true;
 				summaryGroup.Enabled = true;
-				natureGroup.Enabled = true;
-				fileMenuItem.Enabled = true;
-				foreach (TrainerProfile profile in searchTargets)
+				searchGroup.Enabled = true;
+				optionsMenuItem.Enabled = true;
+				foreach (TrainerProfile profile in profiles)
 				{
 					string item = profile.name + StringDecoder.Decode(")") + ((profile.version == 0) ? ((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("ゾㇾ㋈") : StringDecoder.Decode("")) : ((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("コㇿ㋩㏈") : StringDecoder.Decode(""))) + StringDecoder.Decode("(");
-					historyCombo.Items.Add(item);
+					profileCombo.Items.Add(item);
 				}
-				historyCombo.SelectedIndex = -1;
-				historyCombo.SelectedIndex = 0;
+				profileCombo.SelectedIndex = -1;
+				profileCombo.SelectedIndex = 0;
 			}
 			else
 			{
-				historyCombo.Enabled = false;
+				profileCombo.Enabled = false;
 				historyGroup.Enabled = false;
 				logGroup.Enabled = false;
 				seedGroup.Enabled = false;
@@ -895,10 +895,10 @@ namespace SeedSearch
 				ivGroup.Enabled = false;
 				outputGroup.Enabled = false;
 				summaryGroup.Enabled = false;
-				natureGroup.Enabled = false;
-				fileMenuItem.Enabled = false;
-				historyCombo.Items.Add((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("ヂㇸ㊼爣㑖") : StringDecoder.Decode(""));
-				historyCombo.SelectedIndex = 0;
+				searchGroup.Enabled = false;
+				optionsMenuItem.Enabled = false;
+				profileCombo.Items.Add((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("ヂㇸ㊼爣㑖") : StringDecoder.Decode(""));
+				profileCombo.SelectedIndex = 0;
 			}
 		}
     }

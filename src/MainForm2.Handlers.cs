@@ -37,31 +37,31 @@ namespace SeedSearch
             }
         }
 
-        private void RunSearch()
+        private void SaveSeed()
         {
             int region = 0;
-            if (FixedGenderItem.Checked)
+            if (useDenListMenuItem.Checked)
             {
-                if (columnSecondRadio.Checked)
+                if (isleOfArmorRadio.Checked)
                 {
                     region = 1;
                 }
-                if (columnFirstRadio.Checked)
+                if (crownTundraRadio.Checked)
                 {
                     region = 2;
                 }
             }
             if (LocationCombo.SelectedIndex < DenCount)
             {
-                RaidDenHelper.SaveRaidState(SearchConfig.gameDataPath, ulong.Parse(firstResultTextBox.Text, System.Globalization.NumberStyles.HexNumber), RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][0], RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][1], displaySecondRadio.Checked ? 0 : 1, 0, region, searchTargets[historyCombo.SelectedIndex]);
+                RaidDenHelper.SaveRaidState(SearchConfig.gameDataPath, ulong.Parse(seedTextBox.Text, System.Globalization.NumberStyles.HexNumber), RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][0], RaidDenHelper.denPositions[LocationCombo.SelectedIndex + denIndexOffset][1], normalDenRadio.Checked ? 0 : 1, 0, region, profiles[profileCombo.SelectedIndex]);
                 return;
             }
-            RaidDenHelper.SaveRaidState(SearchConfig.gameDataPath, ulong.Parse(firstResultTextBox.Text, System.Globalization.NumberStyles.HexNumber), 0, 0, 2, LocationCombo.SelectedIndex - DenCount, region, searchTargets[historyCombo.SelectedIndex]);
+            RaidDenHelper.SaveRaidState(SearchConfig.gameDataPath, ulong.Parse(seedTextBox.Text, System.Globalization.NumberStyles.HexNumber), 0, 0, 2, LocationCombo.SelectedIndex - DenCount, region, profiles[profileCombo.SelectedIndex]);
         }
 
-        private void HandleSearchClick(object sender, EventArgs e)
+        private void OnSaveSeedClick(object sender, EventArgs e)
         {
-            RunSearch();
+            SaveSeed();
             if (RaidDenHelper.currentLanguage == Language.JPN)
             {
                 MessageBox.Show(StringDecoder.Decode("BQsRBhEXDV0QMUFcdlxGLEBGVkosWVFLSw=="));
@@ -70,20 +70,20 @@ namespace SeedSearch
             MessageBox.Show(StringDecoder.Decode("BR8VBhYzFU0JHw1XeGBeV0ZOGw=="));
         }
 
-        private void HandleFilterClick(object sender, EventArgs e)
+        private void OnAutoTabMenuClick(object sender, EventArgs e)
         {
         }
 
         private void OnOutputTimeChanged(object sender, EventArgs e)
         {
-            SearchConfig.outputsearchtime = exitMenuItem.Checked;
+            SearchConfig.outputsearchtime = outputSearchTimeMenuItem.Checked;
         }
 
         private void ResetResults()
         {
         }
 
-        private void ResetAll(object sender, EventArgs e)
+        private void OnInstallEventDataClick(object sender, EventArgs e)
         {
             string caption = RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.Decode("CBwIHBI=") : StringDecoder.Decode("CRwDCh8KBkE=");
             string message = RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.Decode("CBwIHBIUGkMcC1daEwATXlwHAA1TSxxYVQENFw==") : StringDecoder.Decode("CBw4ERdIfklUW1hQXRAAEhMHUU1HTlxOdl0GVhYcDxBKGgQFHEwT");
@@ -96,7 +96,7 @@ namespace SeedSearch
                 LocationCombo.SelectedIndex = 0;
                 if (RaidDenHelper.currentLanguage == Language.JPN)
                 {
-                    localeCombo.SelectedIndex = 0;
+                    denNameCombo.SelectedIndex = 0;
                     AreaCombo.SelectedIndex = 0;
                 }
                 MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -109,7 +109,7 @@ namespace SeedSearch
 
         private void OnAreaComboChanged(object sender, EventArgs e)
         {
-            if (!FixedGenderItem.Checked)
+            if (!useDenListMenuItem.Checked)
             {
                 return;
             }
@@ -119,42 +119,42 @@ namespace SeedSearch
             }
             if (AreaCombo.SelectedIndex < areaCount)
             {
-                localeCombo.DataSource = RaidData.GetDenNames(AreaCombo.SelectedIndex, SelectedRegion);
-                localeCombo.SelectedIndex = 0;
-                localeCombo.Visible = true;
-                LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[AreaCombo.SelectedIndex + columnIndex, localeCombo.SelectedIndex] - denIndexOffset;
+                denNameCombo.DataSource = RaidData.GetDenNames(AreaCombo.SelectedIndex, SelectedRegion);
+                denNameCombo.SelectedIndex = 0;
+                denNameCombo.Visible = true;
+                LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[AreaCombo.SelectedIndex + columnIndex, denNameCombo.SelectedIndex] - denIndexOffset;
                 return;
             }
-            localeCombo.Visible = false;
+            denNameCombo.Visible = false;
             LocationCombo.SelectedIndex = AreaCombo.SelectedIndex + (DenCount - areaCount);
         }
 
         private void OnSubAreaChanged(object sender, EventArgs e)
         {
-            if (!FixedGenderItem.Checked)
+            if (!useDenListMenuItem.Checked)
             {
                 return;
             }
-            LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[AreaCombo.SelectedIndex + columnIndex, localeCombo.SelectedIndex] - denIndexOffset;
+            LocationCombo.SelectedIndex = RaidDenHelper.denNumberGrid[AreaCombo.SelectedIndex + columnIndex, denNameCombo.SelectedIndex] - denIndexOffset;
         }
-        private void HandleSubAreaClick(object sender, EventArgs e)
+        private void OnSeedTextChanged(object sender, EventArgs e)
         {
         }
-        private void HandleTargetClick(object sender, EventArgs e)
+        private void OnNormalDenChanged(object sender, EventArgs e)
         {
         }
 
-        private void ShowInfoDialog(object sender, EventArgs e)
+        private void ShowAboutDialog(object sender, EventArgs e)
         {
             AboutForm form = new AboutForm();
             form.ShowDialog();
         }
 
-        private void ExportData(object sender, EventArgs e)
+        private void OnSaveProfilesClick(object sender, EventArgs e)
         {
             try
             {
-                RaidDenHelper.SaveDens(SearchConfig.gameDataPath, searchTargets);
+                RaidDenHelper.SaveDens(SearchConfig.gameDataPath, profiles);
             }
             catch (Exception)
             {
@@ -174,11 +174,11 @@ namespace SeedSearch
             }
         }
 
-        private void HandleExportClick(object sender, EventArgs e)
+        private void OnOptionsMenuClick(object sender, EventArgs e)
         {
         }
 
-        private void UpdateStatusLabel(object sender, EventArgs e)
+        private void CheckForUpdate(object sender, EventArgs e)
         {
             string latest = RemoteFiles.FetchFirstLine(Text);
             if (latest != Text)
@@ -194,30 +194,30 @@ namespace SeedSearch
             Process.Start(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw5cWw4bXl1FC1pZTEgICVtUWwVRQ1NDSkgcDV0fXFYJQgwDABtfXV9YTFRYWhhSW0FLBBFUQ0hXSh0HHhhDUF9RSENKGw8DVkMCDxtKEFNWUktLR0IMEFAZXEYQAw=="));
         }
 
-        private void HandleRefreshClick(object sender, EventArgs e)
+        private void OnUseSeedClick(object sender, EventArgs e)
         {
-            OnGridSelectionChanged(null, null);
+            OnResultDoubleClick(null, null);
         }
 
-        private void ShowResultForm(object sender, EventArgs e)
+        private void ShowHelpWindow(object sender, EventArgs e)
         {
-            if (dataLoader == null)
+            if (helpWindow == null)
             {
-                dataLoader = new MainForm();
+                helpWindow = new MainForm();
             }
-            if (dataLoader.IsDisposed)
+            if (helpWindow.IsDisposed)
             {
-                dataLoader = new MainForm();
+                helpWindow = new MainForm();
             }
-            if (dataLoader.IsOpen)
+            if (helpWindow.IsOpen)
             {
-                dataLoader.Activate();
+                helpWindow.Activate();
                 return;
             }
-            dataLoader.Show();
+            helpWindow.Show();
         }
 
-        private void ShowHelpDialog(object sender, EventArgs e)
+        private void ShowRaidPlanner(object sender, EventArgs e)
         {
             RaidPlannerForm form = new RaidPlannerForm();
             form.ShowDialog();
@@ -225,7 +225,7 @@ namespace SeedSearch
 
         private void OnWildAreaChecked(object sender, EventArgs e)
         {
-            if (!columnThirdRadio.Checked)
+            if (!wildAreaRadio.Checked)
             {
                 return;
             }
@@ -247,7 +247,7 @@ namespace SeedSearch
 
         private void OnIsleOfArmorChecked(object sender, EventArgs e)
         {
-            if (!columnSecondRadio.Checked)
+            if (!isleOfArmorRadio.Checked)
             {
                 return;
             }
@@ -267,78 +267,78 @@ namespace SeedSearch
             denGroupBox.Enabled = LocationCombo.SelectedIndex < DenCount;
         }
 
-        private void HandleIsleClick(object sender, EventArgs e)
+        private void OnSavedSeedGroupEnter(object sender, EventArgs e)
         {
         }
 
-        private void OnFilterChanged(object sender, EventArgs e)
-        {
-            RefreshCheckboxes();
-        }
-
-        private void OnTargetChanged(object sender, EventArgs e)
+        private void OnCharacteristicChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
 
-        private void OnOptionChanged(object sender, EventArgs e)
+        private void OnSlot2AbilityChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
 
-        private void EnableSearchOptions(object sender, EventArgs e)
+        private void OnSlot4AbilityChanged(object sender, EventArgs e)
+        {
+            RefreshCheckboxes();
+        }
+
+        private void OnOffsetComboChanged(object sender, EventArgs e)
         {
             UpdateProbabilityStatus(true);
         }
 
-        private void HandleRadioClick(object sender, EventArgs e)
+        private void OnSlot1NatureChanged(object sender, EventArgs e)
         {
         }
 
-        private void HandleMenuClick(object sender, EventArgs e)
+        private void OnAbilityTextUpdate(object sender, EventArgs e)
         {
         }
 
-        private void ApplyModeTwo(object sender, EventArgs e)
+        private void OnSlot3IvChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
-            PopulateComboBox(2);
+            PopulateCharacteristicBox(2);
         }
 
-        private void TimedSearchSecondary(object sender, EventArgs e)
+        private void OnSlot2IvChanged(object sender, EventArgs e)
         {
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Restart();
-            if (!isLoaded)
+            if (!isFillingBoxes)
             {
                 Console.WriteLine(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw4bAQ4QWh1cBxoIGhgDCghQGwMADBkKTBsNCAAbWEANBgYfGg8OUk0RFw1bWlhCUVxHSkhSGxYEHktdSU0EG1heBTsaEBEdC18QBDMVBxc8BAYACw4bAQ4QWh1FR0BSD2xHB1YRAxtCPRUSECclHVENABxKQB8RFABBE1lYHxgCFHN3UlESF0EGUlxNbgESEgEeQl4KS0QbFhBcXllbVAAwU1FeCxoOGRdcOBoQESslFQADFwBTXFBbVVZNGxYDDU8IBxIBDgJIHQoMTQNISx0CAgU="));
-                OnSearchClick();
+                AnalyzeIvs();
                 Console.WriteLine(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw4bAQ4QWh1cBxoIGhgDCghQGwMADBkKTBsNCAAbWEANBgYfGg8OUk0RFw1bWlhCUVxHSkhSGxYEHktdSU0EG1heBTsaEBEdC18QBDMVBxc8BA4BBx1KWgsaFwZQQk4qVFdSUxoOQ00GHwFIAA1AGgJBUFVXCl5QXBBYV0ZJF0QVBUlKGg5RTVZMBg5BUkteRA4VHEgJDENTREhUQk4BVk8XNBEOESklHU0EG1heBTsQCw4GCAJBC10NFFIXAV9UCA5CRUpJRzs/F1lAXElVSjQKElxXW0l5WAdYFxtZTEtESw=="));
-                PopulateComboBox(1);
+                PopulateCharacteristicBox(1);
             }
             stopwatch.Stop();
             Console.WriteLine(string.Format(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw5cWw4bXl1FC1pAR1RnVkAcGkEGRyROUEhHP1ReVw=="), stopwatch.ElapsedMilliseconds));
         }
 
-        private void TimedSearchPrimary(object sender, EventArgs e)
+        private void OnSlot1IvChanged(object sender, EventArgs e)
         {
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Restart();
-            if (!isLoaded)
+            if (!isFillingBoxes)
             {
                 Console.WriteLine(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw4bAQ4QWh1cBxoIGhgDCghQGwMADBkKTBsNCAAbWEANBgYfGg8OUk0RFw1bWlhCUVxHSkhSGxYEHktdSU0EG1heBTsaEBEdC18QBDMVBxc8BAYACw4bAQ4QWh1FR0BSD2xHB1YRAxtCPRUSECclHVENABxKQB8RFABBE1lYHxgCFHN3UlESF0EGUlxNbgESEgEeQl4KS0QbFhBcXllbVAAwU1FeCxoOGRdcOBoQESslFQADFwBTXFBbVVZNGxYDDU8IBxIBDgJIHQoMTQNISx0CAgU="));
-                OnSearchClick();
+                AnalyzeIvs();
                 Console.WriteLine(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw4bAQ4QWh1cBxoIGhgDCghQGwMADBkKTBsNCAAbWEANBgYfGg8OUk0RFw1bWlhCUVxHSkhSGxYEHktdSU0EG1heBTsaEBEdC18QBDMVBxc8BA4BBx1KWgsaFwZQQk4qVFdSUxoOQ00GHwFIAA1AGgJBUFVXCl5QXBBYV0ZJF0QVBUlKGg5RTVZMBg5BUkteRA4VHEgJDENTREhUQk4BVk8XNBEOESklHU0EG1heBTsZDxEAHABCCU8EHxkKDwgeWBQDAFtLa0xIVUEIXVlYXm5fU0ZHRhxdQV5TQ0g="));
-                PopulateComboBox(0);
+                PopulateCharacteristicBox(0);
             }
             stopwatch.Stop();
             Console.WriteLine(string.Format(StringDecoder.Decode("JVdLW05NGx8NDwcLGxwAVQYACw5cWw4bXl1FC1pAR1RnVkAcGkEGRyRHUk1HdlQGAhcXBFtfQABFGA1VA15K"), stopwatch.ElapsedMilliseconds));
         }
 
-        private void ApplyModeThree(object sender, EventArgs e)
+        private void OnSlot4IvChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
-            PopulateComboBox(3);
+            PopulateCharacteristicBox(3);
         }
 
         private void ValidateInputText(object sender, EventArgs e)
@@ -356,17 +356,17 @@ namespace SeedSearch
             ValidateInputText(sender, e);
             columnMinStat.Text = BaseTextBox.Text;
         }
-        private void HandleTextClick(object sender, EventArgs e)
+        private void OnSlot2CheckChanged(object sender, EventArgs e)
         {
         }
-        private void HandleMirrorClick(object sender, EventArgs e)
+        private void OnAutoIvMenuClick(object sender, EventArgs e)
         {
         }
 
         private void OnUse3ConsChanged(object sender, EventArgs e)
         {
-            SearchConfig.use3cons = debugMenuItem.Checked;
-            TimedSearchPrimary(null, null);
+            SearchConfig.use3cons = use3ConsMenuItem.Checked;
+            OnSlot1IvChanged(null, null);
         }
 
         private void HandleUse3ConsClick(object sender, EventArgs e)
@@ -375,7 +375,7 @@ namespace SeedSearch
 
         private void OnCrownTundraChecked(object sender, EventArgs e)
         {
-            if (!columnFirstRadio.Checked)
+            if (!crownTundraRadio.Checked)
             {
                 return;
             }

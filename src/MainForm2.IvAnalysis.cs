@@ -13,7 +13,7 @@ namespace SeedSearch
 {
 	public partial class MainForm2 : Form
 	{
-		private void SearchIvs(byte[] ivs, byte[] secondIvs, int secondFlawless)
+		private void FindFlawlessCandidates(byte[] ivs, byte[] secondIvs, int secondFlawless)
 		{
 			MainForm2.FlawlessCounter counter = new MainForm2.FlawlessCounter();
 			counter.OwnerForm = this;
@@ -27,7 +27,7 @@ namespace SeedSearch
 			int minHidden = (this.IsThreeConstantMode() ? 3 : 4);
 			this.IsSecondaryEnabled = false;
 			this.candidateIds = new List<int>();
-			this.isLoaded = true;
+			this.isFillingBoxes = true;
 			int flawlessCount;
 			List<int[]> candidates;
 			bool useFixed;
@@ -40,16 +40,16 @@ namespace SeedSearch
 			{
 				this.FilterBoxes[i].Text = "";
 			}
-			this.isLoaded = false;
+			this.isFillingBoxes = false;
 			flawlessCount = ivs.Where((byte iv) => iv == 31).ToArray<byte>().Length;
 			MainForm2.canFillAll = flawlessCount <= 6 - minHidden;
-			MainForm2.RaidDifficulty = 6 - flawlessCount;
-			this.isLoaded = true;
-			for (int j = 0; j < MainForm2.RaidDifficulty; j++)
+			MainForm2.RandomIvCount = 6 - flawlessCount;
+			this.isFillingBoxes = true;
+			for (int j = 0; j < MainForm2.RandomIvCount; j++)
 			{
 				this.FilterBoxes[j].Text = ivs.Where((byte iv) => iv != 31).ToArray<byte>()[j].ToString();
 			}
-			this.isLoaded = false;
+			this.isFillingBoxes = false;
 			candidates = new List<int[]>();
 			for (int target = flawlessCount + 1; target < 6; target++)
 			{
@@ -84,7 +84,7 @@ namespace SeedSearch
 				}
 				if (filled >= target)
 				{
-					int hidden = MainForm2.RaidDifficulty;
+					int hidden = MainForm2.RandomIvCount;
 					int total = hidden + skipped;
 					if (hidden != total && total >= minHidden)
 					{
@@ -96,13 +96,13 @@ namespace SeedSearch
 					}
 				}
 			}
-			counter.ExpectedFirst = (int)this.Stars2Count.Value;
-			useFixed = this.FixedGenderItem.Checked;
-			if (this.filterIndices != null && ivs.Length == this.filterIndices.Length)
+			counter.ExpectedFirst = (int)this.Slot2FlawlessCount.Value;
+			useFixed = this.useDenListMenuItem.Checked;
+			if (this.lastIvs != null && ivs.Length == this.lastIvs.Length)
 			{
 				for (int n = 0; n < 6; n++)
 				{
-					if (ivs[n] != this.filterIndices[n])
+					if (ivs[n] != this.lastIvs[n])
 					{
 						break;
 					}
@@ -116,7 +116,7 @@ namespace SeedSearch
 			if (fillSecond)
 			{
 				this.lastFlawlessCount = counter.ExpectedFirst;
-				this.filterIndices = new int[]
+				this.lastIvs = new int[]
 				{
 					ivs[0],
 					ivs[1],
@@ -192,7 +192,7 @@ namespace SeedSearch
 					}
 				}
 				Console.WriteLine(string.Join("!", secondSlot.Select(new Func<int, string>(MainForm2.DelegateCache.IntToTextFunc ?? (MainForm2.DelegateCache.IntToTextFunc = new Func<int, string>(MainForm2.DelegateCache.Instance.IntToText)))).ToArray<string>()));
-				this.isLoaded = true;
+				this.isFillingBoxes = true;
 				NumericTextBox[] boxes = this.Slot2Boxes;
 				for (int i = 0; i < 6; i++)
 				{
@@ -221,7 +221,7 @@ namespace SeedSearch
 					byte.MaxValue,
 					byte.MaxValue
 				};
-				this.isLoaded = false;
+				this.isFillingBoxes = false;
 			}
 			sixIvs = candidates.Select(new Func<int[], int, int>(MainForm2.DelegateCache.FirstIfSecondAtLeastSixFunc ?? (MainForm2.DelegateCache.FirstIfSecondAtLeastSixFunc = new Func<int[], int, int>(MainForm2.DelegateCache.Instance.FirstIfSecondAtLeastSix)))).Where(new Func<int, bool>(MainForm2.DelegateCache.IsFoundAtSixFunc ?? (MainForm2.DelegateCache.IsFoundAtSixFunc = new Func<int, bool>(MainForm2.DelegateCache.Instance.IsFoundAtSix)))).ToArray<int>();
 			fiveIvs = candidates.Select(new Func<int[], int, int>(MainForm2.DelegateCache.FirstIfSecondIsFiveFunc ?? (MainForm2.DelegateCache.FirstIfSecondIsFiveFunc = new Func<int[], int, int>(MainForm2.DelegateCache.Instance.FirstIfSecondIsFive)))).Where(new Func<int, bool>(MainForm2.DelegateCache.IsFoundAtFiveFunc ?? (MainForm2.DelegateCache.IsFoundAtFiveFunc = new Func<int, bool>(MainForm2.DelegateCache.Instance.IsFoundAtFive)))).ToArray<int>();
@@ -232,7 +232,7 @@ namespace SeedSearch
 			this.candidateIds.AddRange(fourIvs);
 			this.candidateIds.AddRange(threeIvs);
 			hasMatch = (this.candidateIds.Where(new Func<int, bool>(counter.HasFlawlessMatch)).Count<int>() > 0);
-			if (candidates.Count == 0 || (this.FixedGenderItem.Checked && !hasMatch))
+			if (candidates.Count == 0 || (this.useDenListMenuItem.Checked && !hasMatch))
 			{
 				if (!MainForm2.canFillAll)
 				{
@@ -252,11 +252,11 @@ namespace SeedSearch
 					this.optionsStatusLabel.ForeColor = colors[flawlessCount];
 					if (RaidDenHelper.currentLanguage == Language.JPN)
 					{
-						this.optionsStatusLabel.Text = "緔粉墐娏䴗宫圭潨㙐攀覒" + MainForm2.RaidDifficulty.ToString() + "匊";
+						this.optionsStatusLabel.Text = "緔粉墐娏䴗宫圭潨㙐攀覒" + MainForm2.RandomIvCount.ToString() + "匊";
 					}
 					else
 					{
-						this.optionsStatusLabel.Text = "Hidden Lock: " + MainForm2.RaidDifficulty.ToString() + " Left";
+						this.optionsStatusLabel.Text = "Hidden Lock: " + MainForm2.RandomIvCount.ToString() + " Left";
 					}
 					this.hintLabel.Visible = false;
 					this.firstLineLabel.ForeColor = Color.Red;
@@ -294,11 +294,11 @@ namespace SeedSearch
 					this.optionsStatusLabel.ForeColor = colors[flawlessCount];
 					if (RaidDenHelper.currentLanguage == Language.JPN)
 					{
-						this.optionsStatusLabel.Text = "緔粉墐娏䴗宫圭潨㙐攀覒" + MainForm2.RaidDifficulty.ToString() + "匊";
+						this.optionsStatusLabel.Text = "緔粉墐娏䴗宫圭潨㙐攀覒" + MainForm2.RandomIvCount.ToString() + "匊";
 					}
 					else
 					{
-						this.optionsStatusLabel.Text = "Hidden Lock: " + MainForm2.RaidDifficulty.ToString() + " Left";
+						this.optionsStatusLabel.Text = "Hidden Lock: " + MainForm2.RandomIvCount.ToString() + " Left";
 					}
 				}
 				if (sixIvs.Length != 0)
@@ -404,20 +404,20 @@ namespace SeedSearch
 				}
 				if (filled >= secondFlawless)
 				{
-					int previous = MainForm2.RaidDifficulty;
-					MainForm2.RaidDifficulty += skipped;
-					if (previous != MainForm2.RaidDifficulty)
+					int previous = MainForm2.RandomIvCount;
+					MainForm2.RandomIvCount += skipped;
+					if (previous != MainForm2.RandomIvCount)
 					{
 						MainForm2.canFillAll = false;
 					}
-					this.isLoaded = true;
+					this.isFillingBoxes = true;
 					int start = secondFlawless - flawlessCount + skipped;
-					int end = Math.Min(6, MainForm2.RaidDifficulty);
+					int end = Math.Min(6, MainForm2.RandomIvCount);
 					for (int i = start; i < end; i++)
 					{
 						this.FilterBoxes[i].Text = secondIvs.Where((byte iv) => iv != byte.MaxValue).ToArray<byte>()[i - start].ToString();
 					}
-					this.isLoaded = false;
+					this.isFillingBoxes = false;
 					string secondText = "";
 					for (int i = 0; i < 6; i++)
 					{
@@ -432,9 +432,9 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnSearchClick()
+		private void AnalyzeIvs()
 		{
-			if (this.isLoaded)
+			if (this.isFillingBoxes)
 			{
 				return;
 			}
@@ -508,7 +508,7 @@ namespace SeedSearch
 					firstFound++;
 				}
 			}
-			int firstExpected = (int)this.Stars1Count.Value;
+			int firstExpected = (int)this.Slot1FlawlessCount.Value;
 			if (firstExpected != firstFound)
 			{
 				this.messageLabel.Visible = false;
@@ -545,7 +545,7 @@ namespace SeedSearch
 					secondFound++;
 				}
 			}
-			int secondExpected = (int)this.Stars2Count.Value;
+			int secondExpected = (int)this.Slot2FlawlessCount.Value;
 			if (secondFound < secondExpected)
 			{
 				secondValid = false;
@@ -570,7 +570,7 @@ namespace SeedSearch
 				};
 			}
 			List<int> previousIds = new List<int>(this.candidateIds);
-			this.SearchIvs(firstIvs, secondIvs, secondExpected);
+			this.FindFlawlessCandidates(firstIvs, secondIvs, secondExpected);
 			bool unchanged = false;
 			if (previousIds.Count == this.candidateIds.Count)
 			{
@@ -598,7 +598,7 @@ namespace SeedSearch
 
 		private void OnAutoTabChanged(object sender, EventArgs e)
 		{
-			this.SearchConfig.autotab = this.aboutMenuItem.Checked;
+			this.SearchConfig.autotab = this.autoTabMenuItem.Checked;
 		}
 
 		private void SelectAllOnTab(object sender, KeyEventArgs e)
@@ -609,14 +609,14 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnMainIvKeyDown(object sender, KeyEventArgs e)
+		private void OnSlot1IvKeyDown(object sender, KeyEventArgs e)
 		{
 			this.MoveFocusInGroup(sender, e, this.Slot1Boxes);
 		}
 
 		private void MoveFocusInGroup(object _sender, KeyEventArgs e, NumericTextBox[] boxes)
 		{
-			if (!this.aboutMenuItem.Checked)
+			if (!this.autoTabMenuItem.Checked)
 			{
 				return;
 			}
@@ -647,7 +647,7 @@ namespace SeedSearch
 			}
 		}
 
-		private void OnSecondIvKeyDown(object sender, KeyEventArgs e)
+		private void OnSlot2IvKeyDown(object sender, KeyEventArgs e)
 		{
 			this.MoveFocusInGroup(sender, e, this.Slot2Boxes);
 		}
@@ -656,12 +656,12 @@ namespace SeedSearch
 		{
 		}
 
-		private void OnThirdIvKeyDown(object _object, KeyEventArgs _keyEventArgs)
+		private void OnSlot3IvKeyDown(object _object, KeyEventArgs _keyEventArgs)
 		{
 			this.MoveFocusInGroup(_object, _keyEventArgs, this.Slot3Boxes);
 		}
 
-		private void OnResultKeyDown(object _sender, KeyEventArgs _keyEventArgs)
+		private void OnFilterIvKeyDown(object _sender, KeyEventArgs _keyEventArgs)
 		{
 			this.MoveFocusInGroup(_sender, _keyEventArgs, this.FilterBoxes);
 		}
@@ -679,7 +679,7 @@ namespace SeedSearch
 				even = 2;
 				odd = 1;
 			}
-			switch (this.GetNameIndex(0) + 1)
+			switch (this.GetSlotCharacteristic(0) + 1)
 			{
 			case 1:
 				if (this.Slot1Boxes[4].Text == "1İ")
@@ -739,7 +739,7 @@ namespace SeedSearch
 				even = 2;
 				odd = 1;
 			}
-			switch (this.GetNameIndex(1) + 1)
+			switch (this.GetSlotCharacteristic(1) + 1)
 			{
 			case 1:
 				if (this.Slot2Boxes[4].Text == "1İ")
@@ -799,7 +799,7 @@ namespace SeedSearch
 				even = 2;
 				odd = 1;
 			}
-			switch (this.GetNameIndex(2) + 1)
+			switch (this.GetSlotCharacteristic(2) + 1)
 			{
 			case 1:
 				if (this.Slot3Boxes[4].Text == "1İ")
@@ -859,7 +859,7 @@ namespace SeedSearch
 				even = 2;
 				odd = 1;
 			}
-			switch (this.GetNameIndex(3) + 1)
+			switch (this.GetSlotCharacteristic(3) + 1)
 			{
 			case 1:
 				if (this.Slot4Boxes[4].Text == "1İ")
@@ -908,13 +908,13 @@ namespace SeedSearch
 
 		private void RefreshOnLeave(object _object, EventArgs _eventArgs)
 		{
-			if (!this.isLoaded)
+			if (!this.isFillingBoxes)
 			{
 				this.RefreshCheckboxes();
 			}
 		}
 
-		private void OnResetRequested(object _sender, EventArgs e)
+		private void OnSlot1AbilityChanged(object _sender, EventArgs e)
 		{
 			this.RefreshCheckboxes();
 		}
@@ -927,7 +927,7 @@ namespace SeedSearch
 		{
 		}
 
-		private void OnFormShown(object _sender, EventArgs _eventArgs)
+		private void OnSearchGroupEnter(object _sender, EventArgs _eventArgs)
 		{
 		}
 
@@ -939,10 +939,10 @@ namespace SeedSearch
 			this.SelectFourthSlot(null, null);
 		}
 
-		private void OnInputChanged(object _sender, EventArgs _eventArgs)
+		private void OnClearResultsClick(object _sender, EventArgs _eventArgs)
 		{
 			this.resultGrid.Rows.Clear();
-			this.exportButton.Enabled = false;
+			this.clearResultsButton.Enabled = false;
 			if (this.AreSlotsValid(this.Slot1Boxes) && this.AreSlotsValid(this.Slot3Boxes) && this.AreFilterValid(this.FilterBoxes))
 			{
 				this.ResultsButton.Enabled = false;
@@ -963,7 +963,7 @@ namespace SeedSearch
 			this.importStat.Enabled = !this.autoRefreshCheck.Checked;
 		}
 
-		private void OnSpeciesChanged(object _sender, EventArgs _eventArgs)
+		private void OnSlot1SpeciesChanged(object _sender, EventArgs _eventArgs)
 		{
 			if (this.PrimaryCombo == null)
 			{
@@ -980,17 +980,17 @@ namespace SeedSearch
 			{
 				return;
 			}
-			this.formNames = abilities;
-			if (this.FixedGenderItem.Checked)
+			this.slot1Abilities = abilities;
+			if (this.useDenListMenuItem.Checked)
 			{
 				this.Slot1IndexBox.SelectedIndex = this.Species1Forms[this.PrimaryCombo.SelectedIndex].Hidden;
-				this.Stars1Count.Value = (decimal)this.Species1Forms[this.PrimaryCombo.SelectedIndex].FlawlessIV;
+				this.Slot1FlawlessCount.Value = (decimal)this.Species1Forms[this.PrimaryCombo.SelectedIndex].FlawlessIV;
 				this.hiddenLocks[0] = this.Species1Forms[this.PrimaryCombo.SelectedIndex].HiddenLock;
 			}
-			if ((this.FixedGenderItem.Checked ? (this.Species1Forms[this.PrimaryCombo.SelectedIndex].Hidden == 1) : (this.Slot1IndexBox.SelectedIndex == 1)))
+			if ((this.useDenListMenuItem.Checked ? (this.Species1Forms[this.PrimaryCombo.SelectedIndex].Hidden == 1) : (this.Slot1IndexBox.SelectedIndex == 1)))
 			{
 				this.Slot1NameBox.Items.Clear();
-				string[] names = this.formNames.Distinct<string>().ToArray<string>();
+				string[] names = this.slot1Abilities.Distinct<string>().ToArray<string>();
 				if (RaidDenHelper.currentLanguage != Language.JPN)
 				{
 					int i = 0;

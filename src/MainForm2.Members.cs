@@ -16,13 +16,13 @@ namespace SeedSearch
 
         private static string Translate(string text, SwShRNGLibrary.Language language) => SwShRNGLibrary.LangExtension.Translate(text, language);
 
-        private bool MatchesFirstComboText(Tuple<int, string> pair) => pair.Item2 == firstFilterBox.Text;
+        private bool MatchesFirstComboText(Tuple<int, string> pair) => pair.Item2 == Slot1CharacteristicBox.Text;
 
-        private bool MatchesSecondComboText(Tuple<int, string> pair) => pair.Item2 == formBox1.Text;
+        private bool MatchesSecondComboText(Tuple<int, string> pair) => pair.Item2 == Slot2CharacteristicBox.Text;
 
-        private bool MatchesThirdComboText(Tuple<int, string> pair) => pair.Item2 == formBox2.Text;
+        private bool MatchesThirdComboText(Tuple<int, string> pair) => pair.Item2 == Slot3CharacteristicBox.Text;
 
-        private bool MatchesFourthComboText(Tuple<int, string> pair) => pair.Item2 == formBox3.Text;
+        private bool MatchesFourthComboText(Tuple<int, string> pair) => pair.Item2 == Slot4CharacteristicBox.Text;
 
         private sealed class DelegateCache
         {

@@ -12,14 +12,14 @@ namespace SeedSearch
     {
         private Task searchTask;
 
-        private void OnSearchClick2(object sender, EventArgs e)
+        private void OnSearchButtonClick(object sender, EventArgs e)
         {
             if (searchTask != null && !searchTask.IsCompleted)
             {
                 SignalFoundFlag();
                 return;
             }
-            searchTask = Task.Run(new Action(RunSearch2));
+            searchTask = Task.Run(new Action(RunSeedSearch));
         }
 
         // The native search writes each match as a pair of equal values; each is listed once, and its pair freed.
@@ -93,12 +93,12 @@ namespace SeedSearch
                         CandidateEntries.Add(entry);
                     }
                 }
-                for (int i = 0; i < RaidDifficulty && i < StatValues.Length; i++)
+                for (int i = 0; i < RandomIvCount && i < StatValues.Length; i++)
                 {
                     StatValues[i] = int.Parse(OwnerForm.FilterBoxes[i].Text);
                 }
                 SearchMode = OwnerForm.ModeCombo.SelectedIndex;
-                StopOnFirstMatch = OwnerForm.showHiddenCheck.Checked;
+                StopOnFirstMatch = OwnerForm.stopOnFirstMatchCheck.Checked;
                 ShowResultMessage = true;
                 isAlternate = OwnerForm.AreSlotsValid(OwnerForm.Slot2Boxes);
                 fixedValue = OwnerForm.OffsetCombo.SelectedIndex - 1;
@@ -110,7 +110,7 @@ namespace SeedSearch
                 SeedSearcher searcher = new SeedSearcher(worker, WorkerCount);
                 searcher.Slots = CandidateEntries;
                 searcher.Flags = StatValues;
-                searcher.TotalLength = RaidDifficulty;
+                searcher.TotalLength = RandomIvCount;
                 searcher.IsAlternate = isAlternate;
                 searcher.FixedValue = fixedValue;
                 searcher.Mode = SearchMode;

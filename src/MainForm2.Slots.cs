@@ -74,7 +74,7 @@ namespace SeedSearch
 			AreaCombo.Tag = 0;
 		}
 
-		private void OnHoldMouseDown(object sender, MouseEventArgs e)
+		private void OnComboMouseWheel(object sender, MouseEventArgs e)
 		{
 			if (IsHolding)
 			{
@@ -163,37 +163,37 @@ namespace SeedSearch
 			}
 		}
 
-		private int GetRequiredCount(int slot)
+		private int GetSlotFlawlessCount(int slot)
 		{
 			switch (slot)
 			{
 				case 0:
-					return (int)Stars1Count.Value;
+					return (int)Slot1FlawlessCount.Value;
 				case 1:
-					return (int)Stars2Count.Value;
+					return (int)Slot2FlawlessCount.Value;
 				case 2:
-					return (int)Stars3Count.Value;
+					return (int)Slot3FlawlessCount.Value;
 				case 3:
-					return (int)Stars4Count.Value;
+					return (int)Slot4FlawlessCount.Value;
 				default:
 					return -1;
 			}
 		}
 
-		private int GetNameIndex(int slot)
+		private int GetSlotCharacteristic(int slot)
 		{
 			try
 			{
 				switch (slot)
 				{
 					case 0:
-						return NameIndexPairs.Where(MatchesFirstComboText).ToList()[0].Item1;
+						return CharacteristicPairs.Where(MatchesFirstComboText).ToList()[0].Item1;
 					case 1:
-						return NameIndexPairs.Where(MatchesSecondComboText).ToList()[0].Item1;
+						return CharacteristicPairs.Where(MatchesSecondComboText).ToList()[0].Item1;
 					case 2:
-						return NameIndexPairs.Where(MatchesThirdComboText).ToList()[0].Item1;
+						return CharacteristicPairs.Where(MatchesThirdComboText).ToList()[0].Item1;
 					case 3:
-						return NameIndexPairs.Where(MatchesFourthComboText).ToList()[0].Item1;
+						return CharacteristicPairs.Where(MatchesFourthComboText).ToList()[0].Item1;
 					default:
 						return -1;
 				}
@@ -204,7 +204,7 @@ namespace SeedSearch
 			return -1;
 		}
 
-		private int GetSlotGenderId(int slot)
+		private int GetSlotNatureIndex(int slot)
 		{
 			switch (slot)
 			{
@@ -221,7 +221,7 @@ namespace SeedSearch
 			}
 		}
 
-		private int GetSlotValue(int slot)
+		private int GetSlotAbilityIndex(int slot)
 		{
 			switch (slot)
 			{
@@ -238,7 +238,7 @@ namespace SeedSearch
 			}
 		}
 
-		private string GetSlotNameJp(int slot)
+		private string GetSlotAbilityJp(int slot)
 		{
 			switch (slot)
 			{
@@ -255,7 +255,7 @@ namespace SeedSearch
 			}
 		}
 
-		private int GetSelectedAbilityIndex(int slot)
+		private int GetSlotAbilityType(int slot)
 		{
 			switch (slot)
 			{
@@ -288,7 +288,7 @@ namespace SeedSearch
 			{
 				result = true;
 			}
-			if (FixedGenderItem.Checked)
+			if (useDenListMenuItem.Checked)
 			{
 				int index = 0;
 				switch (slot)
@@ -330,17 +330,17 @@ namespace SeedSearch
 		{
 			FillSlotValues(entry, slot);
 			entry.fy = GetTargetOffset(slot);
-			entry.gj = GetSlotValue(slot);
-			entry.gi = GetSelectedAbilityIndex(slot);
-			entry.gm = GetSlotNameJp(slot);
+			entry.gj = GetSlotAbilityIndex(slot);
+			entry.gi = GetSlotAbilityType(slot);
+			entry.gm = GetSlotAbilityJp(slot);
 			entry.gk = !IsGenderFixed(slot);
-			entry.gl = GetNameIndex(slot);
-			entry.gg = GetRequiredCount(slot);
-			entry.gh = GetSlotGenderId(slot);
+			entry.gl = GetSlotCharacteristic(slot);
+			entry.gg = GetSlotFlawlessCount(slot);
+			entry.gh = GetSlotNatureIndex(slot);
 			entry.fz = RaidDenHelper.GetFormVariantIndex(selectedSpecies[slot]);
 		}
 
-		private unsafe void RunSearch2()
+		private unsafe void RunSeedSearch()
 		{
 			SearchContext context = new SearchContext();
 			context.OwnerForm = this;
@@ -383,7 +383,7 @@ namespace SeedSearch
 
 		private void RefreshCheckboxes()
 		{
-			if (AutoModeItem.Checked && !FixedGenderItem.Checked)
+			if (autoIvMenuItem.Checked && !useDenListMenuItem.Checked)
 			{
 				int num = 0;
 				int num2 = 0;
@@ -396,7 +396,7 @@ namespace SeedSearch
 						num++;
 					}
 				}
-				Stars1Count.Value = Math.Max(1, Math.Min(5, num));
+				Slot1FlawlessCount.Value = Math.Max(1, Math.Min(5, num));
 				for (int j = 0; j < 6; j++)
 				{
 					if (Slot2Boxes[j].Text == StringDecoder.avm("1İ"))
@@ -404,7 +404,7 @@ namespace SeedSearch
 						num2++;
 					}
 				}
-				Stars2Count.Value = Math.Max(1, Math.Min(5, num2));
+				Slot2FlawlessCount.Value = Math.Max(1, Math.Min(5, num2));
 				for (int k = 0; k < 6; k++)
 				{
 					if (Slot3Boxes[k].Text == StringDecoder.avm("1İ"))
@@ -412,7 +412,7 @@ namespace SeedSearch
 						num3++;
 					}
 				}
-				Stars3Count.Value = Math.Max(1, Math.Min(5, num3));
+				Slot3FlawlessCount.Value = Math.Max(1, Math.Min(5, num3));
 				for (int l = 0; l < 6; l++)
 				{
 					if (Slot4Boxes[l].Text == StringDecoder.avm("1İ"))
@@ -420,11 +420,11 @@ namespace SeedSearch
 						num4++;
 					}
 				}
-				Stars4Count.Value = Math.Max(1, Math.Min(5, num4));
+				Slot4FlawlessCount.Value = Math.Max(1, Math.Min(5, num4));
 			}
 			CheckBox[] array = new CheckBox[4] { Slot1Check, Slot2Check, Slot3Check, Slot4Check };
 			int[][] array2 = new int[4][] { GetSlotValues(0), GetSlotValues(1), GetSlotValues(2), GetSlotValues(3) };
-			int[] array3 = new int[4] { GetRequiredCount(0), GetRequiredCount(1), GetRequiredCount(2), GetRequiredCount(3) };
+			int[] array3 = new int[4] { GetSlotFlawlessCount(0), GetSlotFlawlessCount(1), GetSlotFlawlessCount(2), GetSlotFlawlessCount(3) };
 			for (int m = 0; m < 4; m++)
 			{
 				if (array2[m] != null)
@@ -552,23 +552,23 @@ namespace SeedSearch
 				}
 			}
 			SeedSearcher searcher = new SeedSearcher(0, 1);
-			searcher.TotalLength = RaidDifficulty;
+			searcher.TotalLength = RandomIvCount;
 			searcher.IsAlternate = flag;
 			searcher.FixedValue = OffsetCombo.SelectedIndex - 1;
 			int num = searcher.Solve(list3);
 			Console.WriteLine(StringDecoder.avm("") + num);
 			ulong num2 = ulong.MaxValue >> num;
-			if (GetRequiredCount(0) >= 2)
+			if (GetSlotFlawlessCount(0) >= 2)
 			{
-				if (RaidDifficulty <= 5)
+				if (RandomIvCount <= 5)
 				{
 					num2 <<= 2;
 				}
-				if (RaidDifficulty <= 4)
+				if (RandomIvCount <= 4)
 				{
 					num2 <<= 5;
 				}
-				if (RaidDifficulty <= 3)
+				if (RandomIvCount <= 3)
 				{
 					num2 <<= 5;
 				}
@@ -735,11 +735,11 @@ namespace SeedSearch
 			return result;
 		}
 
-		private void HandleNoOpClick(object sender, EventArgs e)
+		private void OnSlot1GroupEnter(object sender, EventArgs e)
 		{
 		}
 
-		private void HandleNoOpChange(object sender, EventArgs e)
+		private void OnSlot2GroupEnter(object sender, EventArgs e)
 		{
 		}
 

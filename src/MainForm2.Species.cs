@@ -17,7 +17,7 @@ namespace SeedSearch
 {
     public partial class MainForm2 : Form
     {
-        private void OnSpeciesOneChanged(object sender, EventArgs e)
+        private void OnSlot2SpeciesChanged(object sender, EventArgs e)
         {
             if (SecondaryCombo == null) return;
             var species = RaidDenHelper.ParseSpecies(SecondaryCombo.Text);
@@ -26,19 +26,19 @@ namespace SeedSearch
             selectedSpecies[1] = species;
             var abilities = GetAbilities(1);
             if (abilities == null) return;
-            slotOneNames = abilities;
+            slot2Abilities = abilities;
 
-            if (FixedGenderItem.Checked)
+            if (useDenListMenuItem.Checked)
             {
                 Slot2IndexBox.SelectedIndex = Species2Forms[SecondaryCombo.SelectedIndex].Hidden;
-                Stars2Count.Value = (decimal)Species2Forms[SecondaryCombo.SelectedIndex].FlawlessIV;
+                Slot2FlawlessCount.Value = (decimal)Species2Forms[SecondaryCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[1] = Species2Forms[SecondaryCombo.SelectedIndex].HiddenLock;
             }
 
-            if (FixedGenderItem.Checked ? Species2Forms[SecondaryCombo.SelectedIndex].Hidden == 1 : Slot2IndexBox.SelectedIndex == 1)
+            if (useDenListMenuItem.Checked ? Species2Forms[SecondaryCombo.SelectedIndex].Hidden == 1 : Slot2IndexBox.SelectedIndex == 1)
             {
                 Slot2NameBox.Items.Clear();
-                string[] names = slotOneNames.Distinct().ToArray();
+                string[] names = slot2Abilities.Distinct().ToArray();
                 if (RaidDenHelper.currentLanguage != Language.JPN)
                 {
                     for (int i = 0; i < names.Length; i++)
@@ -70,7 +70,7 @@ namespace SeedSearch
 
             Slot2NameBox.SelectedIndex = 0;
         }
-        private void OnSpeciesTwoChanged(object sender, EventArgs e)
+        private void OnSlot3SpeciesChanged(object sender, EventArgs e)
         {
             if (TertiaryCombo == null) return;
             var species = RaidDenHelper.ParseSpecies(TertiaryCombo.Text);
@@ -79,19 +79,19 @@ namespace SeedSearch
             selectedSpecies[2] = species;
             var abilities = GetAbilities(2);
             if (abilities == null) return;
-            optionNames = abilities;
+            slot3Abilities = abilities;
 
-            if (FixedGenderItem.Checked)
+            if (useDenListMenuItem.Checked)
             {
                 Slot3IndexBox.SelectedIndex = Species3Forms[TertiaryCombo.SelectedIndex].Hidden;
-                Stars3Count.Value = (decimal)Species3Forms[TertiaryCombo.SelectedIndex].FlawlessIV;
+                Slot3FlawlessCount.Value = (decimal)Species3Forms[TertiaryCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[2] = Species3Forms[TertiaryCombo.SelectedIndex].HiddenLock;
             }
 
-            if (FixedGenderItem.Checked ? Species3Forms[TertiaryCombo.SelectedIndex].Hidden == 1 : Slot3IndexBox.SelectedIndex == 1)
+            if (useDenListMenuItem.Checked ? Species3Forms[TertiaryCombo.SelectedIndex].Hidden == 1 : Slot3IndexBox.SelectedIndex == 1)
             {
                 Slot3NameBox.Items.Clear();
-                string[] names = optionNames.Distinct().ToArray();
+                string[] names = slot3Abilities.Distinct().ToArray();
                 if (RaidDenHelper.currentLanguage != Language.JPN)
                 {
                     for (int i = 0; i < names.Length; i++)
@@ -129,7 +129,7 @@ namespace SeedSearch
         }
         private string[] GetAbilitySlots(int slot)
         {
-            var abilityIndex = GetSelectedAbilityIndex(slot);
+            var abilityIndex = GetSlotAbilityType(slot);
             var abilities = GetAbilities(slot);
             switch (abilityIndex)
             {
@@ -145,7 +145,7 @@ namespace SeedSearch
         }
         private int FindAbilityIndex(string name, int slot)
         {
-            string[] names = (slot == 0 ? formNames : slot == 1 ? slotOneNames : slot == 2 ? optionNames : hintNames);
+            string[] names = (slot == 0 ? slot1Abilities : slot == 1 ? slot2Abilities : slot == 2 ? slot3Abilities : slot4Abilities);
             int matches = 0;
             if (RaidDenHelper.currentLanguage == Language.JPN)
             {
@@ -187,7 +187,7 @@ namespace SeedSearch
             }
             return matches == 3 ? -2 : -1;
         }
-        private void OnRefreshClick(object sender, EventArgs e)
+        private void OnSlot3AbilityChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
@@ -234,25 +234,25 @@ namespace SeedSearch
             {
                 resultGrid.Rows.Add(new object[] { seeds[i] });
             }
-            exportButton.Enabled = resultGrid.Rows.Count != 0;
+            clearResultsButton.Enabled = resultGrid.Rows.Count != 0;
             ResultsButton.Enabled = resultGrid.Rows.Count != 0;
         }
-        private void OnTrainerChanged(object sender, EventArgs e)
+        private void OnSlot1SpeciesTextChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
-        private void OnGenderChanged(object sender, EventArgs e)
+        private void OnSlot2SpeciesTextChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
-        private void OnModeChanged(object sender, EventArgs e)
+        private void OnSpeciesTextChanged(object sender, EventArgs e)
         {
             RefreshCheckboxes();
         }
         private void OnEmptyEvent(object sender, EventArgs e)
         {
         }
-        private void OnEditSpeciesZero(object sender, EventArgs e)
+        private void OnIvCalculator1Click(object sender, EventArgs e)
         {
             IvCalculatorForm dialog = new IvCalculatorForm();
             var parts = RaidDenHelper.SplitNameAndForm(PrimaryCombo.Text);
@@ -284,7 +284,7 @@ namespace SeedSearch
                 if (!dialog.hardyCheckBox.Checked) { Slot1IdBox.Text = dialog.natureBox.Text; }
             }
         }
-        private void OnEditSpeciesOne(object sender, EventArgs e)
+        private void OnIvCalculator2Click(object sender, EventArgs e)
         {
             IvCalculatorForm dialog = new IvCalculatorForm();
             var parts = RaidDenHelper.SplitNameAndForm(SecondaryCombo.Text);
@@ -322,12 +322,12 @@ namespace SeedSearch
                 }
                 SecondaryCombo.Text = dialog.speciesBox.Text;
                 if (!dialog.hardyCheckBox.Checked) { Slot2IdBox.Text = dialog.natureBox.Text; }
-                if (FixedGenderItem.Checked & mismatch)
+                if (useDenListMenuItem.Checked & mismatch)
                 {
                     string caption = StringDecoder.avm("");
                     var message = RaidDenHelper.currentLanguage == Language.JPN ? StringDecoder.avm("") + Environment.NewLine + StringDecoder.avm("") : StringDecoder.avm("");
                     DialogResult result = MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
-                    filterIndices = null;
+                    lastIvs = null;
                     Slot2Boxes[0].Text = StringDecoder.avm("");
                 }
                 else
@@ -342,7 +342,7 @@ namespace SeedSearch
                 }
             }
         }
-        private void OnEditSpeciesTwo(object sender, EventArgs e)
+        private void OnIvCalculator3Click(object sender, EventArgs e)
         {
             IvCalculatorForm dialog = new IvCalculatorForm();
             var parts = RaidDenHelper.SplitNameAndForm(TertiaryCombo.Text);
@@ -374,7 +374,7 @@ namespace SeedSearch
                 if (!dialog.hardyCheckBox.Checked) { Slot3IdBox.Text = dialog.natureBox.Text; }
             }
         }
-        private void OnEditSpeciesThree(object sender, EventArgs e)
+        private void OnIvCalculator4Click(object sender, EventArgs e)
         {
             IvCalculatorForm dialog = new IvCalculatorForm();
             var parts = RaidDenHelper.SplitNameAndForm(fourthCombo.Text);
@@ -435,14 +435,14 @@ namespace SeedSearch
             hintTip.Active = false;
             hintTip.Active = true;
         }
-        private void PopulateComboBox(int index)
+        private void PopulateCharacteristicBox(int index)
         {
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Restart();
-            ComboBox[] boxes = new[] { firstFilterBox, formBox1, formBox2, formBox3 };
+            ComboBox[] boxes = new[] { Slot1CharacteristicBox, Slot2CharacteristicBox, Slot3CharacteristicBox, Slot4CharacteristicBox };
             boxes[index].Enabled = true;
 
-            if (boxes[index].Tag == null && NameIndexPairs != null && !isLoaded)
+            if (boxes[index].Tag == null && CharacteristicPairs != null && !isFillingBoxes)
             {
                 LoadContext context = new LoadContext();
                 context.TextGrid = new[] { Slot1Boxes, Slot2Boxes, Slot3Boxes, Slot4Boxes };
@@ -457,13 +457,13 @@ namespace SeedSearch
                 box.Items.Clear();
                 if (GetSlotValues(context.RowIndex) != null)
                 {
-                    box.Items.AddRange(NameIndexPairs.Where(context.MatchesTupleCell).Select(pair => pair.Item2).ToArray());
+                    box.Items.AddRange(CharacteristicPairs.Where(context.MatchesTupleCell).Select(pair => pair.Item2).ToArray());
                 }
                 else
                 {
-                    box.Items.AddRange(NameIndexPairs.Select(pair => pair.Item2).ToArray());
+                    box.Items.AddRange(CharacteristicPairs.Select(pair => pair.Item2).ToArray());
                 }
-                if (box.Items.Contains(previousText)) { box.Text = previousText; } else if (box.Items.Count > 0) { box.SelectedIndex = 0; } else { box.Items.AddRange(NameIndexPairs.Select(pair => pair.Item2).ToArray()); box.SelectedIndex = 0; }
+                if (box.Items.Contains(previousText)) { box.Text = previousText; } else if (box.Items.Count > 0) { box.SelectedIndex = 0; } else { box.Items.AddRange(CharacteristicPairs.Select(pair => pair.Item2).ToArray()); box.SelectedIndex = 0; }
                 if (box.Items.Count == 1) { box.Enabled = false; }
 
                 box.EndUpdate();
@@ -480,21 +480,21 @@ namespace SeedSearch
             {
                 Console.WriteLine(i);
             }
-            if (searchTargets.Length != 0)
+            if (profiles.Length != 0)
             {
-                OnSpeciesChanged(null, null);
-                OnSpeciesOneChanged(null, null);
-                OnSpeciesTwoChanged(null, null);
-                OnSpeciesFourChanged(null, null);
+                OnSlot1SpeciesChanged(null, null);
+                OnSlot2SpeciesChanged(null, null);
+                OnSlot3SpeciesChanged(null, null);
+                OnSlot4SpeciesChanged(null, null);
             }
             executablePath = Application.ExecutablePath;
             fileName = Path.GetFileName(executablePath);
             if (StringDecoder.avm("") == fileName)
             {
-                IsSearching = true;
+                IsDebugMode = true;
                 mainMenu.BackColor = Color.OrangeRed;
                 linkLabel.BackColor = Color.OrangeRed;
-                revealButton.Visible = true;
+                presetAButton.Visible = true;
             }
             Task.Factory.StartNew(RunBenchmark);
         }
@@ -507,7 +507,7 @@ namespace SeedSearch
         private void OnIdleC(object sender, EventArgs e)
         {
         }
-        private void OnSpeciesFourChanged(object sender, EventArgs e)
+        private void OnSlot4SpeciesChanged(object sender, EventArgs e)
         {
             if (fourthCombo == null) return;
             var species = RaidDenHelper.ParseSpecies(fourthCombo.Text);
@@ -516,19 +516,19 @@ namespace SeedSearch
             selectedSpecies[3] = species;
             var abilities = GetAbilities(3);
             if (abilities == null) return;
-            hintNames = abilities;
+            slot4Abilities = abilities;
 
-            if (FixedGenderItem.Checked)
+            if (useDenListMenuItem.Checked)
             {
                 Slot4IndexBox.SelectedIndex = Species3Forms[fourthCombo.SelectedIndex].Hidden;
-                Stars4Count.Value = (decimal)Species3Forms[fourthCombo.SelectedIndex].FlawlessIV;
+                Slot4FlawlessCount.Value = (decimal)Species3Forms[fourthCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[3] = Species3Forms[fourthCombo.SelectedIndex].HiddenLock;
             }
 
-            if (FixedGenderItem.Checked ? Species3Forms[fourthCombo.SelectedIndex].Hidden == 1 : Slot4IndexBox.SelectedIndex == 1)
+            if (useDenListMenuItem.Checked ? Species3Forms[fourthCombo.SelectedIndex].Hidden == 1 : Slot4IndexBox.SelectedIndex == 1)
             {
                 Slot4NameBox.Items.Clear();
-                string[] names = hintNames.Distinct().ToArray();
+                string[] names = slot4Abilities.Distinct().ToArray();
                 if (RaidDenHelper.currentLanguage != Language.JPN)
                 {
                     for (int i = 0; i < names.Length; i++)
@@ -560,7 +560,7 @@ namespace SeedSearch
 
             Slot4NameBox.SelectedIndex = 0;
         }
-        private void OnKeyDownRow3(object sender, KeyEventArgs e)
+        private void OnSlot4IvKeyDown(object sender, KeyEventArgs e)
         {
             MoveFocusInGroup(sender, e, Slot4Boxes);
         }
@@ -593,9 +593,9 @@ namespace SeedSearch
             Slot1IndexBox.SelectedIndex = 0;
             Slot2IndexBox.SelectedIndex = 1;
             Slot3IndexBox.SelectedIndex = 0;
-            firstFilterBox.Text = StringDecoder.avm("");
-            formBox1.Text = StringDecoder.avm("牬雷㉨晍攞");
-            formBox2.Text = StringDecoder.avm("ィㆹ㊿㏭㑏屿㙌");
+            Slot1CharacteristicBox.Text = StringDecoder.avm("");
+            Slot2CharacteristicBox.Text = StringDecoder.avm("牬雷㉨晍攞");
+            Slot3CharacteristicBox.Text = StringDecoder.avm("ィㆹ㊿㏭㑏屿㙌");
         }
         private void ApplyPresetB(object sender, EventArgs e)
         {
@@ -639,18 +639,18 @@ namespace SeedSearch
             Slot2NameBox.SelectedIndex = 1;
             Slot3NameBox.SelectedIndex = 1;
             Slot4NameBox.SelectedIndex = 1;
-            firstFilterBox.Text = StringDecoder.avm("");
-            formBox1.Text = StringDecoder.avm("");
-            formBox2.Text = StringDecoder.avm("牬雷㉨晍攞");
-            formBox3.Text = StringDecoder.avm("");
+            Slot1CharacteristicBox.Text = StringDecoder.avm("");
+            Slot2CharacteristicBox.Text = StringDecoder.avm("");
+            Slot3CharacteristicBox.Text = StringDecoder.avm("牬雷㉨晍攞");
+            Slot4CharacteristicBox.Text = StringDecoder.avm("");
         }
-        private void OnAdvancedToggled(object sender, EventArgs e)
+        private void OnUseDenListChanged(object sender, EventArgs e)
         {
-            SearchConfig.usedenlist = FixedGenderItem.Checked;
+            SearchConfig.usedenlist = useDenListMenuItem.Checked;
             SuspendLayout();
             int startTicks = Environment.TickCount;
 
-            if (FixedGenderItem.Checked)
+            if (useDenListMenuItem.Checked)
             {
                 AreaCombo.Tag = 1;
                 LocationCombo.SelectedIndex = -1;
@@ -658,40 +658,40 @@ namespace SeedSearch
                 LoadSelectedProfile();
                 AreaCombo.Tag = 0;
                 RebuildResults();
-                importSortCombo.Visible = true;
-                importFilterCombo.Visible = true;
-                importOrderCombo.Visible = true;
-                importModeCombo.Visible = true;
-                importSortCombo.SelectedIndex = -1;
-                importFilterCombo.SelectedIndex = -1;
-                importOrderCombo.SelectedIndex = -1;
-                importModeCombo.SelectedIndex = -1;
-                importSortCombo.Enabled = false;
-                importFilterCombo.Enabled = false;
-                importOrderCombo.Enabled = false;
-                importModeCombo.Enabled = false;
+                Slot1FreeSpeciesBox.Visible = true;
+                Slot2FreeSpeciesBox.Visible = true;
+                Slot3FreeSpeciesBox.Visible = true;
+                Slot4FreeSpeciesBox.Visible = true;
+                Slot1FreeSpeciesBox.SelectedIndex = -1;
+                Slot2FreeSpeciesBox.SelectedIndex = -1;
+                Slot3FreeSpeciesBox.SelectedIndex = -1;
+                Slot4FreeSpeciesBox.SelectedIndex = -1;
+                Slot1FreeSpeciesBox.Enabled = false;
+                Slot2FreeSpeciesBox.Enabled = false;
+                Slot3FreeSpeciesBox.Enabled = false;
+                Slot4FreeSpeciesBox.Enabled = false;
                 PrimaryCombo.SelectedIndex = 0;
                 SecondaryCombo.SelectedIndex = 0;
                 TertiaryCombo.SelectedIndex = 0;
                 fourthCombo.SelectedIndex = 0;
-                AreaCombo.Enabled = localeCombo.Enabled = LocationCombo.Enabled = advancedGroup.Enabled = denGroupBox.Enabled = clearButton.Enabled = true;
+                AreaCombo.Enabled = denNameCombo.Enabled = LocationCombo.Enabled = advancedGroup.Enabled = denGroupBox.Enabled = denMapButton.Enabled = true;
                 Slot1IndexBox.Enabled = false;
                 Slot2IndexBox.Enabled = false;
                 Slot3IndexBox.Enabled = false;
                 Slot4IndexBox.Enabled = false;
-                Stars1Count.ReadOnly = true;
-                Stars2Count.ReadOnly = true;
-                Stars3Count.ReadOnly = true;
-                Stars4Count.ReadOnly = true;
-                Stars1Count.Increment = decimal.Zero;
-                Stars2Count.Increment = decimal.Zero;
-                Stars3Count.Increment = decimal.Zero;
-                Stars4Count.Increment = decimal.Zero;
-                displayFirstRadio.Enabled = true;
-                displaySecondRadio.Enabled = true;
-                filterIndices = null;
+                Slot1FlawlessCount.ReadOnly = true;
+                Slot2FlawlessCount.ReadOnly = true;
+                Slot3FlawlessCount.ReadOnly = true;
+                Slot4FlawlessCount.ReadOnly = true;
+                Slot1FlawlessCount.Increment = decimal.Zero;
+                Slot2FlawlessCount.Increment = decimal.Zero;
+                Slot3FlawlessCount.Increment = decimal.Zero;
+                Slot4FlawlessCount.Increment = decimal.Zero;
+                rareDenRadio.Enabled = true;
+                normalDenRadio.Enabled = true;
+                lastIvs = null;
                 lastFlawlessCount = 0;
-                TimedSearchPrimary(null, null);
+                OnSlot1IvChanged(null, null);
             }
             else
             {
@@ -699,34 +699,34 @@ namespace SeedSearch
                 Species2Box.Visible = false;
                 Species3Box.Visible = false;
                 Species4Box.Visible = false;
-                PrimaryCombo = importSortCombo;
-                SecondaryCombo = importFilterCombo;
-                TertiaryCombo = importOrderCombo;
-                fourthCombo = importModeCombo;
-                importSortCombo.Enabled = true;
-                importFilterCombo.Enabled = true;
-                importOrderCombo.Enabled = true;
-                importModeCombo.Enabled = true;
-                importSortCombo.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species1Box.Text).GetDefaultName());
-                importFilterCombo.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species2Box.Text).GetDefaultName());
-                importOrderCombo.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species3Box.Text).GetDefaultName());
-                importModeCombo.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species4Box.Text).GetDefaultName());
-                AreaCombo.Enabled = localeCombo.Enabled = LocationCombo.Enabled = advancedGroup.Enabled = denGroupBox.Enabled = clearButton.Enabled = false;
-                Stars1Count.ReadOnly = AutoModeItem.Checked;
-                Stars2Count.ReadOnly = AutoModeItem.Checked;
-                Stars3Count.ReadOnly = AutoModeItem.Checked;
-                Stars4Count.ReadOnly = AutoModeItem.Checked;
-                Stars1Count.Increment = AutoModeItem.Checked ? 0 : 1;
-                Stars2Count.Increment = AutoModeItem.Checked ? 0 : 1;
-                Stars3Count.Increment = AutoModeItem.Checked ? 0 : 1;
-                Stars4Count.Increment = AutoModeItem.Checked ? 0 : 1;
+                PrimaryCombo = Slot1FreeSpeciesBox;
+                SecondaryCombo = Slot2FreeSpeciesBox;
+                TertiaryCombo = Slot3FreeSpeciesBox;
+                fourthCombo = Slot4FreeSpeciesBox;
+                Slot1FreeSpeciesBox.Enabled = true;
+                Slot2FreeSpeciesBox.Enabled = true;
+                Slot3FreeSpeciesBox.Enabled = true;
+                Slot4FreeSpeciesBox.Enabled = true;
+                Slot1FreeSpeciesBox.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species1Box.Text).GetDefaultName());
+                Slot2FreeSpeciesBox.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species2Box.Text).GetDefaultName());
+                Slot3FreeSpeciesBox.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species3Box.Text).GetDefaultName());
+                Slot4FreeSpeciesBox.Text = RaidDenHelper.TranslateSpeciesName(RaidDenHelper.ParseSpecies(Species4Box.Text).GetDefaultName());
+                AreaCombo.Enabled = denNameCombo.Enabled = LocationCombo.Enabled = advancedGroup.Enabled = denGroupBox.Enabled = denMapButton.Enabled = false;
+                Slot1FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+                Slot2FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+                Slot3FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+                Slot4FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
+                Slot1FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+                Slot2FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+                Slot3FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+                Slot4FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
                 NumericTextBox[] boxes = Slot2Boxes;
                 for (int i = 0; i < 6; i++)
                 {
                     boxes[i].ForeColor = default(Color);
                     boxes[i].ReadOnly = false;
                 }
-                if (AutoModeItem.Checked)
+                if (autoIvMenuItem.Checked)
                 {
                     RefreshCheckboxes();
                 }
@@ -734,11 +734,11 @@ namespace SeedSearch
                 Slot2IndexBox.Enabled = true;
                 Slot3IndexBox.Enabled = true;
                 Slot4IndexBox.Enabled = true;
-                displayFirstRadio.Enabled = false;
-                displaySecondRadio.Enabled = false;
-                filterIndices = null;
+                rareDenRadio.Enabled = false;
+                normalDenRadio.Enabled = false;
+                lastIvs = null;
                 lastFlawlessCount = 0;
-                TimedSearchPrimary(null, null);
+                OnSlot1IvChanged(null, null);
                 ApplyNatureFilter();
             }
 

@@ -33,7 +33,7 @@ namespace SeedSearch
         /// These statics are shared by every MainForm2 instance rather than held per window. A
         /// second form would read and overwrite the same values. They start at 0 and false.
         /// </summary>
-        private static int RaidDifficulty;
+        private static int RandomIvCount;
 
         private static bool canFillAll;
 
@@ -51,13 +51,13 @@ namespace SeedSearch
         /// These name arrays are null until assigned. Indexing or enumerating them earlier throws
         /// NullReferenceException.
         /// </summary>
-        private string[] formNames;
+        private string[] slot1Abilities;
 
-        private string[] slotOneNames;
+        private string[] slot2Abilities;
 
-        private string[] optionNames;
+        private string[] slot3Abilities;
 
-        private string[] hintNames;
+        private string[] slot4Abilities;
 
         private ComboBox PrimaryCombo;
 
@@ -80,7 +80,7 @@ namespace SeedSearch
         /// <summary>
         /// This array stays null until assigned, so reading its Length or indexing it first throws.
         /// </summary>
-        private TrainerProfile[] searchTargets;
+        private TrainerProfile[] profiles;
 
         private int DenCount;
 
@@ -92,7 +92,7 @@ namespace SeedSearch
 
         private SwShRNGLibrary.Region SelectedRegion;
 
-        private bool IsSearching;
+        private bool IsDebugMode;
 
         private bool IsSecondaryEnabled;
 
@@ -100,7 +100,7 @@ namespace SeedSearch
         /// Tuple is a reference type with read-only Item1 and Item2. To change a pair, replace the
         /// whole element; it cannot be edited in place.
         /// </summary>
-        private Tuple<int, string>[] NameIndexPairs;
+        private Tuple<int, string>[] CharacteristicPairs;
 
         /// <summary>
         /// This int field starts at 0, so until it is written it cannot be told apart from a real
@@ -112,9 +112,9 @@ namespace SeedSearch
         /// This array is null until assigned, not empty, so code reading it before then must handle
         /// null.
         /// </summary>
-        private int[] filterIndices;
+        private int[] lastIvs;
 
-        private bool isLoaded;
+        private bool isFillingBoxes;
 
         private bool isDirty;
 
@@ -135,7 +135,7 @@ namespace SeedSearch
         private GroupBox targetGroup;
         private ComboBox Slot2NameBox;
         private Label targetLabel;
-        private NumericUpDown Stars2Count;
+        private NumericUpDown Slot2FlawlessCount;
         private Label targetCountLabel;
         private Label targetNoteLabel;
         private ComboBox Slot2IdBox;
@@ -151,7 +151,7 @@ namespace SeedSearch
         private GroupBox ivGroup;
         private ComboBox Slot3NameBox;
         private Label ivLabel;
-        private NumericUpDown Stars3Count;
+        private NumericUpDown Slot3FlawlessCount;
         private Label ivCountLabel;
         private Label ivNoteLabel;
         private ComboBox Slot3IdBox;
@@ -162,7 +162,7 @@ namespace SeedSearch
         private NumericTextBox ivStatSpeed;
         private NumericTextBox ivStatBonus;
         private NumericTextBox ivStatLimit;
-        private GroupBox natureGroup;
+        private GroupBox searchGroup;
         private Button SearchButton;
         private NumericTextBox natureFirst;
         private NumericTextBox natureSecond;
@@ -171,25 +171,25 @@ namespace SeedSearch
         private NumericTextBox natureFifth;
         private ComboBox OffsetCombo;
         private Label natureLabel;
-        private ComboBox firstFilterBox;
+        private ComboBox Slot1CharacteristicBox;
         private Label natureFilterLabel;
-        private ComboBox formBox1;
+        private ComboBox Slot2CharacteristicBox;
         private Label natureSortLabel;
-        private ComboBox formBox2;
+        private ComboBox Slot3CharacteristicBox;
         private Label natureOrderLabel;
         private Label natureNoteLabel;
         private Label natureStatusLabel;
         private Label natureRangeLabel;
         private GroupBox optionsGroup;
-        private CheckBox showHiddenCheck;
+        private CheckBox stopOnFirstMatchCheck;
         private Label optionsLabel;
         private NumericTextBox optionsStat;
         private Label optionsNoteLabel;
-        private NumericUpDown Stars1Count;
+        private NumericUpDown Slot1FlawlessCount;
         private Label optionsCountLabel;
         private Label optionsStatusLabel;
         private Label optionsRangeLabel;
-        private Button exportButton;
+        private Button clearResultsButton;
         private NumericTextBox hiddenPowerBox;
         private CheckBox autoRefreshCheck;
         private ComboBox Species1Box;
@@ -201,17 +201,17 @@ namespace SeedSearch
         private Label optionsOrderLabel;
         private Label optionsHintLabel;
         private Button ResultsButton;
-        private Button resetButton;
-        private Button saveButton;
-        private Button loadButton;
+        private Button ivCalculator1Button;
+        private Button ivCalculator2Button;
+        private Button ivCalculator3Button;
         private GroupBox outputGroup;
-        private Button outputButton;
+        private Button ivCalculator4Button;
         private ComboBox Species4Box;
         private Label outputLabel;
         private Label outputNoteLabel;
         private Label outputStatusLabel;
         private Label outputRangeLabel;
-        private ComboBox formBox3;
+        private ComboBox Slot4CharacteristicBox;
         private Label outputFilterLabel;
         private ComboBox Slot4NameBox;
         private Label outputSortLabel;
@@ -225,8 +225,8 @@ namespace SeedSearch
         private NumericTextBox hiddenPowerBox2;
         private NumericTextBox outputStatBonus;
         private NumericTextBox outputStatLimit;
-        private Button startButton;
-        private Button revealButton;
+        private Button presetBButton;
+        private Button presetAButton;
         private Label progressLabel;
         private ComboBox LocationCombo;
         /// <summary>
@@ -240,75 +240,75 @@ namespace SeedSearch
         private ComboBox Slot3IndexBox;
         private ComboBox Slot4IndexBox;
         private NumberedGridView resultGrid;
-        private ContextMenuStrip trayMenu;
-        private ToolStripMenuItem trayShowItem;
-        private Button browseButton;
-        private Button openButton;
-        private Button copyButton;
-        private Button pasteButton;
-        private Button clearButton;
-        private Button exportButton2;
+        private ContextMenuStrip resultMenu;
+        private ToolStripMenuItem copyResultsMenuItem;
+        private Button clearSlot1Button;
+        private Button clearSlot2Button;
+        private Button clearSlot3Button;
+        private Button clearSlot4Button;
+        private Button denMapButton;
+        private Button presetCButton;
         /// <summary>
         /// This is also a Windows Forms timer, so its Tick runs on the UI thread and is serialized
         /// with HoldTimer and the control events.
         /// </summary>
         private System.Windows.Forms.Timer pollTimer;
-        private Button importButton;
+        private Button countMatchesButton;
         private NumericTextBox importStat;
         private Label importLabel;
         private ComboBox ModeCombo;
-        private ComboBox importSortCombo;
-        private ComboBox importFilterCombo;
-        private ComboBox importOrderCombo;
-        private ComboBox importModeCombo;
-        private NumericUpDown Stars4Count;
+        private ComboBox Slot1FreeSpeciesBox;
+        private ComboBox Slot2FreeSpeciesBox;
+        private ComboBox Slot3FreeSpeciesBox;
+        private ComboBox Slot4FreeSpeciesBox;
+        private NumericUpDown Slot4FlawlessCount;
         private GroupBox importGroup;
         private Label importNoteLabel;
         private GroupBox historyGroup;
-        private ComboBox historyCombo;
+        private ComboBox profileCombo;
         private Label historyLabel;
         private Label historyNoteLabel;
-        private ToolStripMenuItem fileMenuItem;
-        private ToolStripMenuItem AutoModeItem;
-        private ToolStripMenuItem FixedGenderItem;
-        private ToolStripMenuItem helpMenuItem;
+        private ToolStripMenuItem optionsMenuItem;
+        private ToolStripMenuItem autoIvMenuItem;
+        private ToolStripMenuItem useDenListMenuItem;
+        private ToolStripMenuItem dataMenuItem;
         private MenuStrip mainMenu;
-        private ToolStripMenuItem toolsMenuItem;
+        private ToolStripMenuItem dataFolderMenuItem;
         private GroupBox denGroupBox;
-        private RadioButton displayFirstRadio;
-        private RadioButton displaySecondRadio;
+        private RadioButton rareDenRadio;
+        private RadioButton normalDenRadio;
         /// <summary>
         /// Unlike the other controls, this menu item is public, so code outside the form can reach
         /// and change it.
         /// </summary>
-        public ToolStripMenuItem aboutMenuItem;
+        public ToolStripMenuItem autoTabMenuItem;
         private GroupBox logGroup;
-        private Button logButton;
-        private NumericTextBox firstResultTextBox;
+        private Button saveSeedButton;
+        private NumericTextBox seedTextBox;
         private Label logLabel;
-        private Button logClearButton;
-        private IntegerUpDown settings;
+        private Button editProfilesButton;
+        private IntegerUpDown badgeCountBox;
         private CheckBox Slot1Check;
         private CheckBox Slot2Check;
         private CheckBox Slot3Check;
         private CheckBox Slot4Check;
-        private ToolStripMenuItem exitMenuItem;
-        private ToolStripMenuItem openMenuItem;
-        private ToolStripMenuItem saveMenuItem;
-        private ComboBox localeCombo;
+        private ToolStripMenuItem outputSearchTimeMenuItem;
+        private ToolStripMenuItem eventMenuItem;
+        private ToolStripMenuItem installEventMenuItem;
+        private ComboBox denNameCombo;
         private ComboBox AreaCombo;
-        private ToolStripMenuItem updateMenuItem;
-        private ToolStripMenuItem checkMenuItem;
-        private Button closeButton;
+        private ToolStripMenuItem helpMenuItem;
+        private ToolStripMenuItem aboutMenuItem;
+        private Button saveProfilesButton;
         private ToolTip hintTip;
         private LinkLabel linkLabel;
-        private ToolStripMenuItem donateMenuItem;
-        private ToolStripMenuItem websiteMenuItem;
+        private ToolStripMenuItem useSeedMenuItem;
+        private ToolStripMenuItem manualMenuItem;
         private GroupBox advancedGroup;
-        private RadioButton columnFirstRadio;
-        private RadioButton columnSecondRadio;
-        private RadioButton columnThirdRadio;
-        private ToolStripMenuItem resetMenuItem;
+        private RadioButton crownTundraRadio;
+        private RadioButton isleOfArmorRadio;
+        private RadioButton wildAreaRadio;
+        private ToolStripMenuItem raidPlannerMenuItem;
         private Label StatusLabel;
         private Label columnNoteLabel;
         private Label columnStatusLabel;
@@ -320,7 +320,7 @@ namespace SeedSearch
         private NumericTextBox Value1TextBox;
         private NumericTextBox Value2TextBox;
         private DataGridViewTextBoxColumn valueColumn;
-        private ToolStripMenuItem debugMenuItem;
+        private ToolStripMenuItem use3ConsMenuItem;
         private GroupBox summaryGroup;
         private GroupBox detailGroup;
         private Label summaryLabel;

@@ -13,39 +13,39 @@ namespace SeedSearch
             optionsStatusLabel = new System.Windows.Forms.Label();
             Slot1Check = new System.Windows.Forms.CheckBox();
             importNoteLabel = new System.Windows.Forms.Label();
-            browseButton = new System.Windows.Forms.Button();
+            clearSlot1Button = new System.Windows.Forms.Button();
             targetRangeLabel = new System.Windows.Forms.Label();
             Slot1IndexBox = new System.Windows.Forms.ComboBox();
             messageLabel = new System.Windows.Forms.Label();
-            resetButton = new System.Windows.Forms.Button();
+            ivCalculator1Button = new System.Windows.Forms.Button();
             optionsComboLabel = new System.Windows.Forms.Label();
             optionsCountLabel = new System.Windows.Forms.Label();
             natureNoteLabel = new System.Windows.Forms.Label();
-            firstFilterBox = new System.Windows.Forms.ComboBox();
+            Slot1CharacteristicBox = new System.Windows.Forms.ComboBox();
             natureFilterLabel = new System.Windows.Forms.Label();
             Slot1NameBox = new System.Windows.Forms.ComboBox();
             seedHintLabel = new System.Windows.Forms.Label();
             seedValueLabel = new System.Windows.Forms.Label();
             Slot1IdBox = new System.Windows.Forms.ComboBox();
             Species1Box = new System.Windows.Forms.ComboBox();
-            importSortCombo = new System.Windows.Forms.ComboBox();
+            Slot1FreeSpeciesBox = new System.Windows.Forms.ComboBox();
             progressLabel = new System.Windows.Forms.Label();
             firstLineLabel = new System.Windows.Forms.Label();
             optionsNoteLabel = new System.Windows.Forms.Label();
             OffsetCombo = new System.Windows.Forms.ComboBox();
-            clearButton = new System.Windows.Forms.Button();
+            denMapButton = new System.Windows.Forms.Button();
             LocationCombo = new System.Windows.Forms.ComboBox();
             targetGroup = new System.Windows.Forms.GroupBox();
             columnCountLabel = new System.Windows.Forms.Label();
             Slot2Check = new System.Windows.Forms.CheckBox();
-            openButton = new System.Windows.Forms.Button();
+            clearSlot2Button = new System.Windows.Forms.Button();
             Slot2IndexBox = new System.Windows.Forms.ComboBox();
-            saveButton = new System.Windows.Forms.Button();
+            ivCalculator2Button = new System.Windows.Forms.Button();
             Species2Box = new System.Windows.Forms.ComboBox();
             optionsSortLabel = new System.Windows.Forms.Label();
             optionsFilterLabel = new System.Windows.Forms.Label();
             natureStatusLabel = new System.Windows.Forms.Label();
-            formBox1 = new System.Windows.Forms.ComboBox();
+            Slot2CharacteristicBox = new System.Windows.Forms.ComboBox();
             natureSortLabel = new System.Windows.Forms.Label();
             Slot2NameBox = new System.Windows.Forms.ComboBox();
             targetLabel = new System.Windows.Forms.Label();
@@ -53,20 +53,20 @@ namespace SeedSearch
             targetNoteLabel = new System.Windows.Forms.Label();
             Slot2IdBox = new System.Windows.Forms.ComboBox();
             hintLabel = new System.Windows.Forms.Label();
-            importFilterCombo = new System.Windows.Forms.ComboBox();
-            Stars2Count = new System.Windows.Forms.NumericUpDown();
+            Slot2FreeSpeciesBox = new System.Windows.Forms.ComboBox();
+            Slot2FlawlessCount = new System.Windows.Forms.NumericUpDown();
             ivGroup = new System.Windows.Forms.GroupBox();
             columnRangeLabel = new System.Windows.Forms.Label();
             Slot3Check = new System.Windows.Forms.CheckBox();
-            copyButton = new System.Windows.Forms.Button();
+            clearSlot3Button = new System.Windows.Forms.Button();
             Slot3IndexBox = new System.Windows.Forms.ComboBox();
-            loadButton = new System.Windows.Forms.Button();
+            ivCalculator3Button = new System.Windows.Forms.Button();
             Species3Box = new System.Windows.Forms.ComboBox();
             optionsOrderLabel = new System.Windows.Forms.Label();
             optionsHintLabel = new System.Windows.Forms.Label();
             optionsRangeLabel = new System.Windows.Forms.Label();
             natureRangeLabel = new System.Windows.Forms.Label();
-            formBox2 = new System.Windows.Forms.ComboBox();
+            Slot3CharacteristicBox = new System.Windows.Forms.ComboBox();
             natureOrderLabel = new System.Windows.Forms.Label();
             Slot3NameBox = new System.Windows.Forms.ComboBox();
             ivLabel = new System.Windows.Forms.Label();
@@ -74,9 +74,9 @@ namespace SeedSearch
             ivNoteLabel = new System.Windows.Forms.Label();
             Slot3IdBox = new System.Windows.Forms.ComboBox();
             ivFilterLabel = new System.Windows.Forms.Label();
-            importOrderCombo = new System.Windows.Forms.ComboBox();
-            Stars3Count = new System.Windows.Forms.NumericUpDown();
-            natureGroup = new System.Windows.Forms.GroupBox();
+            Slot3FreeSpeciesBox = new System.Windows.Forms.ComboBox();
+            Slot3FlawlessCount = new System.Windows.Forms.NumericUpDown();
+            searchGroup = new System.Windows.Forms.GroupBox();
             detailGroup = new System.Windows.Forms.GroupBox();
             headerLabel = new System.Windows.Forms.Label();
             statusLabel = new System.Windows.Forms.Label();
@@ -85,7 +85,7 @@ namespace SeedSearch
             detailLabel = new System.Windows.Forms.Label();
             footerLabel = new System.Windows.Forms.Label();
             summaryGroup = new System.Windows.Forms.GroupBox();
-            showHiddenCheck = new System.Windows.Forms.CheckBox();
+            stopOnFirstMatchCheck = new System.Windows.Forms.CheckBox();
             autoRefreshCheck = new System.Windows.Forms.CheckBox();
             optionsLabel = new System.Windows.Forms.Label();
             ModeCombo = new System.Windows.Forms.ComboBox();
@@ -93,49 +93,49 @@ namespace SeedSearch
             importLabel = new System.Windows.Forms.Label();
             StatusLabel = new System.Windows.Forms.Label();
             columnNoteLabel = new System.Windows.Forms.Label();
-            trayMenu = new System.Windows.Forms.ContextMenuStrip(components);
-            trayShowItem = new System.Windows.Forms.ToolStripMenuItem();
-            donateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            exportButton = new System.Windows.Forms.Button();
+            resultMenu = new System.Windows.Forms.ContextMenuStrip(components);
+            copyResultsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            useSeedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            clearResultsButton = new System.Windows.Forms.Button();
             natureLabel = new System.Windows.Forms.Label();
             SearchButton = new System.Windows.Forms.Button();
             ResultsButton = new System.Windows.Forms.Button();
             optionsGroup = new System.Windows.Forms.GroupBox();
             advancedGroup = new System.Windows.Forms.GroupBox();
-            columnFirstRadio = new System.Windows.Forms.RadioButton();
-            columnSecondRadio = new System.Windows.Forms.RadioButton();
-            columnThirdRadio = new System.Windows.Forms.RadioButton();
+            crownTundraRadio = new System.Windows.Forms.RadioButton();
+            isleOfArmorRadio = new System.Windows.Forms.RadioButton();
+            wildAreaRadio = new System.Windows.Forms.RadioButton();
             historyGroup = new System.Windows.Forms.GroupBox();
             AreaCombo = new System.Windows.Forms.ComboBox();
-            localeCombo = new System.Windows.Forms.ComboBox();
+            denNameCombo = new System.Windows.Forms.ComboBox();
             logGroup = new System.Windows.Forms.GroupBox();
-            logButton = new System.Windows.Forms.Button();
+            saveSeedButton = new System.Windows.Forms.Button();
             logLabel = new System.Windows.Forms.Label();
             denGroupBox = new System.Windows.Forms.GroupBox();
-            displayFirstRadio = new System.Windows.Forms.RadioButton();
-            displaySecondRadio = new System.Windows.Forms.RadioButton();
+            rareDenRadio = new System.Windows.Forms.RadioButton();
+            normalDenRadio = new System.Windows.Forms.RadioButton();
             importGroup = new System.Windows.Forms.GroupBox();
-            closeButton = new System.Windows.Forms.Button();
-            logClearButton = new System.Windows.Forms.Button();
-            historyCombo = new System.Windows.Forms.ComboBox();
+            saveProfilesButton = new System.Windows.Forms.Button();
+            editProfilesButton = new System.Windows.Forms.Button();
+            profileCombo = new System.Windows.Forms.ComboBox();
             historyLabel = new System.Windows.Forms.Label();
-            importButton = new System.Windows.Forms.Button();
-            revealButton = new System.Windows.Forms.Button();
-            startButton = new System.Windows.Forms.Button();
-            exportButton2 = new System.Windows.Forms.Button();
-            Stars1Count = new System.Windows.Forms.NumericUpDown();
+            countMatchesButton = new System.Windows.Forms.Button();
+            presetAButton = new System.Windows.Forms.Button();
+            presetBButton = new System.Windows.Forms.Button();
+            presetCButton = new System.Windows.Forms.Button();
+            Slot1FlawlessCount = new System.Windows.Forms.NumericUpDown();
             outputGroup = new System.Windows.Forms.GroupBox();
             columnOrderLabel = new System.Windows.Forms.Label();
             Slot4Check = new System.Windows.Forms.CheckBox();
-            pasteButton = new System.Windows.Forms.Button();
+            clearSlot4Button = new System.Windows.Forms.Button();
             Slot4IndexBox = new System.Windows.Forms.ComboBox();
-            outputButton = new System.Windows.Forms.Button();
+            ivCalculator4Button = new System.Windows.Forms.Button();
             Species4Box = new System.Windows.Forms.ComboBox();
             outputLabel = new System.Windows.Forms.Label();
             outputNoteLabel = new System.Windows.Forms.Label();
             outputStatusLabel = new System.Windows.Forms.Label();
             outputRangeLabel = new System.Windows.Forms.Label();
-            formBox3 = new System.Windows.Forms.ComboBox();
+            Slot4CharacteristicBox = new System.Windows.Forms.ComboBox();
             outputFilterLabel = new System.Windows.Forms.Label();
             Slot4NameBox = new System.Windows.Forms.ComboBox();
             outputSortLabel = new System.Windows.Forms.Label();
@@ -143,25 +143,25 @@ namespace SeedSearch
             outputHintLabel = new System.Windows.Forms.Label();
             Slot4IdBox = new System.Windows.Forms.ComboBox();
             outputCountLabel = new System.Windows.Forms.Label();
-            importModeCombo = new System.Windows.Forms.ComboBox();
+            Slot4FreeSpeciesBox = new System.Windows.Forms.ComboBox();
             HoldTimer = new System.Windows.Forms.Timer(components);
             pollTimer = new System.Windows.Forms.Timer(components);
-            Stars4Count = new System.Windows.Forms.NumericUpDown();
-            fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            AutoModeItem = new System.Windows.Forms.ToolStripMenuItem();
-            FixedGenderItem = new System.Windows.Forms.ToolStripMenuItem();
-            exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            debugMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            Slot4FlawlessCount = new System.Windows.Forms.NumericUpDown();
+            optionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            autoTabMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            autoIvMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            useDenListMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            outputSearchTimeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            use3ConsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            dataMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            dataFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             mainMenu = new System.Windows.Forms.MenuStrip();
-            openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            resetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            updateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            checkMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            websiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            eventMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            installEventMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            raidPlannerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            manualMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             hintTip = new System.Windows.Forms.ToolTip(components);
             linkLabel = new System.Windows.Forms.LinkLabel();
             optionsStat = new NumericTextBox();
@@ -174,8 +174,8 @@ namespace SeedSearch
             Value1TextBox = new NumericTextBox();
             columnMinStat = new NumericTextBox();
             BaseTextBox = new NumericTextBox();
-            firstResultTextBox = new NumericTextBox();
-            settings = new IntegerUpDown();
+            seedTextBox = new NumericTextBox();
+            badgeCountBox = new IntegerUpDown();
             outputMinStat = new NumericTextBox();
             outputMaxStat = new NumericTextBox();
             outputStatTotal = new NumericTextBox();
@@ -206,24 +206,24 @@ namespace SeedSearch
             targetMaxStat = new NumericTextBox();
             seedGroup.SuspendLayout();
             targetGroup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars2Count).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)Slot2FlawlessCount).BeginInit();
             ivGroup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars3Count).BeginInit();
-            natureGroup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)Slot3FlawlessCount).BeginInit();
+            searchGroup.SuspendLayout();
             detailGroup.SuspendLayout();
             summaryGroup.SuspendLayout();
-            trayMenu.SuspendLayout();
+            resultMenu.SuspendLayout();
             optionsGroup.SuspendLayout();
             advancedGroup.SuspendLayout();
             historyGroup.SuspendLayout();
             logGroup.SuspendLayout();
             denGroupBox.SuspendLayout();
             importGroup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars1Count).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)Slot1FlawlessCount).BeginInit();
             outputGroup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars4Count).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)Slot4FlawlessCount).BeginInit();
             mainMenu.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)settings).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)badgeCountBox).BeginInit();
             ((System.ComponentModel.ISupportInitialize)resultGrid).BeginInit();
             this.SuspendLayout();
             // seedGroup
@@ -231,15 +231,15 @@ namespace SeedSearch
             seedGroup.Controls.Add(optionsStatusLabel);
             seedGroup.Controls.Add(Slot1Check);
             seedGroup.Controls.Add(importNoteLabel);
-            seedGroup.Controls.Add(browseButton);
+            seedGroup.Controls.Add(clearSlot1Button);
             seedGroup.Controls.Add(targetRangeLabel);
             seedGroup.Controls.Add(Slot1IndexBox);
             seedGroup.Controls.Add(messageLabel);
-            seedGroup.Controls.Add(resetButton);
+            seedGroup.Controls.Add(ivCalculator1Button);
             seedGroup.Controls.Add(optionsComboLabel);
             seedGroup.Controls.Add(optionsCountLabel);
             seedGroup.Controls.Add(natureNoteLabel);
-            seedGroup.Controls.Add(firstFilterBox);
+            seedGroup.Controls.Add(Slot1CharacteristicBox);
             seedGroup.Controls.Add(natureFilterLabel);
             seedGroup.Controls.Add(Slot1NameBox);
             seedGroup.Controls.Add(seedHintLabel);
@@ -252,7 +252,7 @@ namespace SeedSearch
             seedGroup.Controls.Add(bottomStat);
             seedGroup.Controls.Add(extraStat);
             seedGroup.Controls.Add(Species1Box);
-            seedGroup.Controls.Add(importSortCombo);
+            seedGroup.Controls.Add(Slot1FreeSpeciesBox);
             seedGroup.Enabled = false;
             seedGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
             seedGroup.Location = new System.Drawing.Point(12, 167);
@@ -260,7 +260,7 @@ namespace SeedSearch
             seedGroup.Size = new System.Drawing.Size(236, 288);
             seedGroup.TabIndex = 6;
             seedGroup.TabStop = false;
-            seedGroup.Enter += new System.EventHandler(HandleNoOpClick);
+            seedGroup.Enter += new System.EventHandler(OnSlot1GroupEnter);
             // columnStatusLabel
             columnStatusLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             columnStatusLabel.AutoSize = true;
@@ -296,14 +296,14 @@ namespace SeedSearch
             importNoteLabel.Size = new System.Drawing.Size(90, 15);
             importNoteLabel.TabIndex = 113;
             importNoteLabel.Text = StringDecoder.Decode("ヘ㇡㋦㏺㒺㕪攄岘࠻");
-            // browseButton
-            browseButton.Location = new System.Drawing.Point(152, 220);
-            browseButton.Name = StringDecoder.Decode("");
-            browseButton.Size = new System.Drawing.Size(66, 23);
-            browseButton.TabIndex = 6;
-            browseButton.Text = StringDecoder.Decode("");
-            browseButton.UseVisualStyleBackColor = true;
-            browseButton.Click += new System.EventHandler(OnResetSpeciesFields);
+            // clearSlot1Button
+            clearSlot1Button.Location = new System.Drawing.Point(152, 220);
+            clearSlot1Button.Name = StringDecoder.Decode("");
+            clearSlot1Button.Size = new System.Drawing.Size(66, 23);
+            clearSlot1Button.TabIndex = 6;
+            clearSlot1Button.Text = StringDecoder.Decode("");
+            clearSlot1Button.UseVisualStyleBackColor = true;
+            clearSlot1Button.Click += new System.EventHandler(OnClearSlot1Click);
             // targetRangeLabel
             targetRangeLabel.AutoSize = true;
             targetRangeLabel.Location = new System.Drawing.Point(14, 440);
@@ -321,7 +321,7 @@ namespace SeedSearch
             Slot1IndexBox.Name = StringDecoder.Decode("");
             Slot1IndexBox.Size = new System.Drawing.Size(66, 23);
             Slot1IndexBox.TabIndex = 1;
-            Slot1IndexBox.SelectedIndexChanged += new System.EventHandler(OnFirstSlotChanged);
+            Slot1IndexBox.SelectedIndexChanged += new System.EventHandler(OnSlot1AbilityTypeChanged);
             // messageLabel
             messageLabel.AutoSize = true;
             messageLabel.Location = new System.Drawing.Point(6, 202);
@@ -329,14 +329,14 @@ namespace SeedSearch
             messageLabel.Size = new System.Drawing.Size(43, 15);
             messageLabel.TabIndex = 13;
             messageLabel.Text = StringDecoder.Decode("倈乑別");
-            // resetButton
-            resetButton.Location = new System.Drawing.Point(8, 220);
-            resetButton.Name = StringDecoder.Decode("");
-            resetButton.Size = new System.Drawing.Size(138, 23);
-            resetButton.TabIndex = 5;
-            resetButton.Text = StringDecoder.Decode("倎乗刧褊羖");
-            resetButton.UseVisualStyleBackColor = true;
-            resetButton.Click += new System.EventHandler(OnEditSpeciesZero);
+            // ivCalculator1Button
+            ivCalculator1Button.Location = new System.Drawing.Point(8, 220);
+            ivCalculator1Button.Name = StringDecoder.Decode("");
+            ivCalculator1Button.Size = new System.Drawing.Size(138, 23);
+            ivCalculator1Button.TabIndex = 5;
+            ivCalculator1Button.Text = StringDecoder.Decode("倎乗刧褊羖");
+            ivCalculator1Button.UseVisualStyleBackColor = true;
+            ivCalculator1Button.Click += new System.EventHandler(OnIvCalculator1Click);
             // optionsComboLabel
             optionsComboLabel.AutoSize = true;
             optionsComboLabel.Location = new System.Drawing.Point(6, 50);
@@ -359,15 +359,15 @@ namespace SeedSearch
             natureNoteLabel.Name = StringDecoder.Decode("");
             natureNoteLabel.Size = new System.Drawing.Size(0, 15);
             natureNoteLabel.TabIndex = 38;
-            // firstFilterBox
-            firstFilterBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            firstFilterBox.FormattingEnabled = true;
-            firstFilterBox.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
-            firstFilterBox.Location = new System.Drawing.Point(8, 179);
-            firstFilterBox.Name = StringDecoder.Decode("");
-            firstFilterBox.Size = new System.Drawing.Size(210, 23);
-            firstFilterBox.TabIndex = 4;
-            firstFilterBox.SelectedIndexChanged += new System.EventHandler(OnFilterChanged);
+            // Slot1CharacteristicBox
+            Slot1CharacteristicBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            Slot1CharacteristicBox.FormattingEnabled = true;
+            Slot1CharacteristicBox.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
+            Slot1CharacteristicBox.Location = new System.Drawing.Point(8, 179);
+            Slot1CharacteristicBox.Name = StringDecoder.Decode("");
+            Slot1CharacteristicBox.Size = new System.Drawing.Size(210, 23);
+            Slot1CharacteristicBox.TabIndex = 4;
+            Slot1CharacteristicBox.SelectedIndexChanged += new System.EventHandler(OnCharacteristicChanged);
             // natureFilterLabel
             natureFilterLabel.AutoSize = true;
             natureFilterLabel.Location = new System.Drawing.Point(6, 164);
@@ -382,8 +382,8 @@ namespace SeedSearch
             Slot1NameBox.Name = StringDecoder.Decode("");
             Slot1NameBox.Size = new System.Drawing.Size(138, 23);
             Slot1NameBox.TabIndex = 2;
-            Slot1NameBox.SelectedIndexChanged += new System.EventHandler(OnResetRequested);
-            Slot1NameBox.TextUpdate += new System.EventHandler(HandleMenuClick);
+            Slot1NameBox.SelectedIndexChanged += new System.EventHandler(OnSlot1AbilityChanged);
+            Slot1NameBox.TextUpdate += new System.EventHandler(OnAbilityTextUpdate);
             // seedHintLabel
             seedHintLabel.AutoSize = true;
             seedHintLabel.Location = new System.Drawing.Point(6, 88);
@@ -406,7 +406,7 @@ namespace SeedSearch
             Slot1IdBox.Name = StringDecoder.Decode("");
             Slot1IdBox.Size = new System.Drawing.Size(210, 23);
             Slot1IdBox.TabIndex = 3;
-            Slot1IdBox.SelectedIndexChanged += new System.EventHandler(HandleRadioClick);
+            Slot1IdBox.SelectedIndexChanged += new System.EventHandler(OnSlot1NatureChanged);
             // Species1Box
             Species1Box.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             Species1Box.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
@@ -416,19 +416,19 @@ namespace SeedSearch
             Species1Box.Name = StringDecoder.Decode("");
             Species1Box.Size = new System.Drawing.Size(210, 23);
             Species1Box.TabIndex = 0;
-            Species1Box.SelectedIndexChanged += new System.EventHandler(OnSpeciesChanged);
-            Species1Box.TextChanged += new System.EventHandler(OnTrainerChanged);
-            // importSortCombo
-            importSortCombo.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            importSortCombo.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            importSortCombo.Enabled = false;
-            importSortCombo.FormattingEnabled = true;
-            importSortCombo.Location = new System.Drawing.Point(8, 65);
-            importSortCombo.Name = StringDecoder.Decode("");
-            importSortCombo.Size = new System.Drawing.Size(210, 23);
-            importSortCombo.TabIndex = 0;
-            importSortCombo.SelectedIndexChanged += new System.EventHandler(OnSpeciesChanged);
-            importSortCombo.TextChanged += new System.EventHandler(OnTrainerChanged);
+            Species1Box.SelectedIndexChanged += new System.EventHandler(OnSlot1SpeciesChanged);
+            Species1Box.TextChanged += new System.EventHandler(OnSlot1SpeciesTextChanged);
+            // Slot1FreeSpeciesBox
+            Slot1FreeSpeciesBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+            Slot1FreeSpeciesBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            Slot1FreeSpeciesBox.Enabled = false;
+            Slot1FreeSpeciesBox.FormattingEnabled = true;
+            Slot1FreeSpeciesBox.Location = new System.Drawing.Point(8, 65);
+            Slot1FreeSpeciesBox.Name = StringDecoder.Decode("");
+            Slot1FreeSpeciesBox.Size = new System.Drawing.Size(210, 23);
+            Slot1FreeSpeciesBox.TabIndex = 0;
+            Slot1FreeSpeciesBox.SelectedIndexChanged += new System.EventHandler(OnSlot1SpeciesChanged);
+            Slot1FreeSpeciesBox.TextChanged += new System.EventHandler(OnSlot1SpeciesTextChanged);
             // progressLabel
             progressLabel.AutoSize = true;
             progressLabel.ForeColor = System.Drawing.Color.MediumSeaGreen;
@@ -462,15 +462,15 @@ namespace SeedSearch
             OffsetCombo.Size = new System.Drawing.Size(67, 20);
             OffsetCombo.TabIndex = 5;
             OffsetCombo.Visible = false;
-            OffsetCombo.SelectedIndexChanged += new System.EventHandler(EnableSearchOptions);
-            // clearButton
-            clearButton.Location = new System.Drawing.Point(236, 15);
-            clearButton.Name = StringDecoder.Decode("");
-            clearButton.Size = new System.Drawing.Size(230, 23);
-            clearButton.TabIndex = 3;
-            clearButton.Text = StringDecoder.Decode("");
-            clearButton.UseVisualStyleBackColor = true;
-            clearButton.Click += new System.EventHandler(OnJumpToResult);
+            OffsetCombo.SelectedIndexChanged += new System.EventHandler(OnOffsetComboChanged);
+            // denMapButton
+            denMapButton.Location = new System.Drawing.Point(236, 15);
+            denMapButton.Name = StringDecoder.Decode("");
+            denMapButton.Size = new System.Drawing.Size(230, 23);
+            denMapButton.TabIndex = 3;
+            denMapButton.Text = StringDecoder.Decode("");
+            denMapButton.UseVisualStyleBackColor = true;
+            denMapButton.Click += new System.EventHandler(OnDenMapClick);
             // LocationCombo
             LocationCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             LocationCombo.FormattingEnabled = true;
@@ -479,21 +479,21 @@ namespace SeedSearch
             LocationCombo.Size = new System.Drawing.Size(218, 23);
             LocationCombo.TabIndex = 2;
             LocationCombo.DropDown += new System.EventHandler(OnNoOpClick);
-            LocationCombo.SelectedIndexChanged += new System.EventHandler(OnEncounterSelected);
+            LocationCombo.SelectedIndexChanged += new System.EventHandler(OnDenChanged);
             // targetGroup
             targetGroup.Controls.Add(columnCountLabel);
             targetGroup.Controls.Add(progressLabel);
             targetGroup.Controls.Add(optionsNoteLabel);
             targetGroup.Controls.Add(firstLineLabel);
             targetGroup.Controls.Add(Slot2Check);
-            targetGroup.Controls.Add(openButton);
+            targetGroup.Controls.Add(clearSlot2Button);
             targetGroup.Controls.Add(Slot2IndexBox);
-            targetGroup.Controls.Add(saveButton);
+            targetGroup.Controls.Add(ivCalculator2Button);
             targetGroup.Controls.Add(Species2Box);
             targetGroup.Controls.Add(optionsSortLabel);
             targetGroup.Controls.Add(optionsFilterLabel);
             targetGroup.Controls.Add(natureStatusLabel);
-            targetGroup.Controls.Add(formBox1);
+            targetGroup.Controls.Add(Slot2CharacteristicBox);
             targetGroup.Controls.Add(natureSortLabel);
             targetGroup.Controls.Add(Slot2NameBox);
             targetGroup.Controls.Add(targetLabel);
@@ -507,7 +507,7 @@ namespace SeedSearch
             targetGroup.Controls.Add(targetStatSpeed);
             targetGroup.Controls.Add(targetStatTotal);
             targetGroup.Controls.Add(targetMaxStat);
-            targetGroup.Controls.Add(importFilterCombo);
+            targetGroup.Controls.Add(Slot2FreeSpeciesBox);
             targetGroup.Enabled = false;
             targetGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
             targetGroup.Location = new System.Drawing.Point(254, 167);
@@ -515,7 +515,7 @@ namespace SeedSearch
             targetGroup.Size = new System.Drawing.Size(236, 288);
             targetGroup.TabIndex = 9;
             targetGroup.TabStop = false;
-            targetGroup.Enter += new System.EventHandler(HandleNoOpChange);
+            targetGroup.Enter += new System.EventHandler(OnSlot2GroupEnter);
             // columnCountLabel
             columnCountLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             columnCountLabel.AutoSize = true;
@@ -536,15 +536,15 @@ namespace SeedSearch
             Slot2Check.TabIndex = 115;
             Slot2Check.TabStop = false;
             Slot2Check.UseVisualStyleBackColor = true;
-            Slot2Check.CheckedChanged += new System.EventHandler(HandleTextClick);
-            // openButton
-            openButton.Location = new System.Drawing.Point(152, 220);
-            openButton.Name = StringDecoder.Decode("");
-            openButton.Size = new System.Drawing.Size(66, 23);
-            openButton.TabIndex = 6;
-            openButton.Text = StringDecoder.Decode("");
-            openButton.UseVisualStyleBackColor = true;
-            openButton.Click += new System.EventHandler(OnResetFormFields);
+            Slot2Check.CheckedChanged += new System.EventHandler(OnSlot2CheckChanged);
+            // clearSlot2Button
+            clearSlot2Button.Location = new System.Drawing.Point(152, 220);
+            clearSlot2Button.Name = StringDecoder.Decode("");
+            clearSlot2Button.Size = new System.Drawing.Size(66, 23);
+            clearSlot2Button.TabIndex = 6;
+            clearSlot2Button.Text = StringDecoder.Decode("");
+            clearSlot2Button.UseVisualStyleBackColor = true;
+            clearSlot2Button.Click += new System.EventHandler(OnClearSlot2Click);
             // Slot2IndexBox
             Slot2IndexBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             Slot2IndexBox.Enabled = false;
@@ -554,15 +554,15 @@ namespace SeedSearch
             Slot2IndexBox.Name = StringDecoder.Decode("");
             Slot2IndexBox.Size = new System.Drawing.Size(66, 23);
             Slot2IndexBox.TabIndex = 1;
-            Slot2IndexBox.SelectedIndexChanged += new System.EventHandler(OnSecondSlotChanged);
-            // saveButton
-            saveButton.Location = new System.Drawing.Point(8, 220);
-            saveButton.Name = StringDecoder.Decode("");
-            saveButton.Size = new System.Drawing.Size(138, 23);
-            saveButton.TabIndex = 5;
-            saveButton.Text = StringDecoder.Decode("倎乗刧褊羖");
-            saveButton.UseVisualStyleBackColor = true;
-            saveButton.Click += new System.EventHandler(OnEditSpeciesOne);
+            Slot2IndexBox.SelectedIndexChanged += new System.EventHandler(OnSlot2AbilityTypeChanged);
+            // ivCalculator2Button
+            ivCalculator2Button.Location = new System.Drawing.Point(8, 220);
+            ivCalculator2Button.Name = StringDecoder.Decode("");
+            ivCalculator2Button.Size = new System.Drawing.Size(138, 23);
+            ivCalculator2Button.TabIndex = 5;
+            ivCalculator2Button.Text = StringDecoder.Decode("倎乗刧褊羖");
+            ivCalculator2Button.UseVisualStyleBackColor = true;
+            ivCalculator2Button.Click += new System.EventHandler(OnIvCalculator2Click);
             // Species2Box
             Species2Box.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             Species2Box.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
@@ -572,8 +572,8 @@ namespace SeedSearch
             Species2Box.Name = StringDecoder.Decode("");
             Species2Box.Size = new System.Drawing.Size(210, 23);
             Species2Box.TabIndex = 0;
-            Species2Box.SelectedIndexChanged += new System.EventHandler(OnSpeciesOneChanged);
-            Species2Box.TextChanged += new System.EventHandler(OnGenderChanged);
+            Species2Box.SelectedIndexChanged += new System.EventHandler(OnSlot2SpeciesChanged);
+            Species2Box.TextChanged += new System.EventHandler(OnSlot2SpeciesTextChanged);
             // optionsSortLabel
             optionsSortLabel.AutoSize = true;
             optionsSortLabel.Location = new System.Drawing.Point(6, 50);
@@ -594,15 +594,15 @@ namespace SeedSearch
             natureStatusLabel.Size = new System.Drawing.Size(90, 15);
             natureStatusLabel.TabIndex = 40;
             natureStatusLabel.Text = StringDecoder.Decode("ヘ㇡㋦㏺㒺㕪攄岘࠻");
-            // formBox1
-            formBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            formBox1.FormattingEnabled = true;
-            formBox1.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
-            formBox1.Location = new System.Drawing.Point(8, 179);
-            formBox1.Name = StringDecoder.Decode("");
-            formBox1.Size = new System.Drawing.Size(210, 23);
-            formBox1.TabIndex = 4;
-            formBox1.SelectedIndexChanged += new System.EventHandler(OnFilterChanged);
+            // Slot2CharacteristicBox
+            Slot2CharacteristicBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            Slot2CharacteristicBox.FormattingEnabled = true;
+            Slot2CharacteristicBox.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
+            Slot2CharacteristicBox.Location = new System.Drawing.Point(8, 179);
+            Slot2CharacteristicBox.Name = StringDecoder.Decode("");
+            Slot2CharacteristicBox.Size = new System.Drawing.Size(210, 23);
+            Slot2CharacteristicBox.TabIndex = 4;
+            Slot2CharacteristicBox.SelectedIndexChanged += new System.EventHandler(OnCharacteristicChanged);
             // natureSortLabel
             natureSortLabel.AutoSize = true;
             natureSortLabel.Location = new System.Drawing.Point(6, 164);
@@ -617,8 +617,8 @@ namespace SeedSearch
             Slot2NameBox.Name = StringDecoder.Decode("");
             Slot2NameBox.Size = new System.Drawing.Size(138, 23);
             Slot2NameBox.TabIndex = 2;
-            Slot2NameBox.SelectedIndexChanged += new System.EventHandler(OnTargetChanged);
-            Slot2NameBox.TextUpdate += new System.EventHandler(HandleMenuClick);
+            Slot2NameBox.SelectedIndexChanged += new System.EventHandler(OnSlot2AbilityChanged);
+            Slot2NameBox.TextUpdate += new System.EventHandler(OnAbilityTextUpdate);
             // targetLabel
             targetLabel.AutoSize = true;
             targetLabel.Location = new System.Drawing.Point(8, 88);
@@ -656,42 +656,42 @@ namespace SeedSearch
             hintLabel.Size = new System.Drawing.Size(43, 15);
             hintLabel.TabIndex = 13;
             hintLabel.Text = StringDecoder.Decode("倈乑別");
-            // importFilterCombo
-            importFilterCombo.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            importFilterCombo.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            importFilterCombo.Enabled = false;
-            importFilterCombo.FormattingEnabled = true;
-            importFilterCombo.Location = new System.Drawing.Point(8, 65);
-            importFilterCombo.Name = StringDecoder.Decode("");
-            importFilterCombo.Size = new System.Drawing.Size(210, 23);
-            importFilterCombo.TabIndex = 0;
-            importFilterCombo.SelectedIndexChanged += new System.EventHandler(OnSpeciesOneChanged);
-            importFilterCombo.TextChanged += new System.EventHandler(OnGenderChanged);
-            // Stars2Count
-            Stars2Count.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            Stars2Count.Increment = new decimal(new int[] { 0, 0, 0, 0 });
-            Stars2Count.InterceptArrowKeys = false;
-            Stars2Count.Location = new System.Drawing.Point(453, 164);
-            Stars2Count.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
-            Stars2Count.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            Stars2Count.Name = StringDecoder.Decode("");
-            Stars2Count.ReadOnly = true;
-            Stars2Count.Size = new System.Drawing.Size(37, 23);
-            Stars2Count.TabIndex = 8;
-            Stars2Count.Value = new decimal(new int[] { 3, 0, 0, 0 });
-            Stars2Count.ValueChanged += new System.EventHandler(OnShinyFilterChanged);
+            // Slot2FreeSpeciesBox
+            Slot2FreeSpeciesBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+            Slot2FreeSpeciesBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            Slot2FreeSpeciesBox.Enabled = false;
+            Slot2FreeSpeciesBox.FormattingEnabled = true;
+            Slot2FreeSpeciesBox.Location = new System.Drawing.Point(8, 65);
+            Slot2FreeSpeciesBox.Name = StringDecoder.Decode("");
+            Slot2FreeSpeciesBox.Size = new System.Drawing.Size(210, 23);
+            Slot2FreeSpeciesBox.TabIndex = 0;
+            Slot2FreeSpeciesBox.SelectedIndexChanged += new System.EventHandler(OnSlot2SpeciesChanged);
+            Slot2FreeSpeciesBox.TextChanged += new System.EventHandler(OnSlot2SpeciesTextChanged);
+            // Slot2FlawlessCount
+            Slot2FlawlessCount.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            Slot2FlawlessCount.Increment = new decimal(new int[] { 0, 0, 0, 0 });
+            Slot2FlawlessCount.InterceptArrowKeys = false;
+            Slot2FlawlessCount.Location = new System.Drawing.Point(453, 164);
+            Slot2FlawlessCount.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
+            Slot2FlawlessCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            Slot2FlawlessCount.Name = StringDecoder.Decode("");
+            Slot2FlawlessCount.ReadOnly = true;
+            Slot2FlawlessCount.Size = new System.Drawing.Size(37, 23);
+            Slot2FlawlessCount.TabIndex = 8;
+            Slot2FlawlessCount.Value = new decimal(new int[] { 3, 0, 0, 0 });
+            Slot2FlawlessCount.ValueChanged += new System.EventHandler(OnSlot2FlawlessChanged);
             // ivGroup
             ivGroup.Controls.Add(columnRangeLabel);
             ivGroup.Controls.Add(Slot3Check);
-            ivGroup.Controls.Add(copyButton);
+            ivGroup.Controls.Add(clearSlot3Button);
             ivGroup.Controls.Add(Slot3IndexBox);
-            ivGroup.Controls.Add(loadButton);
+            ivGroup.Controls.Add(ivCalculator3Button);
             ivGroup.Controls.Add(Species3Box);
             ivGroup.Controls.Add(optionsOrderLabel);
             ivGroup.Controls.Add(optionsHintLabel);
             ivGroup.Controls.Add(optionsRangeLabel);
             ivGroup.Controls.Add(natureRangeLabel);
-            ivGroup.Controls.Add(formBox2);
+            ivGroup.Controls.Add(Slot3CharacteristicBox);
             ivGroup.Controls.Add(natureOrderLabel);
             ivGroup.Controls.Add(Slot3NameBox);
             ivGroup.Controls.Add(ivLabel);
@@ -705,7 +705,7 @@ namespace SeedSearch
             ivGroup.Controls.Add(ivStatSpeed);
             ivGroup.Controls.Add(ivStatBonus);
             ivGroup.Controls.Add(ivStatLimit);
-            ivGroup.Controls.Add(importOrderCombo);
+            ivGroup.Controls.Add(Slot3FreeSpeciesBox);
             ivGroup.Enabled = false;
             ivGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
             ivGroup.Location = new System.Drawing.Point(496, 167);
@@ -731,14 +731,14 @@ namespace SeedSearch
             Slot3Check.TabIndex = 115;
             Slot3Check.TabStop = false;
             Slot3Check.UseVisualStyleBackColor = true;
-            // copyButton
-            copyButton.Location = new System.Drawing.Point(152, 220);
-            copyButton.Name = StringDecoder.Decode("");
-            copyButton.Size = new System.Drawing.Size(66, 23);
-            copyButton.TabIndex = 9;
-            copyButton.Text = StringDecoder.Decode("");
-            copyButton.UseVisualStyleBackColor = true;
-            copyButton.Click += new System.EventHandler(OnResetGenderFields);
+            // clearSlot3Button
+            clearSlot3Button.Location = new System.Drawing.Point(152, 220);
+            clearSlot3Button.Name = StringDecoder.Decode("");
+            clearSlot3Button.Size = new System.Drawing.Size(66, 23);
+            clearSlot3Button.TabIndex = 9;
+            clearSlot3Button.Text = StringDecoder.Decode("");
+            clearSlot3Button.UseVisualStyleBackColor = true;
+            clearSlot3Button.Click += new System.EventHandler(OnClearSlot3Click);
             // Slot3IndexBox
             Slot3IndexBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             Slot3IndexBox.Enabled = false;
@@ -748,15 +748,15 @@ namespace SeedSearch
             Slot3IndexBox.Name = StringDecoder.Decode("");
             Slot3IndexBox.Size = new System.Drawing.Size(66, 23);
             Slot3IndexBox.TabIndex = 1;
-            Slot3IndexBox.SelectedIndexChanged += new System.EventHandler(OnThirdSlotChanged);
-            // loadButton
-            loadButton.Location = new System.Drawing.Point(8, 220);
-            loadButton.Name = StringDecoder.Decode("");
-            loadButton.Size = new System.Drawing.Size(138, 23);
-            loadButton.TabIndex = 8;
-            loadButton.Text = StringDecoder.Decode("倎乗刧褊羖");
-            loadButton.UseVisualStyleBackColor = true;
-            loadButton.Click += new System.EventHandler(OnEditSpeciesTwo);
+            Slot3IndexBox.SelectedIndexChanged += new System.EventHandler(OnSlot3AbilityTypeChanged);
+            // ivCalculator3Button
+            ivCalculator3Button.Location = new System.Drawing.Point(8, 220);
+            ivCalculator3Button.Name = StringDecoder.Decode("");
+            ivCalculator3Button.Size = new System.Drawing.Size(138, 23);
+            ivCalculator3Button.TabIndex = 8;
+            ivCalculator3Button.Text = StringDecoder.Decode("倎乗刧褊羖");
+            ivCalculator3Button.UseVisualStyleBackColor = true;
+            ivCalculator3Button.Click += new System.EventHandler(OnIvCalculator3Click);
             // Species3Box
             Species3Box.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             Species3Box.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
@@ -766,8 +766,8 @@ namespace SeedSearch
             Species3Box.Name = StringDecoder.Decode("");
             Species3Box.Size = new System.Drawing.Size(210, 23);
             Species3Box.TabIndex = 0;
-            Species3Box.SelectedIndexChanged += new System.EventHandler(OnSpeciesTwoChanged);
-            Species3Box.TextChanged += new System.EventHandler(OnModeChanged);
+            Species3Box.SelectedIndexChanged += new System.EventHandler(OnSlot3SpeciesChanged);
+            Species3Box.TextChanged += new System.EventHandler(OnSpeciesTextChanged);
             // optionsOrderLabel
             optionsOrderLabel.AutoSize = true;
             optionsOrderLabel.Location = new System.Drawing.Point(6, 50);
@@ -796,15 +796,15 @@ namespace SeedSearch
             natureRangeLabel.Size = new System.Drawing.Size(90, 15);
             natureRangeLabel.TabIndex = 46;
             natureRangeLabel.Text = StringDecoder.Decode("ヘ㇡㋦㏺㒺㕪攄岘࠻");
-            // formBox2
-            formBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            formBox2.FormattingEnabled = true;
-            formBox2.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
-            formBox2.Location = new System.Drawing.Point(8, 179);
-            formBox2.Name = StringDecoder.Decode("");
-            formBox2.Size = new System.Drawing.Size(210, 23);
-            formBox2.TabIndex = 4;
-            formBox2.SelectedIndexChanged += new System.EventHandler(OnFilterChanged);
+            // Slot3CharacteristicBox
+            Slot3CharacteristicBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            Slot3CharacteristicBox.FormattingEnabled = true;
+            Slot3CharacteristicBox.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
+            Slot3CharacteristicBox.Location = new System.Drawing.Point(8, 179);
+            Slot3CharacteristicBox.Name = StringDecoder.Decode("");
+            Slot3CharacteristicBox.Size = new System.Drawing.Size(210, 23);
+            Slot3CharacteristicBox.TabIndex = 4;
+            Slot3CharacteristicBox.SelectedIndexChanged += new System.EventHandler(OnCharacteristicChanged);
             // natureOrderLabel
             natureOrderLabel.AutoSize = true;
             natureOrderLabel.Location = new System.Drawing.Point(6, 164);
@@ -819,8 +819,8 @@ namespace SeedSearch
             Slot3NameBox.Name = StringDecoder.Decode("");
             Slot3NameBox.Size = new System.Drawing.Size(138, 23);
             Slot3NameBox.TabIndex = 2;
-            Slot3NameBox.SelectedIndexChanged += new System.EventHandler(OnRefreshClick);
-            Slot3NameBox.TextUpdate += new System.EventHandler(HandleMenuClick);
+            Slot3NameBox.SelectedIndexChanged += new System.EventHandler(OnSlot3AbilityChanged);
+            Slot3NameBox.TextUpdate += new System.EventHandler(OnAbilityTextUpdate);
             // ivLabel
             ivLabel.AutoSize = true;
             ivLabel.Location = new System.Drawing.Point(8, 88);
@@ -858,49 +858,49 @@ namespace SeedSearch
             ivFilterLabel.Size = new System.Drawing.Size(43, 15);
             ivFilterLabel.TabIndex = 13;
             ivFilterLabel.Text = StringDecoder.Decode("倈乑別");
-            // importOrderCombo
-            importOrderCombo.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            importOrderCombo.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            importOrderCombo.Enabled = false;
-            importOrderCombo.FormattingEnabled = true;
-            importOrderCombo.Location = new System.Drawing.Point(8, 65);
-            importOrderCombo.Name = StringDecoder.Decode("");
-            importOrderCombo.Size = new System.Drawing.Size(210, 23);
-            importOrderCombo.TabIndex = 0;
-            importOrderCombo.SelectedIndexChanged += new System.EventHandler(OnSpeciesTwoChanged);
-            importOrderCombo.TextChanged += new System.EventHandler(OnModeChanged);
-            // Stars3Count
-            Stars3Count.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            Stars3Count.Increment = new decimal(new int[] { 0, 0, 0, 0 });
-            Stars3Count.InterceptArrowKeys = false;
-            Stars3Count.Location = new System.Drawing.Point(694, 164);
-            Stars3Count.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
-            Stars3Count.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            Stars3Count.Name = StringDecoder.Decode("");
-            Stars3Count.ReadOnly = true;
-            Stars3Count.Size = new System.Drawing.Size(37, 23);
-            Stars3Count.TabIndex = 11;
-            Stars3Count.Value = new decimal(new int[] { 3, 0, 0, 0 });
-            Stars3Count.ValueChanged += new System.EventHandler(OnHiddenFilterChanged);
-            // natureGroup
-            natureGroup.Controls.Add(detailGroup);
-            natureGroup.Controls.Add(summaryGroup);
-            natureGroup.Controls.Add(StatusLabel);
-            natureGroup.Controls.Add(columnNoteLabel);
-            natureGroup.Controls.Add(resultGrid);
-            natureGroup.Controls.Add(exportButton);
-            natureGroup.Controls.Add(natureLabel);
-            natureGroup.Controls.Add(SearchButton);
-            natureGroup.Controls.Add(ResultsButton);
-            natureGroup.Enabled = false;
-            natureGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            natureGroup.Location = new System.Drawing.Point(12, 461);
-            natureGroup.Name = StringDecoder.Decode("");
-            natureGroup.Size = new System.Drawing.Size(962, 184);
-            natureGroup.TabIndex = 18;
-            natureGroup.TabStop = false;
-            natureGroup.Text = StringDecoder.Decode("UŠɡͧ踊纖");
-            natureGroup.Enter += new System.EventHandler(OnFormShown);
+            // Slot3FreeSpeciesBox
+            Slot3FreeSpeciesBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+            Slot3FreeSpeciesBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            Slot3FreeSpeciesBox.Enabled = false;
+            Slot3FreeSpeciesBox.FormattingEnabled = true;
+            Slot3FreeSpeciesBox.Location = new System.Drawing.Point(8, 65);
+            Slot3FreeSpeciesBox.Name = StringDecoder.Decode("");
+            Slot3FreeSpeciesBox.Size = new System.Drawing.Size(210, 23);
+            Slot3FreeSpeciesBox.TabIndex = 0;
+            Slot3FreeSpeciesBox.SelectedIndexChanged += new System.EventHandler(OnSlot3SpeciesChanged);
+            Slot3FreeSpeciesBox.TextChanged += new System.EventHandler(OnSpeciesTextChanged);
+            // Slot3FlawlessCount
+            Slot3FlawlessCount.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            Slot3FlawlessCount.Increment = new decimal(new int[] { 0, 0, 0, 0 });
+            Slot3FlawlessCount.InterceptArrowKeys = false;
+            Slot3FlawlessCount.Location = new System.Drawing.Point(694, 164);
+            Slot3FlawlessCount.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
+            Slot3FlawlessCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            Slot3FlawlessCount.Name = StringDecoder.Decode("");
+            Slot3FlawlessCount.ReadOnly = true;
+            Slot3FlawlessCount.Size = new System.Drawing.Size(37, 23);
+            Slot3FlawlessCount.TabIndex = 11;
+            Slot3FlawlessCount.Value = new decimal(new int[] { 3, 0, 0, 0 });
+            Slot3FlawlessCount.ValueChanged += new System.EventHandler(OnSlot3FlawlessChanged);
+            // searchGroup
+            searchGroup.Controls.Add(detailGroup);
+            searchGroup.Controls.Add(summaryGroup);
+            searchGroup.Controls.Add(StatusLabel);
+            searchGroup.Controls.Add(columnNoteLabel);
+            searchGroup.Controls.Add(resultGrid);
+            searchGroup.Controls.Add(clearResultsButton);
+            searchGroup.Controls.Add(natureLabel);
+            searchGroup.Controls.Add(SearchButton);
+            searchGroup.Controls.Add(ResultsButton);
+            searchGroup.Enabled = false;
+            searchGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            searchGroup.Location = new System.Drawing.Point(12, 461);
+            searchGroup.Name = StringDecoder.Decode("");
+            searchGroup.Size = new System.Drawing.Size(962, 184);
+            searchGroup.TabIndex = 18;
+            searchGroup.TabStop = false;
+            searchGroup.Text = StringDecoder.Decode("UŠɡͧ踊纖");
+            searchGroup.Enter += new System.EventHandler(OnSearchGroupEnter);
             // detailGroup
             detailGroup.Controls.Add(headerLabel);
             detailGroup.Controls.Add(statusLabel);
@@ -960,7 +960,7 @@ namespace SeedSearch
             footerLabel.TabIndex = 0;
             footerLabel.Text = StringDecoder.Decode("1鄧ȣ̯п");
             // summaryGroup
-            summaryGroup.Controls.Add(showHiddenCheck);
+            summaryGroup.Controls.Add(stopOnFirstMatchCheck);
             summaryGroup.Controls.Add(importStat);
             summaryGroup.Controls.Add(autoRefreshCheck);
             summaryGroup.Controls.Add(optionsLabel);
@@ -974,17 +974,17 @@ namespace SeedSearch
             summaryGroup.TabIndex = 208;
             summaryGroup.TabStop = false;
             summaryGroup.Text = StringDecoder.Decode("訯媛");
-            // showHiddenCheck
-            showHiddenCheck.AutoSize = true;
-            showHiddenCheck.Checked = true;
-            showHiddenCheck.CheckState = System.Windows.Forms.CheckState.Checked;
-            showHiddenCheck.Location = new System.Drawing.Point(10, 22);
-            showHiddenCheck.Name = StringDecoder.Decode("");
-            showHiddenCheck.Size = new System.Drawing.Size(176, 19);
-            showHiddenCheck.TabIndex = 0;
-            showHiddenCheck.Text = StringDecoder.Decode("");
-            showHiddenCheck.UseVisualStyleBackColor = true;
-            showHiddenCheck.CheckedChanged += new System.EventHandler(OnSetPatchFlag);
+            // stopOnFirstMatchCheck
+            stopOnFirstMatchCheck.AutoSize = true;
+            stopOnFirstMatchCheck.Checked = true;
+            stopOnFirstMatchCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+            stopOnFirstMatchCheck.Location = new System.Drawing.Point(10, 22);
+            stopOnFirstMatchCheck.Name = StringDecoder.Decode("");
+            stopOnFirstMatchCheck.Size = new System.Drawing.Size(176, 19);
+            stopOnFirstMatchCheck.TabIndex = 0;
+            stopOnFirstMatchCheck.Text = StringDecoder.Decode("");
+            stopOnFirstMatchCheck.UseVisualStyleBackColor = true;
+            stopOnFirstMatchCheck.CheckedChanged += new System.EventHandler(OnStopOnFirstMatchChanged);
             // autoRefreshCheck
             autoRefreshCheck.AutoSize = true;
             autoRefreshCheck.Location = new System.Drawing.Point(10, 47);
@@ -1009,7 +1009,7 @@ namespace SeedSearch
             ModeCombo.Name = StringDecoder.Decode("");
             ModeCombo.Size = new System.Drawing.Size(209, 23);
             ModeCombo.TabIndex = 4;
-            ModeCombo.SelectedIndexChanged += new System.EventHandler(OnThreadCountChanged);
+            ModeCombo.SelectedIndexChanged += new System.EventHandler(OnSearchModeChanged);
             // historyNoteLabel
             historyNoteLabel.AutoSize = true;
             historyNoteLabel.Location = new System.Drawing.Point(7, 92);
@@ -1038,30 +1038,30 @@ namespace SeedSearch
             columnNoteLabel.Size = new System.Drawing.Size(89, 15);
             columnNoteLabel.TabIndex = 206;
             columnNoteLabel.Text = StringDecoder.Decode("");
-            // trayMenu
-            trayMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { trayShowItem, donateMenuItem });
-            trayMenu.Name = StringDecoder.Decode("");
-            trayMenu.Size = new System.Drawing.Size(149, 48);
-            trayMenu.Opening += new System.ComponentModel.CancelEventHandler(OnMenuOpening);
-            // trayShowItem
-            trayShowItem.Name = StringDecoder.Decode("");
-            trayShowItem.Size = new System.Drawing.Size(148, 22);
-            trayShowItem.Text = StringDecoder.Decode("グ㇖㋽");
-            trayShowItem.Click += new System.EventHandler(OnCopyResults);
-            // donateMenuItem
-            donateMenuItem.Name = StringDecoder.Decode("");
-            donateMenuItem.Size = new System.Drawing.Size(148, 22);
-            donateMenuItem.Text = StringDecoder.Decode("");
-            donateMenuItem.Click += new System.EventHandler(HandleRefreshClick);
-            // exportButton
-            exportButton.Enabled = false;
-            exportButton.Location = new System.Drawing.Point(726, 151);
-            exportButton.Name = StringDecoder.Decode("");
-            exportButton.Size = new System.Drawing.Size(225, 23);
-            exportButton.TabIndex = 1;
-            exportButton.Text = StringDecoder.Decode("");
-            exportButton.UseVisualStyleBackColor = true;
-            exportButton.Click += new System.EventHandler(OnInputChanged);
+            // resultMenu
+            resultMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { copyResultsMenuItem, useSeedMenuItem });
+            resultMenu.Name = StringDecoder.Decode("");
+            resultMenu.Size = new System.Drawing.Size(149, 48);
+            resultMenu.Opening += new System.ComponentModel.CancelEventHandler(OnMenuOpening);
+            // copyResultsMenuItem
+            copyResultsMenuItem.Name = StringDecoder.Decode("");
+            copyResultsMenuItem.Size = new System.Drawing.Size(148, 22);
+            copyResultsMenuItem.Text = StringDecoder.Decode("グ㇖㋽");
+            copyResultsMenuItem.Click += new System.EventHandler(OnCopyResults);
+            // useSeedMenuItem
+            useSeedMenuItem.Name = StringDecoder.Decode("");
+            useSeedMenuItem.Size = new System.Drawing.Size(148, 22);
+            useSeedMenuItem.Text = StringDecoder.Decode("");
+            useSeedMenuItem.Click += new System.EventHandler(OnUseSeedClick);
+            // clearResultsButton
+            clearResultsButton.Enabled = false;
+            clearResultsButton.Location = new System.Drawing.Point(726, 151);
+            clearResultsButton.Name = StringDecoder.Decode("");
+            clearResultsButton.Size = new System.Drawing.Size(225, 23);
+            clearResultsButton.TabIndex = 1;
+            clearResultsButton.Text = StringDecoder.Decode("");
+            clearResultsButton.UseVisualStyleBackColor = true;
+            clearResultsButton.Click += new System.EventHandler(OnClearResultsClick);
             // natureLabel
             natureLabel.AutoSize = true;
             natureLabel.ForeColor = System.Drawing.Color.Red;
@@ -1077,7 +1077,7 @@ namespace SeedSearch
             SearchButton.TabIndex = 0;
             SearchButton.Text = StringDecoder.Decode("訊窖");
             SearchButton.UseVisualStyleBackColor = true;
-            SearchButton.Click += new System.EventHandler(OnSearchClick2);
+            SearchButton.Click += new System.EventHandler(OnSearchButtonClick);
             // ResultsButton
             ResultsButton.Enabled = false;
             ResultsButton.Location = new System.Drawing.Point(726, 151);
@@ -1100,9 +1100,9 @@ namespace SeedSearch
             optionsGroup.TabStop = false;
             optionsGroup.Text = StringDecoder.Decode("");
             // advancedGroup
-            advancedGroup.Controls.Add(columnFirstRadio);
-            advancedGroup.Controls.Add(columnSecondRadio);
-            advancedGroup.Controls.Add(columnThirdRadio);
+            advancedGroup.Controls.Add(crownTundraRadio);
+            advancedGroup.Controls.Add(isleOfArmorRadio);
+            advancedGroup.Controls.Add(wildAreaRadio);
             advancedGroup.Enabled = false;
             advancedGroup.Location = new System.Drawing.Point(242, 22);
             advancedGroup.Name = StringDecoder.Decode("");
@@ -1110,39 +1110,39 @@ namespace SeedSearch
             advancedGroup.TabIndex = 1;
             advancedGroup.TabStop = false;
             advancedGroup.Text = StringDecoder.Decode("");
-            // columnFirstRadio
-            columnFirstRadio.AutoSize = true;
-            columnFirstRadio.Location = new System.Drawing.Point(13, 72);
-            columnFirstRadio.Name = StringDecoder.Decode("");
-            columnFirstRadio.Size = new System.Drawing.Size(99, 19);
-            columnFirstRadio.TabIndex = 2;
-            columnFirstRadio.Text = StringDecoder.Decode("");
-            columnFirstRadio.UseVisualStyleBackColor = true;
-            columnFirstRadio.CheckedChanged += new System.EventHandler(OnCrownTundraChecked);
-            // columnSecondRadio
-            columnSecondRadio.AutoSize = true;
-            columnSecondRadio.Location = new System.Drawing.Point(13, 47);
-            columnSecondRadio.Name = StringDecoder.Decode("");
-            columnSecondRadio.Size = new System.Drawing.Size(69, 19);
-            columnSecondRadio.TabIndex = 1;
-            columnSecondRadio.Text = StringDecoder.Decode("");
-            columnSecondRadio.UseVisualStyleBackColor = true;
-            columnSecondRadio.CheckedChanged += new System.EventHandler(OnIsleOfArmorChecked);
-            // columnThirdRadio
-            columnThirdRadio.AutoSize = true;
-            columnThirdRadio.Location = new System.Drawing.Point(13, 22);
-            columnThirdRadio.Name = StringDecoder.Decode("");
-            columnThirdRadio.Size = new System.Drawing.Size(80, 19);
-            columnThirdRadio.TabIndex = 0;
-            columnThirdRadio.Text = StringDecoder.Decode("");
-            columnThirdRadio.UseVisualStyleBackColor = true;
-            columnThirdRadio.CheckedChanged += new System.EventHandler(OnWildAreaChecked);
+            // crownTundraRadio
+            crownTundraRadio.AutoSize = true;
+            crownTundraRadio.Location = new System.Drawing.Point(13, 72);
+            crownTundraRadio.Name = StringDecoder.Decode("");
+            crownTundraRadio.Size = new System.Drawing.Size(99, 19);
+            crownTundraRadio.TabIndex = 2;
+            crownTundraRadio.Text = StringDecoder.Decode("");
+            crownTundraRadio.UseVisualStyleBackColor = true;
+            crownTundraRadio.CheckedChanged += new System.EventHandler(OnCrownTundraChecked);
+            // isleOfArmorRadio
+            isleOfArmorRadio.AutoSize = true;
+            isleOfArmorRadio.Location = new System.Drawing.Point(13, 47);
+            isleOfArmorRadio.Name = StringDecoder.Decode("");
+            isleOfArmorRadio.Size = new System.Drawing.Size(69, 19);
+            isleOfArmorRadio.TabIndex = 1;
+            isleOfArmorRadio.Text = StringDecoder.Decode("");
+            isleOfArmorRadio.UseVisualStyleBackColor = true;
+            isleOfArmorRadio.CheckedChanged += new System.EventHandler(OnIsleOfArmorChecked);
+            // wildAreaRadio
+            wildAreaRadio.AutoSize = true;
+            wildAreaRadio.Location = new System.Drawing.Point(13, 22);
+            wildAreaRadio.Name = StringDecoder.Decode("");
+            wildAreaRadio.Size = new System.Drawing.Size(80, 19);
+            wildAreaRadio.TabIndex = 0;
+            wildAreaRadio.Text = StringDecoder.Decode("");
+            wildAreaRadio.UseVisualStyleBackColor = true;
+            wildAreaRadio.CheckedChanged += new System.EventHandler(OnWildAreaChecked);
             // historyGroup
             historyGroup.Controls.Add(AreaCombo);
-            historyGroup.Controls.Add(localeCombo);
+            historyGroup.Controls.Add(denNameCombo);
             historyGroup.Controls.Add(logGroup);
             historyGroup.Controls.Add(denGroupBox);
-            historyGroup.Controls.Add(clearButton);
+            historyGroup.Controls.Add(denMapButton);
             historyGroup.Controls.Add(LocationCombo);
             historyGroup.Enabled = false;
             historyGroup.Location = new System.Drawing.Point(484, 22);
@@ -1161,18 +1161,18 @@ namespace SeedSearch
             AreaCombo.Tag = StringDecoder.Decode("1");
             AreaCombo.Visible = false;
             AreaCombo.SelectedIndexChanged += new System.EventHandler(OnAreaComboChanged);
-            // localeCombo
-            localeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            localeCombo.FormattingEnabled = true;
-            localeCombo.Location = new System.Drawing.Point(177, 16);
-            localeCombo.Name = StringDecoder.Decode("");
-            localeCombo.Size = new System.Drawing.Size(53, 23);
-            localeCombo.TabIndex = 1;
-            localeCombo.Visible = false;
-            localeCombo.SelectedIndexChanged += new System.EventHandler(OnSubAreaChanged);
+            // denNameCombo
+            denNameCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            denNameCombo.FormattingEnabled = true;
+            denNameCombo.Location = new System.Drawing.Point(177, 16);
+            denNameCombo.Name = StringDecoder.Decode("");
+            denNameCombo.Size = new System.Drawing.Size(53, 23);
+            denNameCombo.TabIndex = 1;
+            denNameCombo.Visible = false;
+            denNameCombo.SelectedIndexChanged += new System.EventHandler(OnSubAreaChanged);
             // logGroup
-            logGroup.Controls.Add(logButton);
-            logGroup.Controls.Add(firstResultTextBox);
+            logGroup.Controls.Add(saveSeedButton);
+            logGroup.Controls.Add(seedTextBox);
             logGroup.Controls.Add(logLabel);
             logGroup.Enabled = false;
             logGroup.Location = new System.Drawing.Point(236, 45);
@@ -1181,15 +1181,15 @@ namespace SeedSearch
             logGroup.TabIndex = 5;
             logGroup.TabStop = false;
             logGroup.Text = StringDecoder.Decode("");
-            logGroup.Enter += new System.EventHandler(HandleIsleClick);
-            // logButton
-            logButton.Location = new System.Drawing.Point(163, 13);
-            logButton.Name = StringDecoder.Decode("");
-            logButton.Size = new System.Drawing.Size(61, 23);
-            logButton.TabIndex = 1;
-            logButton.Text = StringDecoder.Decode("俟婙");
-            logButton.UseVisualStyleBackColor = true;
-            logButton.Click += new System.EventHandler(HandleSearchClick);
+            logGroup.Enter += new System.EventHandler(OnSavedSeedGroupEnter);
+            // saveSeedButton
+            saveSeedButton.Location = new System.Drawing.Point(163, 13);
+            saveSeedButton.Name = StringDecoder.Decode("");
+            saveSeedButton.Size = new System.Drawing.Size(61, 23);
+            saveSeedButton.TabIndex = 1;
+            saveSeedButton.Text = StringDecoder.Decode("俟婙");
+            saveSeedButton.UseVisualStyleBackColor = true;
+            saveSeedButton.Click += new System.EventHandler(OnSaveSeedClick);
             // logLabel
             logLabel.AutoSize = true;
             logLabel.Location = new System.Drawing.Point(6, 18);
@@ -1198,40 +1198,40 @@ namespace SeedSearch
             logLabel.TabIndex = 128;
             logLabel.Text = StringDecoder.Decode("2Ź");
             // denGroupBox
-            denGroupBox.Controls.Add(displayFirstRadio);
-            denGroupBox.Controls.Add(displaySecondRadio);
+            denGroupBox.Controls.Add(rareDenRadio);
+            denGroupBox.Controls.Add(normalDenRadio);
             denGroupBox.Location = new System.Drawing.Point(12, 45);
             denGroupBox.Name = StringDecoder.Decode("");
             denGroupBox.Size = new System.Drawing.Size(218, 49);
             denGroupBox.TabIndex = 4;
             denGroupBox.TabStop = false;
             denGroupBox.Text = StringDecoder.Decode("柵ㅭ砬魟");
-            // displayFirstRadio
-            displayFirstRadio.AutoSize = true;
-            displayFirstRadio.Location = new System.Drawing.Point(124, 16);
-            displayFirstRadio.Name = StringDecoder.Decode("");
-            displayFirstRadio.Size = new System.Drawing.Size(65, 19);
-            displayFirstRadio.TabIndex = 1;
-            displayFirstRadio.TabStop = true;
-            displayFirstRadio.Text = StringDecoder.Decode("");
-            displayFirstRadio.UseVisualStyleBackColor = true;
-            displayFirstRadio.CheckedChanged += new System.EventHandler(OnSearchClick);
-            // displaySecondRadio
-            displaySecondRadio.AutoSize = true;
-            displaySecondRadio.Checked = true;
-            displaySecondRadio.Location = new System.Drawing.Point(12, 16);
-            displaySecondRadio.Name = StringDecoder.Decode("");
-            displaySecondRadio.Size = new System.Drawing.Size(84, 19);
-            displaySecondRadio.TabIndex = 0;
-            displaySecondRadio.TabStop = true;
-            displaySecondRadio.Text = StringDecoder.Decode("");
-            displaySecondRadio.UseVisualStyleBackColor = true;
-            displaySecondRadio.CheckedChanged += new System.EventHandler(HandleTargetClick);
+            // rareDenRadio
+            rareDenRadio.AutoSize = true;
+            rareDenRadio.Location = new System.Drawing.Point(124, 16);
+            rareDenRadio.Name = StringDecoder.Decode("");
+            rareDenRadio.Size = new System.Drawing.Size(65, 19);
+            rareDenRadio.TabIndex = 1;
+            rareDenRadio.TabStop = true;
+            rareDenRadio.Text = StringDecoder.Decode("");
+            rareDenRadio.UseVisualStyleBackColor = true;
+            rareDenRadio.CheckedChanged += new System.EventHandler(OnRareDenChanged);
+            // normalDenRadio
+            normalDenRadio.AutoSize = true;
+            normalDenRadio.Checked = true;
+            normalDenRadio.Location = new System.Drawing.Point(12, 16);
+            normalDenRadio.Name = StringDecoder.Decode("");
+            normalDenRadio.Size = new System.Drawing.Size(84, 19);
+            normalDenRadio.TabIndex = 0;
+            normalDenRadio.TabStop = true;
+            normalDenRadio.Text = StringDecoder.Decode("");
+            normalDenRadio.UseVisualStyleBackColor = true;
+            normalDenRadio.CheckedChanged += new System.EventHandler(OnNormalDenChanged);
             // importGroup
-            importGroup.Controls.Add(closeButton);
-            importGroup.Controls.Add(logClearButton);
-            importGroup.Controls.Add(settings);
-            importGroup.Controls.Add(historyCombo);
+            importGroup.Controls.Add(saveProfilesButton);
+            importGroup.Controls.Add(editProfilesButton);
+            importGroup.Controls.Add(badgeCountBox);
+            importGroup.Controls.Add(profileCombo);
             importGroup.Controls.Add(historyLabel);
             importGroup.Location = new System.Drawing.Point(6, 22);
             importGroup.Name = StringDecoder.Decode("");
@@ -1239,33 +1239,33 @@ namespace SeedSearch
             importGroup.TabIndex = 0;
             importGroup.TabStop = false;
             importGroup.Text = StringDecoder.Decode("ゲㇴ㋑㏁㓹㖻㙭靺檟");
-            // closeButton
-            closeButton.Location = new System.Drawing.Point(116, 74);
-            closeButton.Name = StringDecoder.Decode("");
-            closeButton.Size = new System.Drawing.Size(102, 23);
-            closeButton.TabIndex = 3;
-            closeButton.Text = StringDecoder.Decode("丏柼㉎䳟彙");
-            closeButton.UseVisualStyleBackColor = true;
-            closeButton.Visible = false;
-            closeButton.Click += new System.EventHandler(ExportData);
-            // logClearButton
-            logClearButton.Location = new System.Drawing.Point(9, 74);
-            logClearButton.Name = StringDecoder.Decode("");
-            logClearButton.Size = new System.Drawing.Size(209, 23);
-            logClearButton.TabIndex = 2;
-            logClearButton.Text = StringDecoder.Decode("緪韇");
-            logClearButton.UseVisualStyleBackColor = true;
-            logClearButton.Click += new System.EventHandler(OnEditProfilesClick);
-            // historyCombo
-            historyCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            historyCombo.Enabled = false;
-            historyCombo.FormattingEnabled = true;
-            historyCombo.Items.AddRange(new object[] { StringDecoder.Decode("ヂㇸ㊼爣㑖") });
-            historyCombo.Location = new System.Drawing.Point(11, 16);
-            historyCombo.Name = StringDecoder.Decode("");
-            historyCombo.Size = new System.Drawing.Size(207, 23);
-            historyCombo.TabIndex = 0;
-            historyCombo.SelectedIndexChanged += new System.EventHandler(OnProfileSelected);
+            // saveProfilesButton
+            saveProfilesButton.Location = new System.Drawing.Point(116, 74);
+            saveProfilesButton.Name = StringDecoder.Decode("");
+            saveProfilesButton.Size = new System.Drawing.Size(102, 23);
+            saveProfilesButton.TabIndex = 3;
+            saveProfilesButton.Text = StringDecoder.Decode("丏柼㉎䳟彙");
+            saveProfilesButton.UseVisualStyleBackColor = true;
+            saveProfilesButton.Visible = false;
+            saveProfilesButton.Click += new System.EventHandler(OnSaveProfilesClick);
+            // editProfilesButton
+            editProfilesButton.Location = new System.Drawing.Point(9, 74);
+            editProfilesButton.Name = StringDecoder.Decode("");
+            editProfilesButton.Size = new System.Drawing.Size(209, 23);
+            editProfilesButton.TabIndex = 2;
+            editProfilesButton.Text = StringDecoder.Decode("緪韇");
+            editProfilesButton.UseVisualStyleBackColor = true;
+            editProfilesButton.Click += new System.EventHandler(OnEditProfilesClick);
+            // profileCombo
+            profileCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            profileCombo.Enabled = false;
+            profileCombo.FormattingEnabled = true;
+            profileCombo.Items.AddRange(new object[] { StringDecoder.Decode("ヂㇸ㊼爣㑖") });
+            profileCombo.Location = new System.Drawing.Point(11, 16);
+            profileCombo.Name = StringDecoder.Decode("");
+            profileCombo.Size = new System.Drawing.Size(207, 23);
+            profileCombo.TabIndex = 0;
+            profileCombo.SelectedIndexChanged += new System.EventHandler(OnProfileSelected);
             // historyLabel
             historyLabel.AutoSize = true;
             historyLabel.Location = new System.Drawing.Point(6, 48);
@@ -1273,75 +1273,75 @@ namespace SeedSearch
             historyLabel.Size = new System.Drawing.Size(56, 15);
             historyLabel.TabIndex = 2;
             historyLabel.Text = StringDecoder.Decode("フ㇇㊻㍬慱");
-            // importButton
-            importButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            importButton.Location = new System.Drawing.Point(564, 0);
-            importButton.Name = StringDecoder.Decode("");
-            importButton.Size = new System.Drawing.Size(75, 23);
-            importButton.TabIndex = 122;
-            importButton.TabStop = false;
-            importButton.Text = StringDecoder.Decode("");
-            importButton.UseVisualStyleBackColor = true;
-            importButton.Visible = false;
-            importButton.Click += new System.EventHandler(OnSeedSearchClick);
-            // revealButton
-            revealButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            revealButton.Location = new System.Drawing.Point(322, 1);
-            revealButton.Name = StringDecoder.Decode("");
-            revealButton.Size = new System.Drawing.Size(75, 23);
-            revealButton.TabIndex = 4;
-            revealButton.TabStop = false;
-            revealButton.Text = StringDecoder.Decode("");
-            revealButton.UseVisualStyleBackColor = true;
-            revealButton.Visible = false;
-            revealButton.Click += new System.EventHandler(ApplyPresetA);
-            // startButton
-            startButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            startButton.Location = new System.Drawing.Point(403, 1);
-            startButton.Name = StringDecoder.Decode("");
-            startButton.Size = new System.Drawing.Size(75, 23);
-            startButton.TabIndex = 5;
-            startButton.TabStop = false;
-            startButton.Text = StringDecoder.Decode("");
-            startButton.UseVisualStyleBackColor = true;
-            startButton.Visible = false;
-            startButton.Click += new System.EventHandler(ApplyPresetB);
-            // exportButton2
-            exportButton2.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            exportButton2.Location = new System.Drawing.Point(483, 1);
-            exportButton2.Name = StringDecoder.Decode("");
-            exportButton2.Size = new System.Drawing.Size(75, 23);
-            exportButton2.TabIndex = 121;
-            exportButton2.TabStop = false;
-            exportButton2.Text = StringDecoder.Decode("");
-            exportButton2.UseVisualStyleBackColor = true;
-            exportButton2.Visible = false;
-            exportButton2.Click += new System.EventHandler(OnLoadDefaultLabels);
-            // Stars1Count
-            Stars1Count.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            Stars1Count.Increment = new decimal(new int[] { 0, 0, 0, 0 });
-            Stars1Count.InterceptArrowKeys = false;
-            Stars1Count.Location = new System.Drawing.Point(211, 164);
-            Stars1Count.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
-            Stars1Count.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            Stars1Count.Name = StringDecoder.Decode("");
-            Stars1Count.ReadOnly = true;
-            Stars1Count.Size = new System.Drawing.Size(37, 23);
-            Stars1Count.TabIndex = 5;
-            Stars1Count.Value = new decimal(new int[] { 3, 0, 0, 0 });
-            Stars1Count.ValueChanged += new System.EventHandler(OnNatureFilterChanged);
+            // countMatchesButton
+            countMatchesButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            countMatchesButton.Location = new System.Drawing.Point(564, 0);
+            countMatchesButton.Name = StringDecoder.Decode("");
+            countMatchesButton.Size = new System.Drawing.Size(75, 23);
+            countMatchesButton.TabIndex = 122;
+            countMatchesButton.TabStop = false;
+            countMatchesButton.Text = StringDecoder.Decode("");
+            countMatchesButton.UseVisualStyleBackColor = true;
+            countMatchesButton.Visible = false;
+            countMatchesButton.Click += new System.EventHandler(OnSeedSearchClick);
+            // presetAButton
+            presetAButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            presetAButton.Location = new System.Drawing.Point(322, 1);
+            presetAButton.Name = StringDecoder.Decode("");
+            presetAButton.Size = new System.Drawing.Size(75, 23);
+            presetAButton.TabIndex = 4;
+            presetAButton.TabStop = false;
+            presetAButton.Text = StringDecoder.Decode("");
+            presetAButton.UseVisualStyleBackColor = true;
+            presetAButton.Visible = false;
+            presetAButton.Click += new System.EventHandler(ApplyPresetA);
+            // presetBButton
+            presetBButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            presetBButton.Location = new System.Drawing.Point(403, 1);
+            presetBButton.Name = StringDecoder.Decode("");
+            presetBButton.Size = new System.Drawing.Size(75, 23);
+            presetBButton.TabIndex = 5;
+            presetBButton.TabStop = false;
+            presetBButton.Text = StringDecoder.Decode("");
+            presetBButton.UseVisualStyleBackColor = true;
+            presetBButton.Visible = false;
+            presetBButton.Click += new System.EventHandler(ApplyPresetB);
+            // presetCButton
+            presetCButton.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            presetCButton.Location = new System.Drawing.Point(483, 1);
+            presetCButton.Name = StringDecoder.Decode("");
+            presetCButton.Size = new System.Drawing.Size(75, 23);
+            presetCButton.TabIndex = 121;
+            presetCButton.TabStop = false;
+            presetCButton.Text = StringDecoder.Decode("");
+            presetCButton.UseVisualStyleBackColor = true;
+            presetCButton.Visible = false;
+            presetCButton.Click += new System.EventHandler(ApplyPresetC);
+            // Slot1FlawlessCount
+            Slot1FlawlessCount.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            Slot1FlawlessCount.Increment = new decimal(new int[] { 0, 0, 0, 0 });
+            Slot1FlawlessCount.InterceptArrowKeys = false;
+            Slot1FlawlessCount.Location = new System.Drawing.Point(211, 164);
+            Slot1FlawlessCount.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
+            Slot1FlawlessCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            Slot1FlawlessCount.Name = StringDecoder.Decode("");
+            Slot1FlawlessCount.ReadOnly = true;
+            Slot1FlawlessCount.Size = new System.Drawing.Size(37, 23);
+            Slot1FlawlessCount.TabIndex = 5;
+            Slot1FlawlessCount.Value = new decimal(new int[] { 3, 0, 0, 0 });
+            Slot1FlawlessCount.ValueChanged += new System.EventHandler(OnSlot1FlawlessChanged);
             // outputGroup
             outputGroup.Controls.Add(columnOrderLabel);
             outputGroup.Controls.Add(Slot4Check);
-            outputGroup.Controls.Add(pasteButton);
+            outputGroup.Controls.Add(clearSlot4Button);
             outputGroup.Controls.Add(Slot4IndexBox);
-            outputGroup.Controls.Add(outputButton);
+            outputGroup.Controls.Add(ivCalculator4Button);
             outputGroup.Controls.Add(Species4Box);
             outputGroup.Controls.Add(outputLabel);
             outputGroup.Controls.Add(outputNoteLabel);
             outputGroup.Controls.Add(outputStatusLabel);
             outputGroup.Controls.Add(outputRangeLabel);
-            outputGroup.Controls.Add(formBox3);
+            outputGroup.Controls.Add(Slot4CharacteristicBox);
             outputGroup.Controls.Add(outputFilterLabel);
             outputGroup.Controls.Add(Slot4NameBox);
             outputGroup.Controls.Add(outputSortLabel);
@@ -1355,7 +1355,7 @@ namespace SeedSearch
             outputGroup.Controls.Add(hiddenPowerBox2);
             outputGroup.Controls.Add(outputStatBonus);
             outputGroup.Controls.Add(outputStatLimit);
-            outputGroup.Controls.Add(importModeCombo);
+            outputGroup.Controls.Add(Slot4FreeSpeciesBox);
             outputGroup.Enabled = false;
             outputGroup.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
             outputGroup.Location = new System.Drawing.Point(738, 167);
@@ -1382,14 +1382,14 @@ namespace SeedSearch
             Slot4Check.TabIndex = 115;
             Slot4Check.TabStop = false;
             Slot4Check.UseVisualStyleBackColor = true;
-            // pasteButton
-            pasteButton.Location = new System.Drawing.Point(152, 220);
-            pasteButton.Name = StringDecoder.Decode("");
-            pasteButton.Size = new System.Drawing.Size(66, 23);
-            pasteButton.TabIndex = 6;
-            pasteButton.Text = StringDecoder.Decode("");
-            pasteButton.UseVisualStyleBackColor = true;
-            pasteButton.Click += new System.EventHandler(OnResetNatureFields);
+            // clearSlot4Button
+            clearSlot4Button.Location = new System.Drawing.Point(152, 220);
+            clearSlot4Button.Name = StringDecoder.Decode("");
+            clearSlot4Button.Size = new System.Drawing.Size(66, 23);
+            clearSlot4Button.TabIndex = 6;
+            clearSlot4Button.Text = StringDecoder.Decode("");
+            clearSlot4Button.UseVisualStyleBackColor = true;
+            clearSlot4Button.Click += new System.EventHandler(OnClearSlot4Click);
             // Slot4IndexBox
             Slot4IndexBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             Slot4IndexBox.Enabled = false;
@@ -1399,15 +1399,15 @@ namespace SeedSearch
             Slot4IndexBox.Name = StringDecoder.Decode("");
             Slot4IndexBox.Size = new System.Drawing.Size(66, 23);
             Slot4IndexBox.TabIndex = 1;
-            Slot4IndexBox.SelectedIndexChanged += new System.EventHandler(OnFourthSlotChanged);
-            // outputButton
-            outputButton.Location = new System.Drawing.Point(8, 220);
-            outputButton.Name = StringDecoder.Decode("");
-            outputButton.Size = new System.Drawing.Size(138, 23);
-            outputButton.TabIndex = 5;
-            outputButton.Text = StringDecoder.Decode("倎乗刧褊羖");
-            outputButton.UseVisualStyleBackColor = true;
-            outputButton.Click += new System.EventHandler(OnEditSpeciesThree);
+            Slot4IndexBox.SelectedIndexChanged += new System.EventHandler(OnSlot4AbilityTypeChanged);
+            // ivCalculator4Button
+            ivCalculator4Button.Location = new System.Drawing.Point(8, 220);
+            ivCalculator4Button.Name = StringDecoder.Decode("");
+            ivCalculator4Button.Size = new System.Drawing.Size(138, 23);
+            ivCalculator4Button.TabIndex = 5;
+            ivCalculator4Button.Text = StringDecoder.Decode("倎乗刧褊羖");
+            ivCalculator4Button.UseVisualStyleBackColor = true;
+            ivCalculator4Button.Click += new System.EventHandler(OnIvCalculator4Click);
             // Species4Box
             Species4Box.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
             Species4Box.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
@@ -1417,8 +1417,8 @@ namespace SeedSearch
             Species4Box.Name = StringDecoder.Decode("");
             Species4Box.Size = new System.Drawing.Size(210, 23);
             Species4Box.TabIndex = 0;
-            Species4Box.SelectedIndexChanged += new System.EventHandler(OnSpeciesFourChanged);
-            Species4Box.TextChanged += new System.EventHandler(OnModeChanged);
+            Species4Box.SelectedIndexChanged += new System.EventHandler(OnSlot4SpeciesChanged);
+            Species4Box.TextChanged += new System.EventHandler(OnSpeciesTextChanged);
             // outputLabel
             outputLabel.AutoSize = true;
             outputLabel.Location = new System.Drawing.Point(6, 50);
@@ -1447,15 +1447,15 @@ namespace SeedSearch
             outputRangeLabel.Size = new System.Drawing.Size(90, 15);
             outputRangeLabel.TabIndex = 46;
             outputRangeLabel.Text = StringDecoder.Decode("ヘ㇡㋦㏺㒺㕪攄岘࠻");
-            // formBox3
-            formBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            formBox3.FormattingEnabled = true;
-            formBox3.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
-            formBox3.Location = new System.Drawing.Point(8, 179);
-            formBox3.Name = StringDecoder.Decode("");
-            formBox3.Size = new System.Drawing.Size(210, 23);
-            formBox3.TabIndex = 4;
-            formBox3.SelectedIndexChanged += new System.EventHandler(OnFilterChanged);
+            // Slot4CharacteristicBox
+            Slot4CharacteristicBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            Slot4CharacteristicBox.FormattingEnabled = true;
+            Slot4CharacteristicBox.Items.AddRange(new object[] { StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode(""), StringDecoder.Decode("牬雷㉨晍攞"), StringDecoder.Decode("ィㆹ㊿㏭㑏屿㙌"), StringDecoder.Decode("") });
+            Slot4CharacteristicBox.Location = new System.Drawing.Point(8, 179);
+            Slot4CharacteristicBox.Name = StringDecoder.Decode("");
+            Slot4CharacteristicBox.Size = new System.Drawing.Size(210, 23);
+            Slot4CharacteristicBox.TabIndex = 4;
+            Slot4CharacteristicBox.SelectedIndexChanged += new System.EventHandler(OnCharacteristicChanged);
             // outputFilterLabel
             outputFilterLabel.AutoSize = true;
             outputFilterLabel.Location = new System.Drawing.Point(6, 164);
@@ -1470,8 +1470,8 @@ namespace SeedSearch
             Slot4NameBox.Name = StringDecoder.Decode("");
             Slot4NameBox.Size = new System.Drawing.Size(138, 23);
             Slot4NameBox.TabIndex = 2;
-            Slot4NameBox.SelectedIndexChanged += new System.EventHandler(OnOptionChanged);
-            Slot4NameBox.TextUpdate += new System.EventHandler(HandleMenuClick);
+            Slot4NameBox.SelectedIndexChanged += new System.EventHandler(OnSlot4AbilityChanged);
+            Slot4NameBox.TextUpdate += new System.EventHandler(OnAbilityTextUpdate);
             // outputSortLabel
             outputSortLabel.AutoSize = true;
             outputSortLabel.Location = new System.Drawing.Point(8, 88);
@@ -1509,132 +1509,132 @@ namespace SeedSearch
             outputCountLabel.Size = new System.Drawing.Size(43, 15);
             outputCountLabel.TabIndex = 13;
             outputCountLabel.Text = StringDecoder.Decode("倈乑別");
-            // importModeCombo
-            importModeCombo.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            importModeCombo.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
-            importModeCombo.Enabled = false;
-            importModeCombo.FormattingEnabled = true;
-            importModeCombo.Location = new System.Drawing.Point(8, 65);
-            importModeCombo.Name = StringDecoder.Decode("");
-            importModeCombo.Size = new System.Drawing.Size(210, 23);
-            importModeCombo.TabIndex = 0;
-            importModeCombo.SelectedIndexChanged += new System.EventHandler(OnSpeciesFourChanged);
-            importModeCombo.TextChanged += new System.EventHandler(OnRefreshClick2);
+            // Slot4FreeSpeciesBox
+            Slot4FreeSpeciesBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
+            Slot4FreeSpeciesBox.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.ListItems;
+            Slot4FreeSpeciesBox.Enabled = false;
+            Slot4FreeSpeciesBox.FormattingEnabled = true;
+            Slot4FreeSpeciesBox.Location = new System.Drawing.Point(8, 65);
+            Slot4FreeSpeciesBox.Name = StringDecoder.Decode("");
+            Slot4FreeSpeciesBox.Size = new System.Drawing.Size(210, 23);
+            Slot4FreeSpeciesBox.TabIndex = 0;
+            Slot4FreeSpeciesBox.SelectedIndexChanged += new System.EventHandler(OnSlot4SpeciesChanged);
+            Slot4FreeSpeciesBox.TextChanged += new System.EventHandler(OnSlot4FreeSpeciesTextChanged);
             // HoldTimer
             HoldTimer.Interval = 16;
             HoldTimer.Tick += new System.EventHandler(OnHoldTimerTick);
             // pollTimer
             pollTimer.Interval = 16;
-            pollTimer.Tick += new System.EventHandler(OnInvokeRefresh);
-            // Stars4Count
-            Stars4Count.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
-            Stars4Count.Increment = new decimal(new int[] { 0, 0, 0, 0 });
-            Stars4Count.InterceptArrowKeys = false;
-            Stars4Count.Location = new System.Drawing.Point(937, 164);
-            Stars4Count.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
-            Stars4Count.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            Stars4Count.Name = StringDecoder.Decode("");
-            Stars4Count.ReadOnly = true;
-            Stars4Count.Size = new System.Drawing.Size(37, 23);
-            Stars4Count.TabIndex = 14;
-            Stars4Count.Value = new decimal(new int[] { 3, 0, 0, 0 });
-            Stars4Count.ValueChanged += new System.EventHandler(OnIvFilterChanged);
-            // fileMenuItem
-            fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { aboutMenuItem, AutoModeItem, FixedGenderItem, exitMenuItem, debugMenuItem });
-            fileMenuItem.Enabled = false;
-            fileMenuItem.Name = StringDecoder.Decode("");
-            fileMenuItem.Size = new System.Drawing.Size(45, 20);
-            fileMenuItem.Text = StringDecoder.Decode("訯媛");
-            fileMenuItem.Click += new System.EventHandler(HandleExportClick);
-            // aboutMenuItem
-            aboutMenuItem.Checked = true;
-            aboutMenuItem.CheckOnClick = true;
-            aboutMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-            aboutMenuItem.Name = StringDecoder.Decode("");
-            aboutMenuItem.Size = new System.Drawing.Size(214, 22);
-            aboutMenuItem.Text = StringDecoder.Decode("臦叞㊵㏟鑿糼㚔怌媽㥨㩛㮊");
-            aboutMenuItem.CheckedChanged += new System.EventHandler(OnAutoTabChanged);
-            aboutMenuItem.Click += new System.EventHandler(HandleFilterClick);
-            // AutoModeItem
-            AutoModeItem.Checked = true;
-            AutoModeItem.CheckOnClick = true;
-            AutoModeItem.CheckState = System.Windows.Forms.CheckState.Checked;
-            AutoModeItem.Name = StringDecoder.Decode("");
-            AutoModeItem.Size = new System.Drawing.Size(214, 22);
-            AutoModeItem.Text = StringDecoder.Decode("");
-            AutoModeItem.CheckedChanged += new System.EventHandler(OnAutoIvChanged);
-            AutoModeItem.Click += new System.EventHandler(HandleMirrorClick);
-            // FixedGenderItem
-            FixedGenderItem.Checked = true;
-            FixedGenderItem.CheckOnClick = true;
-            FixedGenderItem.CheckState = System.Windows.Forms.CheckState.Checked;
-            FixedGenderItem.Name = StringDecoder.Decode("");
-            FixedGenderItem.Size = new System.Drawing.Size(214, 22);
-            FixedGenderItem.Text = StringDecoder.Decode("");
-            FixedGenderItem.CheckedChanged += new System.EventHandler(OnAdvancedToggled);
-            FixedGenderItem.Click += new System.EventHandler(OnEmptyClick);
-            // exitMenuItem
-            exitMenuItem.CheckOnClick = true;
-            exitMenuItem.Name = StringDecoder.Decode("");
-            exitMenuItem.Size = new System.Drawing.Size(214, 22);
-            exitMenuItem.Text = StringDecoder.Decode("訁窟摅隕㒗哾咘㝛㢊");
-            exitMenuItem.CheckedChanged += new System.EventHandler(OnOutputTimeChanged);
-            // debugMenuItem
-            debugMenuItem.CheckOnClick = true;
-            debugMenuItem.Name = StringDecoder.Decode("");
-            debugMenuItem.Size = new System.Drawing.Size(214, 22);
-            debugMenuItem.Text = StringDecoder.Decode("");
-            debugMenuItem.CheckedChanged += new System.EventHandler(OnUse3ConsChanged);
-            debugMenuItem.Click += new System.EventHandler(HandleUse3ConsClick);
-            // helpMenuItem
-            helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { toolsMenuItem });
-            helpMenuItem.Name = StringDecoder.Decode("");
-            helpMenuItem.Size = new System.Drawing.Size(108, 20);
-            helpMenuItem.Text = StringDecoder.Decode("コㇻ㋐㏂㓸㖼綣猇");
-            // toolsMenuItem
-            toolsMenuItem.Name = StringDecoder.Decode("");
-            toolsMenuItem.Size = new System.Drawing.Size(257, 22);
-            toolsMenuItem.Text = StringDecoder.Decode("");
-            toolsMenuItem.Click += new System.EventHandler(OnBrowseGameData);
+            pollTimer.Tick += new System.EventHandler(OnPollTimerTick);
+            // Slot4FlawlessCount
+            Slot4FlawlessCount.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 128);
+            Slot4FlawlessCount.Increment = new decimal(new int[] { 0, 0, 0, 0 });
+            Slot4FlawlessCount.InterceptArrowKeys = false;
+            Slot4FlawlessCount.Location = new System.Drawing.Point(937, 164);
+            Slot4FlawlessCount.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
+            Slot4FlawlessCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            Slot4FlawlessCount.Name = StringDecoder.Decode("");
+            Slot4FlawlessCount.ReadOnly = true;
+            Slot4FlawlessCount.Size = new System.Drawing.Size(37, 23);
+            Slot4FlawlessCount.TabIndex = 14;
+            Slot4FlawlessCount.Value = new decimal(new int[] { 3, 0, 0, 0 });
+            Slot4FlawlessCount.ValueChanged += new System.EventHandler(OnSlot4FlawlessChanged);
+            // optionsMenuItem
+            optionsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { autoTabMenuItem, autoIvMenuItem, useDenListMenuItem, outputSearchTimeMenuItem, use3ConsMenuItem });
+            optionsMenuItem.Enabled = false;
+            optionsMenuItem.Name = StringDecoder.Decode("");
+            optionsMenuItem.Size = new System.Drawing.Size(45, 20);
+            optionsMenuItem.Text = StringDecoder.Decode("訯媛");
+            optionsMenuItem.Click += new System.EventHandler(OnOptionsMenuClick);
+            // autoTabMenuItem
+            autoTabMenuItem.Checked = true;
+            autoTabMenuItem.CheckOnClick = true;
+            autoTabMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            autoTabMenuItem.Name = StringDecoder.Decode("");
+            autoTabMenuItem.Size = new System.Drawing.Size(214, 22);
+            autoTabMenuItem.Text = StringDecoder.Decode("臦叞㊵㏟鑿糼㚔怌媽㥨㩛㮊");
+            autoTabMenuItem.CheckedChanged += new System.EventHandler(OnAutoTabChanged);
+            autoTabMenuItem.Click += new System.EventHandler(OnAutoTabMenuClick);
+            // autoIvMenuItem
+            autoIvMenuItem.Checked = true;
+            autoIvMenuItem.CheckOnClick = true;
+            autoIvMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            autoIvMenuItem.Name = StringDecoder.Decode("");
+            autoIvMenuItem.Size = new System.Drawing.Size(214, 22);
+            autoIvMenuItem.Text = StringDecoder.Decode("");
+            autoIvMenuItem.CheckedChanged += new System.EventHandler(OnAutoIvChanged);
+            autoIvMenuItem.Click += new System.EventHandler(OnAutoIvMenuClick);
+            // useDenListMenuItem
+            useDenListMenuItem.Checked = true;
+            useDenListMenuItem.CheckOnClick = true;
+            useDenListMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+            useDenListMenuItem.Name = StringDecoder.Decode("");
+            useDenListMenuItem.Size = new System.Drawing.Size(214, 22);
+            useDenListMenuItem.Text = StringDecoder.Decode("");
+            useDenListMenuItem.CheckedChanged += new System.EventHandler(OnUseDenListChanged);
+            useDenListMenuItem.Click += new System.EventHandler(OnEmptyClick);
+            // outputSearchTimeMenuItem
+            outputSearchTimeMenuItem.CheckOnClick = true;
+            outputSearchTimeMenuItem.Name = StringDecoder.Decode("");
+            outputSearchTimeMenuItem.Size = new System.Drawing.Size(214, 22);
+            outputSearchTimeMenuItem.Text = StringDecoder.Decode("訁窟摅隕㒗哾咘㝛㢊");
+            outputSearchTimeMenuItem.CheckedChanged += new System.EventHandler(OnOutputTimeChanged);
+            // use3ConsMenuItem
+            use3ConsMenuItem.CheckOnClick = true;
+            use3ConsMenuItem.Name = StringDecoder.Decode("");
+            use3ConsMenuItem.Size = new System.Drawing.Size(214, 22);
+            use3ConsMenuItem.Text = StringDecoder.Decode("");
+            use3ConsMenuItem.CheckedChanged += new System.EventHandler(OnUse3ConsChanged);
+            use3ConsMenuItem.Click += new System.EventHandler(HandleUse3ConsClick);
+            // dataMenuItem
+            dataMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { dataFolderMenuItem });
+            dataMenuItem.Name = StringDecoder.Decode("");
+            dataMenuItem.Size = new System.Drawing.Size(108, 20);
+            dataMenuItem.Text = StringDecoder.Decode("コㇻ㋐㏂㓸㖼綣猇");
+            // dataFolderMenuItem
+            dataFolderMenuItem.Name = StringDecoder.Decode("");
+            dataFolderMenuItem.Size = new System.Drawing.Size(257, 22);
+            dataFolderMenuItem.Text = StringDecoder.Decode("");
+            dataFolderMenuItem.Click += new System.EventHandler(OnBrowseGameData);
             // mainMenu
             mainMenu.BackColor = System.Drawing.Color.SpringGreen;
-            mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { fileMenuItem, openMenuItem, helpMenuItem, updateMenuItem });
+            mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { optionsMenuItem, eventMenuItem, dataMenuItem, helpMenuItem });
             mainMenu.Location = new System.Drawing.Point(0, 0);
             mainMenu.Name = StringDecoder.Decode("");
             mainMenu.Size = new System.Drawing.Size(986, 24);
             mainMenu.TabIndex = 2;
             mainMenu.Text = StringDecoder.Decode("");
-            // openMenuItem
-            openMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { saveMenuItem, resetMenuItem });
-            openMenuItem.Name = StringDecoder.Decode("");
-            openMenuItem.Size = new System.Drawing.Size(86, 20);
-            openMenuItem.Text = StringDecoder.Decode("");
-            // saveMenuItem
-            saveMenuItem.Name = StringDecoder.Decode("");
-            saveMenuItem.Size = new System.Drawing.Size(230, 22);
-            saveMenuItem.Text = StringDecoder.Decode("曶撱");
-            saveMenuItem.Click += new System.EventHandler(ResetAll);
-            // resetMenuItem
-            resetMenuItem.Name = StringDecoder.Decode("");
-            resetMenuItem.Size = new System.Drawing.Size(230, 22);
-            resetMenuItem.Text = StringDecoder.Decode("カ㇗㋾㏄㓌㗶㚶䡔樗म龎絾谆砪ศ");
-            resetMenuItem.Visible = false;
-            resetMenuItem.Click += new System.EventHandler(ShowHelpDialog);
-            // updateMenuItem
-            updateMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { checkMenuItem, websiteMenuItem });
-            updateMenuItem.Name = StringDecoder.Decode("");
-            updateMenuItem.Size = new System.Drawing.Size(51, 20);
-            updateMenuItem.Text = StringDecoder.Decode("");
-            // checkMenuItem
-            checkMenuItem.Name = StringDecoder.Decode("");
-            checkMenuItem.Size = new System.Drawing.Size(139, 22);
-            checkMenuItem.Text = StringDecoder.Decode("イ㇒㋮㍭擇崰");
-            checkMenuItem.Click += new System.EventHandler(ShowInfoDialog);
-            // websiteMenuItem
-            websiteMenuItem.Name = StringDecoder.Decode("");
-            websiteMenuItem.Size = new System.Drawing.Size(139, 22);
-            websiteMenuItem.Text = StringDecoder.Decode("叓捵袯攌拹");
-            websiteMenuItem.Click += new System.EventHandler(ShowResultForm);
+            // eventMenuItem
+            eventMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { installEventMenuItem, raidPlannerMenuItem });
+            eventMenuItem.Name = StringDecoder.Decode("");
+            eventMenuItem.Size = new System.Drawing.Size(86, 20);
+            eventMenuItem.Text = StringDecoder.Decode("");
+            // installEventMenuItem
+            installEventMenuItem.Name = StringDecoder.Decode("");
+            installEventMenuItem.Size = new System.Drawing.Size(230, 22);
+            installEventMenuItem.Text = StringDecoder.Decode("曶撱");
+            installEventMenuItem.Click += new System.EventHandler(OnInstallEventDataClick);
+            // raidPlannerMenuItem
+            raidPlannerMenuItem.Name = StringDecoder.Decode("");
+            raidPlannerMenuItem.Size = new System.Drawing.Size(230, 22);
+            raidPlannerMenuItem.Text = StringDecoder.Decode("カ㇗㋾㏄㓌㗶㚶䡔樗म龎絾谆砪ศ");
+            raidPlannerMenuItem.Visible = false;
+            raidPlannerMenuItem.Click += new System.EventHandler(ShowRaidPlanner);
+            // helpMenuItem
+            helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { aboutMenuItem, manualMenuItem });
+            helpMenuItem.Name = StringDecoder.Decode("");
+            helpMenuItem.Size = new System.Drawing.Size(51, 20);
+            helpMenuItem.Text = StringDecoder.Decode("");
+            // aboutMenuItem
+            aboutMenuItem.Name = StringDecoder.Decode("");
+            aboutMenuItem.Size = new System.Drawing.Size(139, 22);
+            aboutMenuItem.Text = StringDecoder.Decode("イ㇒㋮㍭擇崰");
+            aboutMenuItem.Click += new System.EventHandler(ShowAboutDialog);
+            // manualMenuItem
+            manualMenuItem.Name = StringDecoder.Decode("");
+            manualMenuItem.Size = new System.Drawing.Size(139, 22);
+            manualMenuItem.Text = StringDecoder.Decode("叓捵袯攌拹");
+            manualMenuItem.Click += new System.EventHandler(ShowHelpWindow);
             // hintTip
             hintTip.AutoPopDelay = 1000;
             hintTip.InitialDelay = 500;
@@ -1665,7 +1665,7 @@ namespace SeedSearch
             optionsStat.Tag = StringDecoder.Decode("1İ");
             optionsStat.UseHexValue = false;
             optionsStat.Visible = false;
-            optionsStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            optionsStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             optionsStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             optionsStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // natureFifth
@@ -1679,7 +1679,7 @@ namespace SeedSearch
             natureFifth.Tag = StringDecoder.Decode("1İ");
             natureFifth.UseHexValue = false;
             natureFifth.Visible = false;
-            natureFifth.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            natureFifth.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             natureFifth.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             natureFifth.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // natureFourth
@@ -1693,7 +1693,7 @@ namespace SeedSearch
             natureFourth.Tag = StringDecoder.Decode("1İ");
             natureFourth.UseHexValue = false;
             natureFourth.Visible = false;
-            natureFourth.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            natureFourth.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             natureFourth.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             natureFourth.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // natureThird
@@ -1707,7 +1707,7 @@ namespace SeedSearch
             natureThird.Tag = StringDecoder.Decode("1İ");
             natureThird.UseHexValue = false;
             natureThird.Visible = false;
-            natureThird.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            natureThird.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             natureThird.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             natureThird.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // natureSecond
@@ -1721,7 +1721,7 @@ namespace SeedSearch
             natureSecond.Tag = StringDecoder.Decode("1İ");
             natureSecond.UseHexValue = false;
             natureSecond.Visible = false;
-            natureSecond.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            natureSecond.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             natureSecond.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             natureSecond.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // natureFirst
@@ -1735,7 +1735,7 @@ namespace SeedSearch
             natureFirst.Tag = StringDecoder.Decode("1İ");
             natureFirst.UseHexValue = false;
             natureFirst.Visible = false;
-            natureFirst.KeyDown += new System.Windows.Forms.KeyEventHandler(OnResultKeyDown);
+            natureFirst.KeyDown += new System.Windows.Forms.KeyEventHandler(OnFilterIvKeyDown);
             natureFirst.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             natureFirst.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // Value2TextBox
@@ -1788,34 +1788,34 @@ namespace SeedSearch
             BaseTextBox.Text = StringDecoder.Decode("5");
             BaseTextBox.UseHexValue = false;
             BaseTextBox.TextChanged += new System.EventHandler(CopySourceText);
-            // firstResultTextBox
-            firstResultTextBox.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            firstResultTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
-            firstResultTextBox.Location = new System.Drawing.Point(28, 15);
-            firstResultTextBox.MaxValue = ulong.MaxValue;
-            firstResultTextBox.Name = StringDecoder.Decode("");
-            firstResultTextBox.Placeholder = StringDecoder.Decode("");
-            firstResultTextBox.ReadOnly = true;
-            firstResultTextBox.Size = new System.Drawing.Size(129, 22);
-            firstResultTextBox.TabIndex = 0;
-            firstResultTextBox.Text = StringDecoder.Decode("");
-            firstResultTextBox.UseHexValue = true;
-            firstResultTextBox.TextChanged += new System.EventHandler(HandleSubAreaClick);
-            // settings
-            settings.ImeMode = System.Windows.Forms.ImeMode.Disable;
-            settings.Increment = 0;
-            settings.InterceptArrowKeys = false;
-            settings.Location = new System.Drawing.Point(63, 45);
-            settings.Maximum = new decimal(new int[] { 8, 0, 0, 0 });
-            settings.Name = StringDecoder.Decode("");
-            settings.ReadOnly = true;
-            settings.ScrollIncrement = 0;
-            settings.Size = new System.Drawing.Size(155, 23);
-            settings.TabIndex = 1;
-            settings.TabStop = false;
-            settings.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            settings.Value = new decimal(new int[] { 8, 0, 0, 0 });
-            settings.ValueAsInt = 8;
+            // seedTextBox
+            seedTextBox.Font = new System.Drawing.Font(StringDecoder.Decode(""), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            seedTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            seedTextBox.Location = new System.Drawing.Point(28, 15);
+            seedTextBox.MaxValue = ulong.MaxValue;
+            seedTextBox.Name = StringDecoder.Decode("");
+            seedTextBox.Placeholder = StringDecoder.Decode("");
+            seedTextBox.ReadOnly = true;
+            seedTextBox.Size = new System.Drawing.Size(129, 22);
+            seedTextBox.TabIndex = 0;
+            seedTextBox.Text = StringDecoder.Decode("");
+            seedTextBox.UseHexValue = true;
+            seedTextBox.TextChanged += new System.EventHandler(OnSeedTextChanged);
+            // badgeCountBox
+            badgeCountBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
+            badgeCountBox.Increment = 0;
+            badgeCountBox.InterceptArrowKeys = false;
+            badgeCountBox.Location = new System.Drawing.Point(63, 45);
+            badgeCountBox.Maximum = new decimal(new int[] { 8, 0, 0, 0 });
+            badgeCountBox.Name = StringDecoder.Decode("");
+            badgeCountBox.ReadOnly = true;
+            badgeCountBox.ScrollIncrement = 0;
+            badgeCountBox.Size = new System.Drawing.Size(155, 23);
+            badgeCountBox.TabIndex = 1;
+            badgeCountBox.TabStop = false;
+            badgeCountBox.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            badgeCountBox.Value = new decimal(new int[] { 8, 0, 0, 0 });
+            badgeCountBox.ValueAsInt = 8;
             // outputMinStat
             outputMinStat.ImeMode = System.Windows.Forms.ImeMode.Disable;
             outputMinStat.Location = new System.Drawing.Point(8, 249);
@@ -1826,8 +1826,8 @@ namespace SeedSearch
             outputMinStat.TabIndex = 7;
             outputMinStat.Tag = StringDecoder.Decode("1İ");
             outputMinStat.UseHexValue = false;
-            outputMinStat.TextChanged += new System.EventHandler(ApplyModeThree);
-            outputMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            outputMinStat.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            outputMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             outputMinStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             outputMinStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // outputMaxStat
@@ -1840,8 +1840,8 @@ namespace SeedSearch
             outputMaxStat.TabIndex = 8;
             outputMaxStat.Tag = StringDecoder.Decode("1İ");
             outputMaxStat.UseHexValue = false;
-            outputMaxStat.TextChanged += new System.EventHandler(ApplyModeThree);
-            outputMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            outputMaxStat.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            outputMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             outputMaxStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             outputMaxStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // outputStatTotal
@@ -1854,8 +1854,8 @@ namespace SeedSearch
             outputStatTotal.TabIndex = 9;
             outputStatTotal.Tag = StringDecoder.Decode("1İ");
             outputStatTotal.UseHexValue = false;
-            outputStatTotal.TextChanged += new System.EventHandler(ApplyModeThree);
-            outputStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            outputStatTotal.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            outputStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             outputStatTotal.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             outputStatTotal.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // hiddenPowerBox2
@@ -1868,8 +1868,8 @@ namespace SeedSearch
             hiddenPowerBox2.TabIndex = 10;
             hiddenPowerBox2.Tag = StringDecoder.Decode("1İ");
             hiddenPowerBox2.UseHexValue = false;
-            hiddenPowerBox2.TextChanged += new System.EventHandler(ApplyModeThree);
-            hiddenPowerBox2.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            hiddenPowerBox2.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            hiddenPowerBox2.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             hiddenPowerBox2.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             hiddenPowerBox2.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // outputStatBonus
@@ -1882,8 +1882,8 @@ namespace SeedSearch
             outputStatBonus.TabIndex = 11;
             outputStatBonus.Tag = StringDecoder.Decode("1İ");
             outputStatBonus.UseHexValue = false;
-            outputStatBonus.TextChanged += new System.EventHandler(ApplyModeThree);
-            outputStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            outputStatBonus.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            outputStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             outputStatBonus.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             outputStatBonus.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // outputStatLimit
@@ -1896,8 +1896,8 @@ namespace SeedSearch
             outputStatLimit.TabIndex = 12;
             outputStatLimit.Tag = StringDecoder.Decode("1İ");
             outputStatLimit.UseHexValue = false;
-            outputStatLimit.TextChanged += new System.EventHandler(ApplyModeThree);
-            outputStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnKeyDownRow3);
+            outputStatLimit.TextChanged += new System.EventHandler(OnSlot4IvChanged);
+            outputStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot4IvKeyDown);
             outputStatLimit.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             outputStatLimit.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // importStat
@@ -1935,7 +1935,7 @@ namespace SeedSearch
             resultGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             resultGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             resultGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { valueColumn });
-            resultGrid.ContextMenuStrip = trayMenu;
+            resultGrid.ContextMenuStrip = resultMenu;
             resultGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
             resultGrid.Location = new System.Drawing.Point(242, 25);
             resultGrid.MultiSelect = false;
@@ -1953,7 +1953,7 @@ namespace SeedSearch
             resultGrid.TabIndex = 3;
             resultGrid.TabStop = false;
             resultGrid.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(OnResultRowsAdded);
-            resultGrid.DoubleClick += new System.EventHandler(OnGridSelectionChanged);
+            resultGrid.DoubleClick += new System.EventHandler(OnResultDoubleClick);
             // valueColumn
             valueColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             valueColumn.FillWeight = 333f;
@@ -1971,8 +1971,8 @@ namespace SeedSearch
             ivMinStat.TabIndex = 10;
             ivMinStat.Tag = StringDecoder.Decode("1İ");
             ivMinStat.UseHexValue = false;
-            ivMinStat.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivMinStat.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivMinStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivMinStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // ivMaxStat
@@ -1985,8 +1985,8 @@ namespace SeedSearch
             ivMaxStat.TabIndex = 11;
             ivMaxStat.Tag = StringDecoder.Decode("1İ");
             ivMaxStat.UseHexValue = false;
-            ivMaxStat.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivMaxStat.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivMaxStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivMaxStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // ivStatTotal
@@ -1999,8 +1999,8 @@ namespace SeedSearch
             ivStatTotal.TabIndex = 12;
             ivStatTotal.Tag = StringDecoder.Decode("1İ");
             ivStatTotal.UseHexValue = false;
-            ivStatTotal.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivStatTotal.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivStatTotal.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivStatTotal.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // ivStatSpeed
@@ -2013,8 +2013,8 @@ namespace SeedSearch
             ivStatSpeed.TabIndex = 13;
             ivStatSpeed.Tag = StringDecoder.Decode("1İ");
             ivStatSpeed.UseHexValue = false;
-            ivStatSpeed.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivStatSpeed.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivStatSpeed.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivStatSpeed.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivStatSpeed.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivStatSpeed.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // ivStatBonus
@@ -2027,8 +2027,8 @@ namespace SeedSearch
             ivStatBonus.TabIndex = 14;
             ivStatBonus.Tag = StringDecoder.Decode("1İ");
             ivStatBonus.UseHexValue = false;
-            ivStatBonus.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivStatBonus.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivStatBonus.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivStatBonus.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // ivStatLimit
@@ -2041,8 +2041,8 @@ namespace SeedSearch
             ivStatLimit.TabIndex = 15;
             ivStatLimit.Tag = StringDecoder.Decode("1İ");
             ivStatLimit.UseHexValue = false;
-            ivStatLimit.TextChanged += new System.EventHandler(ApplyModeTwo);
-            ivStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnThirdIvKeyDown);
+            ivStatLimit.TextChanged += new System.EventHandler(OnSlot3IvChanged);
+            ivStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot3IvKeyDown);
             ivStatLimit.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             ivStatLimit.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // leftStat
@@ -2055,8 +2055,8 @@ namespace SeedSearch
             leftStat.TabIndex = 7;
             leftStat.Tag = StringDecoder.Decode("1İ");
             leftStat.UseHexValue = false;
-            leftStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            leftStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            leftStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            leftStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             leftStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             leftStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // centerStat
@@ -2069,8 +2069,8 @@ namespace SeedSearch
             centerStat.TabIndex = 8;
             centerStat.Tag = StringDecoder.Decode("1İ");
             centerStat.UseHexValue = false;
-            centerStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            centerStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            centerStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            centerStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             centerStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             centerStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // rightStat
@@ -2083,8 +2083,8 @@ namespace SeedSearch
             rightStat.TabIndex = 9;
             rightStat.Tag = StringDecoder.Decode("1İ");
             rightStat.UseHexValue = false;
-            rightStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            rightStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            rightStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            rightStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             rightStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             rightStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // topStat
@@ -2097,8 +2097,8 @@ namespace SeedSearch
             topStat.TabIndex = 10;
             topStat.Tag = StringDecoder.Decode("1İ");
             topStat.UseHexValue = false;
-            topStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            topStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            topStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            topStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             topStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             topStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // bottomStat
@@ -2111,8 +2111,8 @@ namespace SeedSearch
             bottomStat.TabIndex = 11;
             bottomStat.Tag = StringDecoder.Decode("1İ");
             bottomStat.UseHexValue = false;
-            bottomStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            bottomStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            bottomStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            bottomStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             bottomStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             bottomStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // extraStat
@@ -2125,8 +2125,8 @@ namespace SeedSearch
             extraStat.TabIndex = 12;
             extraStat.Tag = StringDecoder.Decode("1İ");
             extraStat.UseHexValue = false;
-            extraStat.TextChanged += new System.EventHandler(TimedSearchPrimary);
-            extraStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnMainIvKeyDown);
+            extraStat.TextChanged += new System.EventHandler(OnSlot1IvChanged);
+            extraStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot1IvKeyDown);
             extraStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             extraStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetMinStat
@@ -2139,8 +2139,8 @@ namespace SeedSearch
             targetMinStat.TabIndex = 7;
             targetMinStat.Tag = StringDecoder.Decode("1İ");
             targetMinStat.UseHexValue = false;
-            targetMinStat.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetMinStat.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetMinStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetMinStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetMinStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetStatLimit
@@ -2153,8 +2153,8 @@ namespace SeedSearch
             targetStatLimit.TabIndex = 12;
             targetStatLimit.Tag = StringDecoder.Decode("1İ");
             targetStatLimit.UseHexValue = false;
-            targetStatLimit.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetStatLimit.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetStatLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetStatLimit.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetStatLimit.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetStatBonus
@@ -2167,8 +2167,8 @@ namespace SeedSearch
             targetStatBonus.TabIndex = 11;
             targetStatBonus.Tag = StringDecoder.Decode("1İ");
             targetStatBonus.UseHexValue = false;
-            targetStatBonus.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetStatBonus.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetStatBonus.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetStatBonus.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetStatBonus.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetStatSpeed
@@ -2181,8 +2181,8 @@ namespace SeedSearch
             targetStatSpeed.TabIndex = 10;
             targetStatSpeed.Tag = StringDecoder.Decode("1İ");
             targetStatSpeed.UseHexValue = false;
-            targetStatSpeed.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetStatSpeed.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetStatSpeed.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetStatSpeed.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetStatSpeed.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetStatSpeed.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetStatTotal
@@ -2195,8 +2195,8 @@ namespace SeedSearch
             targetStatTotal.TabIndex = 9;
             targetStatTotal.Tag = StringDecoder.Decode("1İ");
             targetStatTotal.UseHexValue = false;
-            targetStatTotal.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetStatTotal.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetStatTotal.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetStatTotal.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetStatTotal.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // targetMaxStat
@@ -2209,8 +2209,8 @@ namespace SeedSearch
             targetMaxStat.TabIndex = 8;
             targetMaxStat.Tag = StringDecoder.Decode("1İ");
             targetMaxStat.UseHexValue = false;
-            targetMaxStat.TextChanged += new System.EventHandler(TimedSearchSecondary);
-            targetMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSecondIvKeyDown);
+            targetMaxStat.TextChanged += new System.EventHandler(OnSlot2IvChanged);
+            targetMaxStat.KeyDown += new System.Windows.Forms.KeyEventHandler(OnSlot2IvKeyDown);
             targetMaxStat.KeyUp += new System.Windows.Forms.KeyEventHandler(SelectAllOnTab);
             targetMaxStat.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(OnPreviewTabKey);
             // MainForm2
@@ -2230,19 +2230,19 @@ namespace SeedSearch
             this.Controls.Add(Value1TextBox);
             this.Controls.Add(columnMinStat);
             this.Controls.Add(BaseTextBox);
-            this.Controls.Add(importButton);
+            this.Controls.Add(countMatchesButton);
             this.Controls.Add(linkLabel);
-            this.Controls.Add(Stars3Count);
-            this.Controls.Add(exportButton2);
-            this.Controls.Add(startButton);
-            this.Controls.Add(revealButton);
+            this.Controls.Add(Slot3FlawlessCount);
+            this.Controls.Add(presetCButton);
+            this.Controls.Add(presetBButton);
+            this.Controls.Add(presetAButton);
             this.Controls.Add(mainMenu);
-            this.Controls.Add(Stars4Count);
+            this.Controls.Add(Slot4FlawlessCount);
             this.Controls.Add(optionsGroup);
-            this.Controls.Add(Stars1Count);
+            this.Controls.Add(Slot1FlawlessCount);
             this.Controls.Add(outputGroup);
-            this.Controls.Add(Stars2Count);
-            this.Controls.Add(natureGroup);
+            this.Controls.Add(Slot2FlawlessCount);
+            this.Controls.Add(searchGroup);
             this.Controls.Add(ivGroup);
             this.Controls.Add(seedGroup);
             this.Controls.Add(targetGroup);
@@ -2253,22 +2253,22 @@ namespace SeedSearch
             this.Text = StringDecoder.Decode("");
             FormClosed += new System.Windows.Forms.FormClosedEventHandler(SaveSettingsOnClose);
             Load += new System.EventHandler(OnFormLoad);
-            Shown += new System.EventHandler(UpdateStatusLabel);
+            Shown += new System.EventHandler(CheckForUpdate);
             seedGroup.ResumeLayout(false);
             seedGroup.PerformLayout();
             targetGroup.ResumeLayout(false);
             targetGroup.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars2Count).EndInit();
+            ((System.ComponentModel.ISupportInitialize)Slot2FlawlessCount).EndInit();
             ivGroup.ResumeLayout(false);
             ivGroup.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars3Count).EndInit();
-            natureGroup.ResumeLayout(false);
-            natureGroup.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)Slot3FlawlessCount).EndInit();
+            searchGroup.ResumeLayout(false);
+            searchGroup.PerformLayout();
             detailGroup.ResumeLayout(false);
             detailGroup.PerformLayout();
             summaryGroup.ResumeLayout(false);
             summaryGroup.PerformLayout();
-            trayMenu.ResumeLayout(false);
+            resultMenu.ResumeLayout(false);
             optionsGroup.ResumeLayout(false);
             advancedGroup.ResumeLayout(false);
             advancedGroup.PerformLayout();
@@ -2279,13 +2279,13 @@ namespace SeedSearch
             denGroupBox.PerformLayout();
             importGroup.ResumeLayout(false);
             importGroup.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars1Count).EndInit();
+            ((System.ComponentModel.ISupportInitialize)Slot1FlawlessCount).EndInit();
             outputGroup.ResumeLayout(false);
             outputGroup.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)Stars4Count).EndInit();
+            ((System.ComponentModel.ISupportInitialize)Slot4FlawlessCount).EndInit();
             mainMenu.ResumeLayout(false);
             mainMenu.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)settings).EndInit();
+            ((System.ComponentModel.ISupportInitialize)badgeCountBox).EndInit();
             ((System.ComponentModel.ISupportInitialize)resultGrid).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

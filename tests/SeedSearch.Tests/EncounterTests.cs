@@ -22,16 +22,16 @@ namespace SeedSearch.Tests
         }
 
         [Theory]
-        [InlineData("columnThirdRadio", Region.WildArea, 0, 1, false, 8)]
-        [InlineData("columnThirdRadio", Region.WildArea, 30, 31, true, 0)]
-        [InlineData("columnSecondRadio", Region.IsleOfArmor, 5, 106, true, 8)]
-        [InlineData("columnFirstRadio", Region.CrownTundra, 80, 271, false, 4)]
+        [InlineData("wildAreaRadio", Region.WildArea, 0, 1, false, 8)]
+        [InlineData("wildAreaRadio", Region.WildArea, 30, 31, true, 0)]
+        [InlineData("isleOfArmorRadio", Region.IsleOfArmor, 5, 106, true, 8)]
+        [InlineData("crownTundraRadio", Region.CrownTundra, 80, 271, false, 4)]
         public void ADensEncountersAreListedAndPickingOneFillsItsSlot(string regionRadio, Region region, int location, int denNumber, bool rare, int badges)
         {
             var window = StartWithBadges(badges);
             Ui.Get<RadioButton>(window, regionRadio).Checked = true;
             Ui.Get<ComboBox>(window, "LocationCombo").SelectedIndex = location;
-            Ui.Get<RadioButton>(window, rare ? "displayFirstRadio" : "displaySecondRadio").Checked = true;
+            Ui.Get<RadioButton>(window, rare ? "rareDenRadio" : "normalDenRadio").Checked = true;
 
             Den den = MaxRaidArea.GetAreaList(Rom.Sword, region).SelectMany(area => area.DenList).Single(d => d.Index == denNumber);
             IReadOnlyList<RaidTable> tables = rare ? den.Rare : den.Normal;
@@ -44,7 +44,7 @@ namespace SeedSearch.Tests
             box.SelectedIndex = labels.Length - 1;
             RaidTable top = tables[stars.Last()];
             RaidBattleSlot picked = top.Last(slot => !slot.ForceHiddenAbility);
-            Assert.Equal(picked.FlawlessIVs, (int)Ui.Get<NumericUpDown>(window, "Stars3Count").Value);
+            Assert.Equal(picked.FlawlessIVs, (int)Ui.Get<NumericUpDown>(window, "Slot3FlawlessCount").Value);
             Assert.Equal(picked.pokemon.Ability.Take(picked.allowHiddenAbility ? 3 : 2).Distinct().Select(a => a.Translate(RaidDenHelper.currentLanguage)), Ui.Get<ComboBox>(window, "Slot3NameBox").Items.Cast<string>());
             Assert.Equal(top.Any(slot => slot.ForceHiddenAbility), Ui.Get<bool[]>(window, "hiddenLocks")[2]);
         }
@@ -53,7 +53,7 @@ namespace SeedSearch.Tests
         public void AListedLabelReadsBackAsItsSpeciesAndATypedSpeciesIsTaken()
         {
             var window = StartWithBadges(8);
-            Ui.Get<RadioButton>(window, "displayFirstRadio").Checked = true;
+            Ui.Get<RadioButton>(window, "rareDenRadio").Checked = true;
             foreach (SearchEntry entry in Ui.Get<List<SearchEntry>>(window, "Species3Forms"))
             {
                 Assert.Same(entry.Species, RaidDenHelper.ParseSpecies(entry.Label));
@@ -62,8 +62,8 @@ namespace SeedSearch.Tests
             // A form stays in its brackets.
             Assert.Equal("Nameless(Form)", RaidDenHelper.TranslateSpeciesName("Nameless(Form)"));
 
-            Ui.Get<ToolStripMenuItem>(window, "FixedGenderItem").Checked = false;
-            var typed = Ui.Get<ComboBox>(window, "importSortCombo");
+            Ui.Get<ToolStripMenuItem>(window, "useDenListMenuItem").Checked = false;
+            var typed = Ui.Get<ComboBox>(window, "Slot1FreeSpeciesBox");
             Assert.Same(RaidDenHelper.ParseSpecies(listed), RaidDenHelper.ParseSpecies(typed.Text));
             typed.Text = "Mossbear";
 
@@ -85,11 +85,11 @@ namespace SeedSearch.Tests
         public void TheCalculatorTurnsStatsBackIntoIvsAndHandsThemToTheSlot()
         {
             var window = StartWithBadges(8);
-            Ui.Get<ToolStripMenuItem>(window, "FixedGenderItem").Checked = false;
-            Ui.Get<ComboBox>(window, "importSortCombo").Text = "Mossbear";
+            Ui.Get<ToolStripMenuItem>(window, "useDenListMenuItem").Checked = false;
+            Ui.Get<ComboBox>(window, "Slot1FreeSpeciesBox").Text = "Mossbear";
             string[] maxedStats = null;
             uint[] min = null, max = null;
-            var failure = Ui.Driving<IvCalculatorForm>(() => Ui.Get<Button>(window, "resetButton").PerformClick(), calculator =>
+            var failure = Ui.Driving<IvCalculatorForm>(() => Ui.Get<Button>(window, "ivCalculator1Button").PerformClick(), calculator =>
             {
                 Ui.Get<NumericTextBox>(calculator, "levelBox").Text = "100";
                 var stats = Ui.Get<NumericTextBox[]>(calculator, "statBoxes");

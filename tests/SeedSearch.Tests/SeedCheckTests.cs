@@ -85,11 +85,11 @@ namespace SeedSearch.Tests
             File.Copy(Ui.ServedSample(), "event/sample-event.json");
             RaidData.Reload();
             var window = Start();
-            Ui.Get<NumericTextBox>(window, "firstResultTextBox").Text = "76066F59B881697F";
+            Ui.Get<NumericTextBox>(window, "seedTextBox").Text = "76066F59B881697F";
 
-            Ui.Answering(DialogResult.OK, () => Ui.Call(window, "HandleSearchClick", null, null));
+            Ui.Answering(DialogResult.OK, () => Ui.Call(window, "OnSaveSeedClick", null, null));
 
-            var profile = Ui.Get<TrainerProfile[]>(window, "searchTargets")[0];
+            var profile = Ui.Get<TrainerProfile[]>(window, "profiles")[0];
             Assert.Equal(0x76066F59B881697FUL, RaidDenHelper.LoadRaidState("data/", profile, SwShRNGLibrary.Region.WildArea).Item5);
         }
     }

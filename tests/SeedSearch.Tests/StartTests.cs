@@ -13,7 +13,7 @@ namespace SeedSearch.Tests
             var window = Start();
 
             Assert.True(Ui.Get<GroupBox>(window, "seedGroup").Enabled);
-            Assert.Equal(1, Ui.Get<ComboBox>(window, "historyCombo").Items.Count);
+            Assert.Equal(1, Ui.Get<ComboBox>(window, "profileCombo").Items.Count);
         }
 
         [Fact]
@@ -32,12 +32,12 @@ namespace SeedSearch.Tests
         public void SettingsWrittenOnCloseAreReadAtStart()
         {
             var window = Start();
-            Ui.Get<ToolStripMenuItem>(window, "exitMenuItem").Checked = true;
+            Ui.Get<ToolStripMenuItem>(window, "outputSearchTimeMenuItem").Checked = true;
             window.Close();
 
             var next = Start();
 
-            Assert.True(Ui.Get<ToolStripMenuItem>(next, "exitMenuItem").Checked);
+            Assert.True(Ui.Get<ToolStripMenuItem>(next, "outputSearchTimeMenuItem").Checked);
         }
     }
 }
