@@ -118,7 +118,7 @@ namespace SeedSearch
 
             profileCombo.SelectedIndex = 0;
 
-            dataFolder = this.Text;
+            windowTitle = this.Text;
 
             Slot1Boxes[0] = leftStat;
             Slot1Boxes[1] = centerStat;

@@ -6,11 +6,6 @@ namespace SeedSearch
 {
     public partial class MainForm2 : Form
     {
-        /// <summary>
-        /// The mode values are public const uint, so the compiler copies them into every caller;
-        /// changing one means rebuilding the code that reads it. ModeIdle is 0, which is also the
-        /// default of a uint field, so a mode field that has never been assigned reads as idle.
-        /// </summary>
         public const uint ModeIdle = 0;
 
         public const uint ModeSearching = 1;
@@ -23,16 +18,8 @@ namespace SeedSearch
 
         public const uint ModeLimit = 12;
 
-        /// <summary>
-        /// This field is public and static, so there is one value for the whole process and any
-        /// code that can see MainForm2 may change it. Like any bool field, it starts false.
-        /// </summary>
         public static bool IsReady;
 
-        /// <summary>
-        /// These statics are shared by every MainForm2 instance rather than held per window. A
-        /// second form would read and overwrite the same values. They start at 0 and false.
-        /// </summary>
         private static int RandomIvCount;
 
         private static bool canFillAll;
@@ -41,16 +28,8 @@ namespace SeedSearch
 
         private static int HoldFrames;
 
-        /// <summary>
-        /// Because it is readonly, this can be set only in its initializer or a constructor, so the
-        /// folder stays fixed for the form's lifetime.
-        /// </summary>
-        private readonly string dataFolder;
+        private readonly string windowTitle;
 
-        /// <summary>
-        /// These name arrays are null until assigned. Indexing or enumerating them earlier throws
-        /// NullReferenceException.
-        /// </summary>
         private string[] slot1Abilities;
 
         private string[] slot2Abilities;
@@ -77,9 +56,6 @@ namespace SeedSearch
 
         private AppSettings SearchConfig;
 
-        /// <summary>
-        /// This array stays null until assigned, so reading its Length or indexing it first throws.
-        /// </summary>
         private TrainerProfile[] profiles;
 
         private int DenCount;
@@ -96,22 +72,10 @@ namespace SeedSearch
 
         private bool IsSecondaryEnabled;
 
-        /// <summary>
-        /// Tuple is a reference type with read-only Item1 and Item2. To change a pair, replace the
-        /// whole element; it cannot be edited in place.
-        /// </summary>
         private Tuple<int, string>[] CharacteristicPairs;
 
-        /// <summary>
-        /// This int field starts at 0, so until it is written it cannot be told apart from a real
-        /// count of 0.
-        /// </summary>
         private int lastFlawlessCount;
 
-        /// <summary>
-        /// This array is null until assigned, not empty, so code reading it before then must handle
-        /// null.
-        /// </summary>
         private int[] lastIvs;
 
         private bool isFillingBoxes;
@@ -229,11 +193,6 @@ namespace SeedSearch
         private Button presetAButton;
         private Label progressLabel;
         private ComboBox LocationCombo;
-        /// <summary>
-        /// A Windows Forms timer raises Tick on the UI thread through the message loop. Handlers
-        /// may touch controls directly, and ticks never overlap. A slow handler freezes the window
-        /// and delays the next tick.
-        /// </summary>
         private System.Windows.Forms.Timer HoldTimer;
         private ComboBox Slot1IndexBox;
         private ComboBox Slot2IndexBox;
@@ -248,10 +207,6 @@ namespace SeedSearch
         private Button clearSlot4Button;
         private Button denMapButton;
         private Button presetCButton;
-        /// <summary>
-        /// This is also a Windows Forms timer, so its Tick runs on the UI thread and is serialized
-        /// with HoldTimer and the control events.
-        /// </summary>
         private System.Windows.Forms.Timer pollTimer;
         private Button countMatchesButton;
         private NumericTextBox importStat;
@@ -277,10 +232,6 @@ namespace SeedSearch
         private GroupBox denGroupBox;
         private RadioButton rareDenRadio;
         private RadioButton normalDenRadio;
-        /// <summary>
-        /// Unlike the other controls, this menu item is public, so code outside the form can reach
-        /// and change it.
-        /// </summary>
         public ToolStripMenuItem autoTabMenuItem;
         private GroupBox logGroup;
         private Button saveSeedButton;
