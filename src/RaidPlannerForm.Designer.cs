@@ -30,11 +30,11 @@ namespace SeedSearch
         {
             this.poltext = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.kakutei_button = new System.Windows.Forms.Button();
-            this.addbutton = new System.Windows.Forms.Button();
-            this.comboBox1 = new System.Windows.Forms.ComboBox();
+            this.importButton = new System.Windows.Forms.Button();
+            this.outputButton = new System.Windows.Forms.Button();
+            this.rankComboBox = new System.Windows.Forms.ComboBox();
             this.plus_button = new System.Windows.Forms.Button();
-            this.comboBox2 = new System.Windows.Forms.ComboBox();
+            this.romComboBox = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
             // poltext
@@ -53,40 +53,40 @@ namespace SeedSearch
             this.label1.TabIndex = 1;
             this.label1.Text = StringDecoder.Decode("ァ㇝㋰㏊倌");
             // 
-            // kakutei_button
+            // importButton
             // 
-            this.kakutei_button.Location = new System.Drawing.Point(12, 12);
-            this.kakutei_button.Name = "kakutei_button";
-            this.kakutei_button.Size = new System.Drawing.Size(307, 23);
-            this.kakutei_button.TabIndex = 2;
-            this.kakutei_button.Text = StringDecoder.Decode("誩ㅼ趾㍾");
-            this.kakutei_button.UseVisualStyleBackColor = true;
-            this.kakutei_button.Click += new System.EventHandler(this.JsonRead);
+            this.importButton.Location = new System.Drawing.Point(12, 12);
+            this.importButton.Name = "kakutei_button";
+            this.importButton.Size = new System.Drawing.Size(307, 23);
+            this.importButton.TabIndex = 2;
+            this.importButton.Text = StringDecoder.Decode("誩ㅼ趾㍾");
+            this.importButton.UseVisualStyleBackColor = true;
+            this.importButton.Click += new System.EventHandler(this.ImportButton_Click);
             // 
-            // addbutton
+            // outputButton
             // 
-            this.addbutton.Location = new System.Drawing.Point(330, 12);
-            this.addbutton.Name = "addbutton";
-            this.addbutton.Size = new System.Drawing.Size(307, 23);
-            this.addbutton.TabIndex = 3;
-            this.addbutton.Text = "出力";
-            this.addbutton.UseVisualStyleBackColor = true;
+            this.outputButton.Location = new System.Drawing.Point(330, 12);
+            this.outputButton.Name = "addbutton";
+            this.outputButton.Size = new System.Drawing.Size(307, 23);
+            this.outputButton.TabIndex = 3;
+            this.outputButton.Text = "出力";
+            this.outputButton.UseVisualStyleBackColor = true;
             // 
-            // comboBox1
+            // rankComboBox
             // 
-            this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Items.AddRange(new object[] {
+            this.rankComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.rankComboBox.FormattingEnabled = true;
+            this.rankComboBox.Items.AddRange(new object[] {
             "☆",
             "☆☆",
             "☆☆☆",
             "☆☆☆☆",
             "☆☆☆☆☆"});
-            this.comboBox1.Location = new System.Drawing.Point(491, 45);
-            this.comboBox1.Name = StringDecoder.Decode("Wŷɣͳ");
-            this.comboBox1.Size = new System.Drawing.Size(146, 20);
-            this.comboBox1.TabIndex = 5;
-            this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.ArrayChange);
+            this.rankComboBox.Location = new System.Drawing.Point(491, 45);
+            this.rankComboBox.Name = StringDecoder.Decode("Wŷɣͳ");
+            this.rankComboBox.Size = new System.Drawing.Size(146, 20);
+            this.rankComboBox.TabIndex = 5;
+            this.rankComboBox.SelectedIndexChanged += new System.EventHandler(this.RankComboBox_SelectedIndexChanged);
             // 
             // plus_button
             // 
@@ -97,37 +97,37 @@ namespace SeedSearch
             this.plus_button.TabIndex = 6;
             this.plus_button.Text = "＋";
             this.plus_button.UseVisualStyleBackColor = true;
-            this.plus_button.Click += new System.EventHandler(this.PokemonAdd_Button);
+            this.plus_button.Click += new System.EventHandler(this.AddRow_Click);
             // 
-            // comboBox2
+            // romComboBox
             // 
-            this.comboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox2.FormattingEnabled = true;
-            this.comboBox2.Items.AddRange(new object[] {
+            this.romComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.romComboBox.FormattingEnabled = true;
+            this.romComboBox.Items.AddRange(new object[] {
             StringDecoder.Decode("ゾㇾ㋈"),
             StringDecoder.Decode("コㇿ㋩㏈")});
-            this.comboBox2.Location = new System.Drawing.Point(330, 45);
-            this.comboBox2.Name = "comboBox2";
-            this.comboBox2.Size = new System.Drawing.Size(146, 20);
-            this.comboBox2.TabIndex = 7;
-            this.comboBox2.SelectedIndexChanged += new System.EventHandler(this.ComboBox2_SelectedIndexChanged);
+            this.romComboBox.Location = new System.Drawing.Point(330, 45);
+            this.romComboBox.Name = "comboBox2";
+            this.romComboBox.Size = new System.Drawing.Size(146, 20);
+            this.romComboBox.TabIndex = 7;
+            this.romComboBox.SelectedIndexChanged += new System.EventHandler(this.RomComboBox_SelectedIndexChanged);
             // 
             // RaidPlannerForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(649, 106);
-            this.Controls.Add(this.comboBox2);
+            this.Controls.Add(this.romComboBox);
             this.Controls.Add(this.plus_button);
-            this.Controls.Add(this.comboBox1);
-            this.Controls.Add(this.addbutton);
-            this.Controls.Add(this.kakutei_button);
+            this.Controls.Add(this.rankComboBox);
+            this.Controls.Add(this.outputButton);
+            this.Controls.Add(this.importButton);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.poltext);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "Form1";
             this.Text = StringDecoder.Decode("ョㆮ㋀㏎㓻㗐㛮䡘樓臞墨");
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.RaidPlannerForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -136,10 +136,10 @@ namespace SeedSearch
 
         private System.Windows.Forms.TextBox poltext;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button kakutei_button;
-        private System.Windows.Forms.Button addbutton;
-        private System.Windows.Forms.ComboBox comboBox1;
+        private System.Windows.Forms.Button importButton;
+        private System.Windows.Forms.Button outputButton;
+        private System.Windows.Forms.ComboBox rankComboBox;
         private System.Windows.Forms.Button plus_button;
-        private System.Windows.Forms.ComboBox comboBox2;
+        private System.Windows.Forms.ComboBox romComboBox;
     }
 }

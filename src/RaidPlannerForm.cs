@@ -44,7 +44,7 @@ namespace SeedSearch
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void RaidPlannerForm_Load(object sender, EventArgs e)
         {
             baseHeight = this.Height;
             for (int rank = 0; rank < 5; rank++)
@@ -62,20 +62,20 @@ namespace SeedSearch
                 firstRomNatureChecks[rank] = new List<CheckBox>();
                 secondRomNatureChecks[rank] = new List<CheckBox>();
             }
-            comboBox2.SelectedIndex = 0;
+            romComboBox.SelectedIndex = 0;
             speciesNames = Pokemon.GetAllPokemonList()
                 .Where(species => species.Name != StringDecoder.Decode("AűɮͯѸ"))
                 .Select(species => species.GetDefaultName())
                 .ToArray();
             Array.Sort(speciesNames, StringComparer.CurrentCulture);
             lastRankIndex = 0;
-            comboBox1.SelectedIndex = 0;
+            rankComboBox.SelectedIndex = 0;
         }
 
         private void RemoveRow_Click(object sender, EventArgs e)
         {
             Button button = (Button)sender;
-            int rank = comboBox1.SelectedIndex;
+            int rank = rankComboBox.SelectedIndex;
             int row = deleteButtons[rank].IndexOf(button);
             this.Controls.Remove(deleteButtons[rank][row]);
             this.Controls.Remove(speciesBoxes[rank][row]);
@@ -124,9 +124,9 @@ namespace SeedSearch
                     this.Controls.Remove(button);
                 }
 
-                SelectRom(comboBox2.SelectedIndex);
+                SelectRom(romComboBox.SelectedIndex);
                 top = baseHeight - 65;
-                foreach (ComboBox box in speciesBoxes[comboBox1.SelectedIndex])
+                foreach (ComboBox box in speciesBoxes[rankComboBox.SelectedIndex])
                 {
                     box.Top = top;
                     top += 35;
@@ -134,35 +134,35 @@ namespace SeedSearch
                     height += 35;
                 }
                 top = baseHeight - 65;
-                foreach (ComboBox box in abilityBoxes[comboBox1.SelectedIndex])
+                foreach (ComboBox box in abilityBoxes[rankComboBox.SelectedIndex])
                 {
                     box.Top = top;
                     top += 35;
                     this.Controls.Add(box);
                 }
                 top = baseHeight - 65;
-                foreach (CheckBox check in genderChecks[comboBox1.SelectedIndex])
+                foreach (CheckBox check in genderChecks[rankComboBox.SelectedIndex])
                 {
                     check.Top = top;
                     top += 35;
                     this.Controls.Add(check);
                 }
                 top = baseHeight - 65;
-                foreach (CheckBox check in shinyChecks[comboBox1.SelectedIndex])
+                foreach (CheckBox check in shinyChecks[rankComboBox.SelectedIndex])
                 {
                     check.Top = top;
                     top += 35;
                     this.Controls.Add(check);
                 }
                 top = baseHeight - 65;
-                foreach (CheckBox check in natureChecks[comboBox1.SelectedIndex])
+                foreach (CheckBox check in natureChecks[rankComboBox.SelectedIndex])
                 {
                     check.Top = top;
                     top += 35;
                     this.Controls.Add(check);
                 }
                 top = baseHeight - 65;
-                foreach (Button button in deleteButtons[comboBox1.SelectedIndex])
+                foreach (Button button in deleteButtons[rankComboBox.SelectedIndex])
                 {
                     button.Top = top;
                     top += 35;
@@ -181,7 +181,7 @@ namespace SeedSearch
 
             Button deleteButton = new Button();
             deleteButton.Text = StringDecoder.Decode("Ö");
-            deleteButton.Left = kakutei_button.Left;
+            deleteButton.Left = importButton.Left;
             deleteButton.Width = 40;
             deleteButton.Click += new EventHandler(RemoveRow_Click);
 
@@ -224,28 +224,28 @@ namespace SeedSearch
             natureChecks[rankIndex].Add(natureCheck);
             shinyChecks[rankIndex].Add(shinyCheck);
 
-            SelectRom(comboBox2.SelectedIndex);
-            if (rankIndex == comboBox1.SelectedIndex && romIndex == comboBox2.SelectedIndex)
+            SelectRom(romComboBox.SelectedIndex);
+            if (rankIndex == rankComboBox.SelectedIndex && romIndex == romComboBox.SelectedIndex)
             {
                 RefreshRows();
             }
         }
 
-        private void PokemonAdd_Button(object sender, EventArgs e)
+        private void AddRow_Click(object sender, EventArgs e)
         {
-            AddRow(comboBox2.SelectedIndex, comboBox1.SelectedIndex, StringDecoder.Decode(""), 0, false, false, false);
+            AddRow(romComboBox.SelectedIndex, rankComboBox.SelectedIndex, StringDecoder.Decode(""), 0, false, false, false);
         }
 
-        private void ArrayChange(object sender, EventArgs e)
+        private void RankComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             RefreshRows();
-            lastRankIndex = comboBox1.SelectedIndex;
+            lastRankIndex = rankComboBox.SelectedIndex;
         }
 
-        private void ComboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void RomComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             RefreshRows();
-            lastRomIndex = comboBox2.SelectedIndex;
+            lastRomIndex = romComboBox.SelectedIndex;
         }
 
         private void SelectRom(int romIndex)
@@ -305,7 +305,7 @@ namespace SeedSearch
             return 0;
         }
 
-        private void JsonRead(object sender, EventArgs e)
+        private void ImportButton_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = StringDecoder.Decode("");
