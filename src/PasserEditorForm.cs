@@ -77,9 +77,9 @@ namespace SeedSearch
             {
                 this.profileComboBox.Items.Clear();
                 this.editProfileGroupBox.Enabled = true;
-                foreach (TrainerProfile id in this.profiles)
+                foreach (TrainerProfile profile in this.profiles)
                 {
-                    this.profileComboBox.Items.Add(id.name);
+                    this.profileComboBox.Items.Add(profile.name);
                 }
             }
             this.profileComboBox.SelectedIndex = 0;
@@ -111,7 +111,7 @@ namespace SeedSearch
         }
         private void addButton_Click(object sender, EventArgs e)
         {
-            string name = this.nameTextBox.Text.TrimEnd(Array.Empty<char>());
+            string name = this.nameTextBox.Text.TrimEnd();
             if (name == StringDecoder.avm(""))
             {
                 if (RaidDenHelper.currentLanguage == Language.JPN)
@@ -138,7 +138,7 @@ namespace SeedSearch
                 {
                     this.profileComboBox.Items.Clear();
                 }
-                TrainerProfile id = new TrainerProfile
+                TrainerProfile profile = new TrainerProfile
                 {
                     acquiredBadges = this.newBadgesUpDown.ValueAsInt,
                     version = this.newSwordRadioButton.Checked ? 0 : 1,
@@ -150,19 +150,19 @@ namespace SeedSearch
                 string message; string caption;
                 if (language == Language.JPN)
                 {
-                    message = StringDecoder.avm("QŊȣ̸С") + id.name + Environment.NewLine + StringDecoder.avm("Lŀȣ̸С") + id.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((id.version == 0) ? StringDecoder.avm("ゾㇾ㋈") : StringDecoder.avm("コㇿ㋩㏈")) + Environment.NewLine + StringDecoder.avm("ブ㇆㊼̣иԡ") + id.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
+                    message = StringDecoder.avm("QŊȣ̸С") + profile.name + Environment.NewLine + StringDecoder.avm("Lŀȣ̸С") + profile.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((profile.version == 0) ? StringDecoder.avm("ゾㇾ㋈") : StringDecoder.avm("コㇿ㋩㏈")) + Environment.NewLine + StringDecoder.avm("ブ㇆㊼̣иԡ") + profile.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
                     caption = StringDecoder.avm("碸讌");
                 }
                 else
                 {
-                    message = StringDecoder.avm("") + id.name + Environment.NewLine + StringDecoder.avm("") + id.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((id.version == 0) ? StringDecoder.avm("") : StringDecoder.avm("")) + Environment.NewLine + StringDecoder.avm("") + id.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
+                    message = StringDecoder.avm("") + profile.name + Environment.NewLine + StringDecoder.avm("") + profile.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((profile.version == 0) ? StringDecoder.avm("") : StringDecoder.avm("")) + Environment.NewLine + StringDecoder.avm("") + profile.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
                     caption = StringDecoder.avm("");
                 }
                 DialogResult result = MessageBox.Show(message, caption, MessageBoxButtons.OKCancel);
                 if (result == DialogResult.OK)
                 {
-                    this.profiles.Add(id);
-                    this.profileComboBox.Items.Add(id.name);
+                    this.profiles.Add(profile);
+                    this.profileComboBox.Items.Add(profile.name);
                     this.profileComboBox.SelectedIndex = this.profileComboBox.Items.Count - 1;
                     this.editProfileGroupBox.Enabled = true;
                     return;
@@ -171,31 +171,31 @@ namespace SeedSearch
         }
         private void deleteButton_Click(object sender, EventArgs e)
         {
-            int num = this.profileComboBox.SelectedIndex;
-            TrainerProfile id = this.profiles[num];
+            int index = this.profileComboBox.SelectedIndex;
+            TrainerProfile profile = this.profiles[index];
             string message; string caption;
             if (language == Language.JPN)
             {
-                message = StringDecoder.avm("QŊȣ̸С") + id.name + Environment.NewLine + StringDecoder.avm("Lŀȣ̸С") + id.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((id.version == 0) ? StringDecoder.avm("ゾㇾ㋈") : StringDecoder.avm("コㇿ㋩㏈")) + Environment.NewLine + StringDecoder.avm("ブ㇆㊼̣иԡ") + id.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
+                message = StringDecoder.avm("QŊȣ̸С") + profile.name + Environment.NewLine + StringDecoder.avm("Lŀȣ̸С") + profile.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((profile.version == 0) ? StringDecoder.avm("ゾㇾ㋈") : StringDecoder.avm("コㇿ㋩㏈")) + Environment.NewLine + StringDecoder.avm("ブ㇆㊼̣иԡ") + profile.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
                 caption = StringDecoder.avm("碸讌");
             }
             else
             {
-                message = StringDecoder.avm("") + id.name + Environment.NewLine + StringDecoder.avm("") + id.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((id.version == 0) ? StringDecoder.avm("") : StringDecoder.avm("")) + Environment.NewLine + StringDecoder.avm("") + id.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
+                message = StringDecoder.avm("") + profile.name + Environment.NewLine + StringDecoder.avm("") + profile.id.ToString() + Environment.NewLine + StringDecoder.avm("") + ((profile.version == 0) ? StringDecoder.avm("") : StringDecoder.avm("")) + Environment.NewLine + StringDecoder.avm("") + profile.acquiredBadges.ToString() + Environment.NewLine + Environment.NewLine + StringDecoder.avm("");
                 caption = StringDecoder.avm("");
             }
             DialogResult result = MessageBox.Show(message, caption, MessageBoxButtons.OKCancel);
             if (result == DialogResult.OK)
             {
-                this.profiles.RemoveAt(num);
-                this.profileComboBox.Items.RemoveAt(num);
+                this.profiles.RemoveAt(index);
+                this.profileComboBox.Items.RemoveAt(index);
                 if (this.profileComboBox.Items.Count <= 0)
                 {
                     this.profileComboBox.Items.Add((this.language == SwShRNGLibrary.Language.JPN) ? StringDecoder.avm("ヂㇸ㊼爣㑖") : StringDecoder.avm(""));
                     this.profileComboBox.SelectedIndex = 0;
                     this.editProfileGroupBox.Enabled = false;
                 }
-                this.profileComboBox.SelectedIndex = Math.Min(this.profileComboBox.Items.Count - 1, num);
+                this.profileComboBox.SelectedIndex = Math.Min(this.profileComboBox.Items.Count - 1, index);
             }
         }
         private void updateButton_Click(object sender, EventArgs e)
