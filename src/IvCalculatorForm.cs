@@ -181,7 +181,7 @@ namespace SeedSearch
         #endregion
 
         #region
-        void IVsMinusPlus(int i, int value)
+        void AddToEv(int i, int value)
         {
             if (!Regex.IsMatch(evBoxes[i].Text, "^[0-9]+$"))
                 return;
@@ -198,62 +198,62 @@ namespace SeedSearch
 
         private void hpMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(0, -10);
+            AddToEv(0, -10);
         }
 
         private void atkMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(1, -10);
+            AddToEv(1, -10);
         }
 
         private void defMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(2, -10);
+            AddToEv(2, -10);
         }
 
         private void spaMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(3, -10);
+            AddToEv(3, -10);
         }
 
         private void spdMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(4, -10);
+            AddToEv(4, -10);
         }
 
         private void speMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(5, -10);
+            AddToEv(5, -10);
         }
 
         private void hpPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(0, 10);
+            AddToEv(0, 10);
         }
 
         private void atkPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(1, 10);
+            AddToEv(1, 10);
         }
 
         private void defPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(2, 10);
+            AddToEv(2, 10);
         }
 
         private void spaPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(3, 10);
+            AddToEv(3, 10);
         }
 
         private void spdPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(4, 10);
+            AddToEv(4, 10);
         }
 
         private void spePlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(5, 10);
+            AddToEv(5, 10);
         }
         #endregion
 
@@ -261,8 +261,8 @@ namespace SeedSearch
         {
             try
             {
-                minIvs = Ivs();
-                maxIvs = IVsPlus();
+                minIvs = CalcMinIvs();
+                maxIvs = CalcMaxIvs();
 
                 for (int i = 0; i < 6; i++)
                 {
@@ -293,7 +293,7 @@ namespace SeedSearch
                     }
                 }
 
-                MoreSeeds();
+                SetOkButtonText();
 
                 moreResultButton.Enabled = true;
             }
@@ -310,8 +310,8 @@ namespace SeedSearch
         {
             try
             {
-                var ivsR0 = Ivs();
-                var ivsR1 = IVsPlus();
+                var ivsR0 = CalcMinIvs();
+                var ivsR1 = CalcMaxIvs();
 
                 for (int i = 0; i < 6; i++)
                 {
@@ -345,7 +345,7 @@ namespace SeedSearch
                     }
                 }
 
-                MoreSeeds();
+                SetOkButtonText();
             }
             catch
             {
@@ -356,7 +356,7 @@ namespace SeedSearch
             }
         }
 
-        private void MoreSeeds()
+        private void SetOkButtonText()
         {
             if (RaidDenHelper.currentLanguage == Language.JPN)
                 okButton.Text = "";
@@ -364,7 +364,7 @@ namespace SeedSearch
                 okButton.Text = "OK";
         }
 
-        private uint[] IVsPlus()
+        private uint[] CalcMaxIvs()
         {
             uint[] stats = new uint[6];
             uint[] iv = new uint[6];
@@ -388,7 +388,7 @@ namespace SeedSearch
             return (Nature)RaidDenHelper.FindSpeciesNameIndex(Stext);
         }
 
-        private uint[] Ivs()
+        private uint[] CalcMinIvs()
         {
             uint[] stta = new uint[6];
             uint[] iv = new uint[6];
@@ -474,7 +474,7 @@ namespace SeedSearch
             FocusTextBox(sender, e, evBoxes);
         }
 
-        uint[] IVs()
+        uint[] Evs()
         {
             return new uint[]
             {
