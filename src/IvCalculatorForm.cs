@@ -464,12 +464,12 @@ namespace SeedSearch
             }
         }
 
-        private void iv0_KeyDown(object sender, KeyEventArgs e)
+        private void statBox_KeyDown(object sender, KeyEventArgs e)
         {
             FocusTextBox(sender, e, statBoxes);
         }
 
-        private void ev0_KeyDown(object sender, KeyEventArgs e)
+        private void evBox_KeyDown(object sender, KeyEventArgs e)
         {
             FocusTextBox(sender, e, evBoxes);
         }
@@ -487,7 +487,7 @@ namespace SeedSearch
             };
         }
 
-        private void formData_TextChanged(object sender, EventArgs e)
+        private void natureBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -505,7 +505,7 @@ namespace SeedSearch
             }
         }
 
-        private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void speciesBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -541,7 +541,7 @@ namespace SeedSearch
             }
         }
 
-        private void Checkbox_CheckedChanged(object sender, EventArgs e)
+        private void hardyCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             try
             {
@@ -825,7 +825,7 @@ namespace SeedSearch
             this.speciesBox.Name = "speciesBox";
             this.speciesBox.Size = new System.Drawing.Size(150, 23);
             this.speciesBox.TabIndex = 0;
-            this.speciesBox.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectedIndexChanged);
+            this.speciesBox.SelectedIndexChanged += new System.EventHandler(this.speciesBox_SelectedIndexChanged);
             // 
             // statGroupBox
             // 
@@ -877,7 +877,7 @@ namespace SeedSearch
             this.hardyCheckBox.TabIndex = 34;
             this.hardyCheckBox.Text = "薟砂醒刦";
             this.hardyCheckBox.UseVisualStyleBackColor = true;
-            this.hardyCheckBox.CheckedChanged += new System.EventHandler(this.Checkbox_CheckedChanged);
+            this.hardyCheckBox.CheckedChanged += new System.EventHandler(this.hardyCheckBox_CheckedChanged);
             // 
             // natureBox
             // 
@@ -913,7 +913,7 @@ namespace SeedSearch
             this.natureBox.Name = "natureBox";
             this.natureBox.Size = new System.Drawing.Size(114, 23);
             this.natureBox.TabIndex = 3;
-            this.natureBox.SelectedIndexChanged += new System.EventHandler(this.formData_TextChanged);
+            this.natureBox.SelectedIndexChanged += new System.EventHandler(this.natureBox_SelectedIndexChanged);
             // 
             // natureLabel
             // 
@@ -1188,7 +1188,7 @@ namespace SeedSearch
             this.statHpBox.Tag = "1536";
             this.statHpBox.Text = "31";
             this.statHpBox.UseHexValue = false;
-            this.statHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statHpBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statHpBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1204,7 +1204,7 @@ namespace SeedSearch
             this.statAtkBox.Tag = "1536";
             this.statAtkBox.Text = "31";
             this.statAtkBox.UseHexValue = false;
-            this.statAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statAtkBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statAtkBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1220,7 +1220,7 @@ namespace SeedSearch
             this.statDefBox.Tag = "1536";
             this.statDefBox.Text = "31";
             this.statDefBox.UseHexValue = false;
-            this.statDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statDefBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statDefBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1236,7 +1236,7 @@ namespace SeedSearch
             this.statSpaBox.Tag = "1536";
             this.statSpaBox.Text = "31";
             this.statSpaBox.UseHexValue = false;
-            this.statSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpaBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpaBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1252,7 +1252,7 @@ namespace SeedSearch
             this.statSpdBox.Tag = "1536";
             this.statSpdBox.Text = "31";
             this.statSpdBox.UseHexValue = false;
-            this.statSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpdBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpdBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1268,7 +1268,7 @@ namespace SeedSearch
             this.statSpeBox.Tag = "1536";
             this.statSpeBox.Text = "31";
             this.statSpeBox.UseHexValue = false;
-            this.statSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpeBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1284,7 +1284,7 @@ namespace SeedSearch
             this.evHpBox.Tag = "31";
             this.evHpBox.Text = "0";
             this.evHpBox.UseHexValue = false;
-            this.evHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evHpBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evHpBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1300,7 +1300,7 @@ namespace SeedSearch
             this.evAtkBox.Tag = "31";
             this.evAtkBox.Text = "0";
             this.evAtkBox.UseHexValue = false;
-            this.evAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evAtkBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evAtkBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1316,7 +1316,7 @@ namespace SeedSearch
             this.evDefBox.Tag = "31";
             this.evDefBox.Text = "0";
             this.evDefBox.UseHexValue = false;
-            this.evDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evDefBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evDefBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1332,7 +1332,7 @@ namespace SeedSearch
             this.evSpaBox.Tag = "31";
             this.evSpaBox.Text = "0";
             this.evSpaBox.UseHexValue = false;
-            this.evSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpaBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpaBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1348,7 +1348,7 @@ namespace SeedSearch
             this.evSpdBox.Tag = "31";
             this.evSpdBox.Text = "0";
             this.evSpdBox.UseHexValue = false;
-            this.evSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpdBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpdBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1364,7 +1364,7 @@ namespace SeedSearch
             this.evSpeBox.Tag = "31";
             this.evSpeBox.Text = "0";
             this.evSpeBox.UseHexValue = false;
-            this.evSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpeBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
