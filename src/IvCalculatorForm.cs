@@ -186,14 +186,14 @@ namespace SeedSearch
             if (!Regex.IsMatch(evBoxes[i].Text, "^[0-9]+$"))
                 return;
 
-            var iv = Convert.ToInt32(evBoxes[i].Text);
+            var ev = Convert.ToInt32(evBoxes[i].Text);
             var limit = Convert.ToInt32(evBoxes[i].Tag);
 
-            iv += value;
-            if (iv < 0) iv = 0;
-            if (iv > limit) iv = limit;
+            ev += value;
+            if (ev < 0) ev = 0;
+            if (ev > limit) ev = limit;
 
-            evBoxes[i].Text = iv.ToString();
+            evBoxes[i].Text = ev.ToString();
         }
 
         private void hpMinus_Click(object sender, EventArgs e)
@@ -310,12 +310,12 @@ namespace SeedSearch
         {
             try
             {
-                var ivsR0 = CalcMinIvs();
-                var ivsR1 = CalcMaxIvs();
+                var newMinIvs = CalcMinIvs();
+                var newMaxIvs = CalcMaxIvs();
 
                 for (int i = 0; i < 6; i++)
                 {
-                    if (ivsR0[i] == 32 || ivsR1[i] == 32)
+                    if (newMinIvs[i] == 32 || newMaxIvs[i] == 32)
                     {
                         if (RaidDenHelper.currentLanguage == Language.JPN)
                             MessageBox.Show("");
@@ -327,8 +327,8 @@ namespace SeedSearch
 
                 for (int i = 0; i < 6; i++)
                 {
-                    minIvs[i] = Math.Min(minIvs[i], ivsR0[i]);
-                    maxIvs[i] = Math.Max(maxIvs[i], ivsR1[i]);
+                    minIvs[i] = Math.Min(minIvs[i], newMinIvs[i]);
+                    maxIvs[i] = Math.Max(maxIvs[i], newMaxIvs[i]);
 
                     minIvBoxes[i].Text = minIvs[i].ToString();
                     maxIvBoxes[i].Text = maxIvs[i].ToString();
@@ -367,51 +367,51 @@ namespace SeedSearch
         private uint[] CalcMaxIvs()
         {
             uint[] stats = new uint[6];
-            uint[] iv = new uint[6];
+            uint[] evs = new uint[6];
 
             for (int i = 0; i < 6; i++)
             {
                 stats[i] = Convert.ToUInt32(statBoxes[i].Text);
-                iv[i] = Convert.ToUInt32(evBoxes[i].Text);
+                evs[i] = Convert.ToUInt32(evBoxes[i].Text);
             }
 
             Nature nature = GetNature(natureBox.Text);
 
-            return GetSpecies().CalcIVsRange(stats, iv, Convert.ToUInt32(levelBox.Text), nature).Item1;
+            return GetSpecies().CalcIVsRange(stats, evs, Convert.ToUInt32(levelBox.Text), nature).Item1;
         }
 
-        private Nature GetNature(string Stext)
+        private Nature GetNature(string natureName)
         {
             if (hardyCheckBox.Checked)
                 return Nature.Hardy;
 
-            return (Nature)RaidDenHelper.FindSpeciesNameIndex(Stext);
+            return (Nature)RaidDenHelper.FindSpeciesNameIndex(natureName);
         }
 
         private uint[] CalcMinIvs()
         {
-            uint[] stta = new uint[6];
-            uint[] iv = new uint[6];
+            uint[] stats = new uint[6];
+            uint[] evs = new uint[6];
 
             for (int i = 0; i < 6; i++)
             {
-                stta[i] = Convert.ToUInt32(statBoxes[i].Text);
-                iv[i] = Convert.ToUInt32(evBoxes[i].Text);
+                stats[i] = Convert.ToUInt32(statBoxes[i].Text);
+                evs[i] = Convert.ToUInt32(evBoxes[i].Text);
             }
 
             var nature = GetNature(natureBox.Text);
 
-            return GetSpecies().CalcIVsRange(stta, iv, Convert.ToUInt32(levelBox.Text), nature).Item2;
+            return GetSpecies().CalcIVsRange(stats, evs, Convert.ToUInt32(levelBox.Text), nature).Item2;
         }
 
         private Pokemon.Species GetSpecies()
         {
-            string[] s2 = RaidDenHelper.SplitNameAndForm(speciesBox.Text);
+            string[] parts = RaidDenHelper.SplitNameAndForm(speciesBox.Text);
 
-            if (s2.Length == 2)
-                return Pokemon.GetPokemon(s2[0], s2[1], RaidDenHelper.currentLanguage);
+            if (parts.Length == 2)
+                return Pokemon.GetPokemon(parts[0], parts[1], RaidDenHelper.currentLanguage);
             else
-                return Pokemon.GetPokemon(s2[0], RaidDenHelper.currentLanguage);
+                return Pokemon.GetPokemon(parts[0], RaidDenHelper.currentLanguage);
         }
 
         #region
