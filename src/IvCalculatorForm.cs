@@ -288,7 +288,7 @@ namespace SeedSearch
                     }
                     else
                     {
-                        minIvBoxes[i].Visible = true;;
+                        minIvBoxes[i].Visible = true;
                         rangeLabels[i].Visible = true;
                     }
                 }
