@@ -181,79 +181,79 @@ namespace SeedSearch
         #endregion
 
         #region
-        void IVsMinusPlus(int i, int value)
+        void AddToEv(int i, int value)
         {
             if (!Regex.IsMatch(evBoxes[i].Text, "^[0-9]+$"))
                 return;
 
-            var iv = Convert.ToInt32(evBoxes[i].Text);
+            var ev = Convert.ToInt32(evBoxes[i].Text);
             var limit = Convert.ToInt32(evBoxes[i].Tag);
 
-            iv += value;
-            if (iv < 0) iv = 0;
-            if (iv > limit) iv = limit;
+            ev += value;
+            if (ev < 0) ev = 0;
+            if (ev > limit) ev = limit;
 
-            evBoxes[i].Text = iv.ToString();
+            evBoxes[i].Text = ev.ToString();
         }
 
         private void hpMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(0, -10);
+            AddToEv(0, -10);
         }
 
         private void atkMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(1, -10);
+            AddToEv(1, -10);
         }
 
         private void defMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(2, -10);
+            AddToEv(2, -10);
         }
 
         private void spaMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(3, -10);
+            AddToEv(3, -10);
         }
 
         private void spdMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(4, -10);
+            AddToEv(4, -10);
         }
 
         private void speMinus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(5, -10);
+            AddToEv(5, -10);
         }
 
         private void hpPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(0, 10);
+            AddToEv(0, 10);
         }
 
         private void atkPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(1, 10);
+            AddToEv(1, 10);
         }
 
         private void defPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(2, 10);
+            AddToEv(2, 10);
         }
 
         private void spaPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(3, 10);
+            AddToEv(3, 10);
         }
 
         private void spdPlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(4, 10);
+            AddToEv(4, 10);
         }
 
         private void spePlus_Click(object sender, EventArgs e)
         {
-            IVsMinusPlus(5, 10);
+            AddToEv(5, 10);
         }
         #endregion
 
@@ -261,8 +261,8 @@ namespace SeedSearch
         {
             try
             {
-                minIvs = Ivs();
-                maxIvs = IVsPlus();
+                minIvs = CalcMinIvs();
+                maxIvs = CalcMaxIvs();
 
                 for (int i = 0; i < 6; i++)
                 {
@@ -288,12 +288,12 @@ namespace SeedSearch
                     }
                     else
                     {
-                        minIvBoxes[i].Visible = true;;
+                        minIvBoxes[i].Visible = true;
                         rangeLabels[i].Visible = true;
                     }
                 }
 
-                MoreSeeds();
+                SetOkButtonText();
 
                 moreResultButton.Enabled = true;
             }
@@ -310,12 +310,12 @@ namespace SeedSearch
         {
             try
             {
-                var ivsR0 = Ivs();
-                var ivsR1 = IVsPlus();
+                var newMinIvs = CalcMinIvs();
+                var newMaxIvs = CalcMaxIvs();
 
                 for (int i = 0; i < 6; i++)
                 {
-                    if (ivsR0[i] == 32 || ivsR1[i] == 32)
+                    if (newMinIvs[i] == 32 || newMaxIvs[i] == 32)
                     {
                         if (RaidDenHelper.currentLanguage == Language.JPN)
                             MessageBox.Show("");
@@ -327,8 +327,8 @@ namespace SeedSearch
 
                 for (int i = 0; i < 6; i++)
                 {
-                    minIvs[i] = Math.Min(minIvs[i], ivsR0[i]);
-                    maxIvs[i] = Math.Max(maxIvs[i], ivsR1[i]);
+                    minIvs[i] = Math.Min(minIvs[i], newMinIvs[i]);
+                    maxIvs[i] = Math.Max(maxIvs[i], newMaxIvs[i]);
 
                     minIvBoxes[i].Text = minIvs[i].ToString();
                     maxIvBoxes[i].Text = maxIvs[i].ToString();
@@ -345,7 +345,7 @@ namespace SeedSearch
                     }
                 }
 
-                MoreSeeds();
+                SetOkButtonText();
             }
             catch
             {
@@ -356,7 +356,7 @@ namespace SeedSearch
             }
         }
 
-        private void MoreSeeds()
+        private void SetOkButtonText()
         {
             if (RaidDenHelper.currentLanguage == Language.JPN)
                 okButton.Text = "";
@@ -364,54 +364,54 @@ namespace SeedSearch
                 okButton.Text = "OK";
         }
 
-        private uint[] IVsPlus()
+        private uint[] CalcMaxIvs()
         {
             uint[] stats = new uint[6];
-            uint[] iv = new uint[6];
+            uint[] evs = new uint[6];
 
             for (int i = 0; i < 6; i++)
             {
                 stats[i] = Convert.ToUInt32(statBoxes[i].Text);
-                iv[i] = Convert.ToUInt32(evBoxes[i].Text);
+                evs[i] = Convert.ToUInt32(evBoxes[i].Text);
             }
 
             Nature nature = GetNature(natureBox.Text);
 
-            return GetSpecies().CalcIVsRange(stats, iv, Convert.ToUInt32(levelBox.Text), nature).Item1;
+            return GetSpecies().CalcIVsRange(stats, evs, Convert.ToUInt32(levelBox.Text), nature).Item1;
         }
 
-        private Nature GetNature(string Stext)
+        private Nature GetNature(string natureName)
         {
             if (hardyCheckBox.Checked)
                 return Nature.Hardy;
 
-            return (Nature)RaidDenHelper.FindSpeciesNameIndex(Stext);
+            return (Nature)RaidDenHelper.FindSpeciesNameIndex(natureName);
         }
 
-        private uint[] Ivs()
+        private uint[] CalcMinIvs()
         {
-            uint[] stta = new uint[6];
-            uint[] iv = new uint[6];
+            uint[] stats = new uint[6];
+            uint[] evs = new uint[6];
 
             for (int i = 0; i < 6; i++)
             {
-                stta[i] = Convert.ToUInt32(statBoxes[i].Text);
-                iv[i] = Convert.ToUInt32(evBoxes[i].Text);
+                stats[i] = Convert.ToUInt32(statBoxes[i].Text);
+                evs[i] = Convert.ToUInt32(evBoxes[i].Text);
             }
 
             var nature = GetNature(natureBox.Text);
 
-            return GetSpecies().CalcIVsRange(stta, iv, Convert.ToUInt32(levelBox.Text), nature).Item2;
+            return GetSpecies().CalcIVsRange(stats, evs, Convert.ToUInt32(levelBox.Text), nature).Item2;
         }
 
         private Pokemon.Species GetSpecies()
         {
-            string[] s2 = RaidDenHelper.SplitNameAndForm(speciesBox.Text);
+            string[] parts = RaidDenHelper.SplitNameAndForm(speciesBox.Text);
 
-            if (s2.Length == 2)
-                return Pokemon.GetPokemon(s2[0], s2[1], RaidDenHelper.currentLanguage);
+            if (parts.Length == 2)
+                return Pokemon.GetPokemon(parts[0], parts[1], RaidDenHelper.currentLanguage);
             else
-                return Pokemon.GetPokemon(s2[0], RaidDenHelper.currentLanguage);
+                return Pokemon.GetPokemon(parts[0], RaidDenHelper.currentLanguage);
         }
 
         #region
@@ -464,17 +464,17 @@ namespace SeedSearch
             }
         }
 
-        private void iv0_KeyDown(object sender, KeyEventArgs e)
+        private void statBox_KeyDown(object sender, KeyEventArgs e)
         {
             FocusTextBox(sender, e, statBoxes);
         }
 
-        private void ev0_KeyDown(object sender, KeyEventArgs e)
+        private void evBox_KeyDown(object sender, KeyEventArgs e)
         {
             FocusTextBox(sender, e, evBoxes);
         }
 
-        uint[] IVs()
+        uint[] Evs()
         {
             return new uint[]
             {
@@ -487,7 +487,7 @@ namespace SeedSearch
             };
         }
 
-        private void formData_TextChanged(object sender, EventArgs e)
+        private void natureBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -505,7 +505,7 @@ namespace SeedSearch
             }
         }
 
-        private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void speciesBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -541,7 +541,7 @@ namespace SeedSearch
             }
         }
 
-        private void Checkbox_CheckedChanged(object sender, EventArgs e)
+        private void hardyCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             try
             {
@@ -825,7 +825,7 @@ namespace SeedSearch
             this.speciesBox.Name = "speciesBox";
             this.speciesBox.Size = new System.Drawing.Size(150, 23);
             this.speciesBox.TabIndex = 0;
-            this.speciesBox.SelectedIndexChanged += new System.EventHandler(this.comboBox_SelectedIndexChanged);
+            this.speciesBox.SelectedIndexChanged += new System.EventHandler(this.speciesBox_SelectedIndexChanged);
             // 
             // statGroupBox
             // 
@@ -877,7 +877,7 @@ namespace SeedSearch
             this.hardyCheckBox.TabIndex = 34;
             this.hardyCheckBox.Text = "薟砂醒刦";
             this.hardyCheckBox.UseVisualStyleBackColor = true;
-            this.hardyCheckBox.CheckedChanged += new System.EventHandler(this.Checkbox_CheckedChanged);
+            this.hardyCheckBox.CheckedChanged += new System.EventHandler(this.hardyCheckBox_CheckedChanged);
             // 
             // natureBox
             // 
@@ -913,7 +913,7 @@ namespace SeedSearch
             this.natureBox.Name = "natureBox";
             this.natureBox.Size = new System.Drawing.Size(114, 23);
             this.natureBox.TabIndex = 3;
-            this.natureBox.SelectedIndexChanged += new System.EventHandler(this.formData_TextChanged);
+            this.natureBox.SelectedIndexChanged += new System.EventHandler(this.natureBox_SelectedIndexChanged);
             // 
             // natureLabel
             // 
@@ -1188,7 +1188,7 @@ namespace SeedSearch
             this.statHpBox.Tag = "1536";
             this.statHpBox.Text = "31";
             this.statHpBox.UseHexValue = false;
-            this.statHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statHpBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statHpBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1204,7 +1204,7 @@ namespace SeedSearch
             this.statAtkBox.Tag = "1536";
             this.statAtkBox.Text = "31";
             this.statAtkBox.UseHexValue = false;
-            this.statAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statAtkBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statAtkBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1220,7 +1220,7 @@ namespace SeedSearch
             this.statDefBox.Tag = "1536";
             this.statDefBox.Text = "31";
             this.statDefBox.UseHexValue = false;
-            this.statDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statDefBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statDefBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1236,7 +1236,7 @@ namespace SeedSearch
             this.statSpaBox.Tag = "1536";
             this.statSpaBox.Text = "31";
             this.statSpaBox.UseHexValue = false;
-            this.statSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpaBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpaBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1252,7 +1252,7 @@ namespace SeedSearch
             this.statSpdBox.Tag = "1536";
             this.statSpdBox.Text = "31";
             this.statSpdBox.UseHexValue = false;
-            this.statSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpdBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpdBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1268,7 +1268,7 @@ namespace SeedSearch
             this.statSpeBox.Tag = "1536";
             this.statSpeBox.Text = "31";
             this.statSpeBox.UseHexValue = false;
-            this.statSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.iv0_KeyDown);
+            this.statSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.statBox_KeyDown);
             this.statSpeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.statSpeBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1284,7 +1284,7 @@ namespace SeedSearch
             this.evHpBox.Tag = "31";
             this.evHpBox.Text = "0";
             this.evHpBox.UseHexValue = false;
-            this.evHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evHpBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evHpBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evHpBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1300,7 +1300,7 @@ namespace SeedSearch
             this.evAtkBox.Tag = "31";
             this.evAtkBox.Text = "0";
             this.evAtkBox.UseHexValue = false;
-            this.evAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evAtkBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evAtkBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evAtkBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1316,7 +1316,7 @@ namespace SeedSearch
             this.evDefBox.Tag = "31";
             this.evDefBox.Text = "0";
             this.evDefBox.UseHexValue = false;
-            this.evDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evDefBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evDefBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evDefBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1332,7 +1332,7 @@ namespace SeedSearch
             this.evSpaBox.Tag = "31";
             this.evSpaBox.Text = "0";
             this.evSpaBox.UseHexValue = false;
-            this.evSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpaBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpaBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpaBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1348,7 +1348,7 @@ namespace SeedSearch
             this.evSpdBox.Tag = "31";
             this.evSpdBox.Text = "0";
             this.evSpdBox.UseHexValue = false;
-            this.evSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpdBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpdBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpdBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
@@ -1364,7 +1364,7 @@ namespace SeedSearch
             this.evSpeBox.Tag = "31";
             this.evSpeBox.Text = "0";
             this.evSpeBox.UseHexValue = false;
-            this.evSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ev0_KeyDown);
+            this.evSpeBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.evBox_KeyDown);
             this.evSpeBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnKeyUp);
             this.evSpeBox.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
             // 
