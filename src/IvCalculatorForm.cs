@@ -15,7 +15,7 @@ namespace SeedSearch
         public bool ExitConfirmed;
         public uint[] minIvs = new uint[] { 31, 31, 31, 31, 31, 31 };
         public uint[] maxIvs = new uint[6];
-        public MainForm2 AutoAdvanceOptions;
+        public MainForm2 MainWindow;
         public string SavedSpecies;
         private readonly NumericTextBox[] evBoxes = new NumericTextBox[6];
         private IContainer components;
@@ -432,7 +432,7 @@ namespace SeedSearch
 
         void FocusTextBox(object sender, KeyEventArgs e, NumericTextBox[] tb)
         {
-            if (!AutoAdvanceOptions.autoTabMenuItem.Checked)
+            if (!MainWindow.autoTabMenuItem.Checked)
                 return;
 
             TextBox textBox = (TextBox)sender;

@@ -268,7 +268,7 @@ namespace SeedSearch
                 }
             }
             dialog.SavedNature = Slot1IdBox.Text;
-            dialog.AutoAdvanceOptions = this;
+            dialog.MainWindow = this;
             dialog.ShowDialog();
 
             if (dialog.ExitConfirmed)
@@ -300,7 +300,7 @@ namespace SeedSearch
                 }
             }
             dialog.SavedNature = Slot2IdBox.Text;
-            dialog.AutoAdvanceOptions = this;
+            dialog.MainWindow = this;
             dialog.ShowDialog();
 
             if (dialog.ExitConfirmed)
@@ -358,7 +358,7 @@ namespace SeedSearch
                 }
             }
             dialog.SavedNature = Slot3IdBox.Text;
-            dialog.AutoAdvanceOptions = this;
+            dialog.MainWindow = this;
             dialog.ShowDialog();
 
             if (dialog.ExitConfirmed)
@@ -390,7 +390,7 @@ namespace SeedSearch
                 }
             }
             dialog.SavedNature = Slot4IdBox.Text;
-            dialog.AutoAdvanceOptions = this;
+            dialog.MainWindow = this;
             dialog.ShowDialog();
 
             if (dialog.ExitConfirmed)

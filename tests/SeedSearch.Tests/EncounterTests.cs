@@ -116,7 +116,7 @@ namespace SeedSearch.Tests
         [Fact]
         public void TheCalculatorGivesARangeWhereIvsShareAStatAndMarksAStatNoIvGives()
         {
-            var calculator = new IvCalculatorForm { SavedSpecies = "Mossbear", AutoAdvanceOptions = Start() };
+            var calculator = new IvCalculatorForm { SavedSpecies = "Mossbear", MainWindow = Start() };
             calculator.Show();
             Ui.Get<NumericTextBox>(calculator, "levelBox").Text = "50";
             var stats = Ui.Get<NumericTextBox[]>(calculator, "statBoxes");
