@@ -85,9 +85,9 @@ namespace SeedSearch
 
 		private int _den;
 
-		private int _underlying;
+		private int _denKind;
 
-		private int _version;
+		private int _eventIndex;
 
 		private SwShRNGLibrary.Region _region;
 
@@ -169,13 +169,13 @@ namespace SeedSearch
 
 		private bool init = true;
 
-		private DenSelectionDialog(int group, int den, int underlying, int version)
+		private DenSelectionDialog(int group, int den, int denKind, int eventIndex)
 		{
 			InitializeComponent();
 			_area = group;
 			_den = den;
-			_underlying = underlying;
-			_version = version;
+			_denKind = denKind;
+			_eventIndex = eventIndex;
 			cbTarget.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
 			cbTarget.SelectedIndex = 0;
 			_paldeapokemon = RaidData.GetEventLabels();
@@ -185,26 +185,26 @@ namespace SeedSearch
 			}
 		}
 
-		public static IReadOnlyList<int> SelectDen(int rom, int tera, int group, int den, int underlying, int version = 0)
+		public static IReadOnlyList<int> SelectDen(int rom, int tera, int group, int den, int denKind, int eventIndex = 0)
 		{
-			using (DenSelectionDialog maxRaidForm = new DenSelectionDialog(group, den, underlying, version))
+			using (DenSelectionDialog maxRaidForm = new DenSelectionDialog(group, den, denKind, eventIndex))
 			{
 				maxRaidForm.nudTera.Value = tera;
 				maxRaidForm.rbShield.Checked = (rom == 1);
 				if (maxRaidForm.ShowDialog() == DialogResult.OK)
 				{
-					group = ((maxRaidForm._underlying != 2) ? maxRaidForm._area : 0);
-					den = ((maxRaidForm._underlying != 2) ? maxRaidForm._den : 0);
-					underlying = maxRaidForm._underlying;
-					version = ((maxRaidForm._underlying == 2) ? maxRaidForm._version : 0);
+					group = ((maxRaidForm._denKind != 2) ? maxRaidForm._area : 0);
+					den = ((maxRaidForm._denKind != 2) ? maxRaidForm._den : 0);
+					denKind = maxRaidForm._denKind;
+					eventIndex = ((maxRaidForm._denKind == 2) ? maxRaidForm._eventIndex : 0);
 				}
 			}
 			return new List<int>(new int[4]
 			{
 				group,
 				den,
-				underlying,
-				version
+				denKind,
+				eventIndex
 			}.ToList());
 		}
 
@@ -784,14 +784,14 @@ namespace SeedSearch
 			_pbUnderlying.BackgroundImage = (Bitmap)surface.Clone();
 			_pbSummit.Visible = false;
 			_pbUnderlying.Visible = false;
-			if (_underlying == 2)
+			if (_denKind == 2)
 			{
-				int version = _version;
+				int eventIndex = _eventIndex;
 				cbArea.Items.Clear();
 				cbArea.Items.AddRange(RaidData.GetEventLabels());
-				setArea(_den, _underlying);
+				setArea(_den, _denKind);
 				chbPaldea.Checked = true;
-				cbArea.SelectedIndex = version;
+				cbArea.SelectedIndex = eventIndex;
 			}
 			else
 			{
@@ -799,7 +799,7 @@ namespace SeedSearch
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.WildArea));
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.IsleOfArmor));
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.CrownTundra));
-				setArea(_den, _underlying);
+				setArea(_den, _denKind);
 				cbArea.SelectedIndex = _area;
 			}
 			setSeedList();
@@ -839,13 +839,13 @@ namespace SeedSearch
 			}
 		}
 
-		private void setArea(int den, int underlying)
+		private void setArea(int den, int denKind)
 		{
 			cbArea.SelectedIndex = _area;
 			cbDen.Items.Clear();
 			cbDen.Items.AddRange(RaidData.GetDenNames(_areaInRegion, _region));
 			cbDen.SelectedIndex = den;
-			_underlying = underlying;
+			_denKind = denKind;
 			if (_area < 17)
 			{
 				cbDen.Visible = gbJudge.Enabled = true;
@@ -885,11 +885,11 @@ namespace SeedSearch
 			}
 			if (chbPaldea.Checked)
 			{
-				if (_version == cbArea.SelectedIndex)
+				if (_eventIndex == cbArea.SelectedIndex)
 				{
 					return;
 				}
-				_version = cbArea.SelectedIndex;
+				_eventIndex = cbArea.SelectedIndex;
 				setSeedList();
 				return;
 			}
@@ -947,7 +947,7 @@ namespace SeedSearch
 				_region = SwShRNGLibrary.Region.CrownTundra;
 				_areaInRegion = _area - 32;
 			}
-			IReadOnlyList<RaidTable> tables = RaidData.GetRaidTables(rbSword.Checked ? Rom.Sword : Rom.Shield, _areaInRegion, _den, _underlying, _version, _region);
+			IReadOnlyList<RaidTable> tables = RaidData.GetRaidTables(rbSword.Checked ? Rom.Sword : Rom.Shield, _areaInRegion, _den, _denKind, _eventIndex, _region);
 			for (int a = RaidDenHelper.denRegionMap[selectedproof, 0]; a < RaidDenHelper.denRegionMap[selectedproof, 1]; a++)
 			{
 				RaidBattleSlot tmpslot = null;
@@ -1031,17 +1031,17 @@ namespace SeedSearch
 				return;
 			}
 			pbMap.Image = Resources._00_全体マップ_01;
-			setArea(_den, _underlying);
+			setArea(_den, _denKind);
 		}
 
 		private void setDenBitmap()
 		{
 			if (_area < 17)
 			{
-				_pbDen.Image = (_underlying % 2 == 0) ? _DenBitmaps[_area][_den] : _DenBitmaps_vio[_area][_den];
+				_pbDen.Image = (_denKind % 2 == 0) ? _DenBitmaps[_area][_den] : _DenBitmaps_vio[_area][_den];
 			}
 			cbDen.SelectedIndex = _den;
-			switch (_underlying)
+			switch (_denKind)
 			{
 				case 1:
 					chbPaldea.Checked = false;
@@ -1071,12 +1071,12 @@ namespace SeedSearch
 				{
 					return;
 				}
-				_underlying = ((_den == index && _underlying != 2) ? (_underlying ^ 1) : 0);
+				_denKind = ((_den == index && _denKind != 2) ? (_denKind ^ 1) : 0);
 				_den = index;
 			}
 			else
 			{
-				_underlying ^= 1;
+				_denKind ^= 1;
 			}
 			setDenBitmap();
 			setSeedList();
@@ -1088,7 +1088,7 @@ namespace SeedSearch
 			if (init && _den != cbDen.SelectedIndex)
 			{
 				_den = cbDen.SelectedIndex;
-				_underlying = 0;
+				_denKind = 0;
 				rbNormal.Checked = true;
 				setDenBitmap();
 				setSeedList();
@@ -1097,9 +1097,9 @@ namespace SeedSearch
 
 		private void rbNormal_CheckedChanged(object sender, EventArgs e)
 		{
-			if (init && rbNormal.Checked && _underlying != 0 && !chbPaldea.Checked)
+			if (init && rbNormal.Checked && _denKind != 0 && !chbPaldea.Checked)
 			{
-				_underlying = 0;
+				_denKind = 0;
 				setDenBitmap();
 				setSeedList();
 			}
@@ -1107,11 +1107,11 @@ namespace SeedSearch
 
 		private void rbRare_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!init || !rbRare.Checked || _underlying == 1 || chbPaldea.Checked)
+			if (!init || !rbRare.Checked || _denKind == 1 || chbPaldea.Checked)
 			{
 				return;
 			}
-			_underlying = 1;
+			_denKind = 1;
 			setDenBitmap();
 			setSeedList();
 		}
@@ -1175,15 +1175,15 @@ namespace SeedSearch
 			gbJudge.Enabled = !chbPaldea.Checked;
 			if (chbPaldea.Checked)
 			{
-				_underlying = 2;
+				_denKind = 2;
 			}
 			else if (rbNormal.Checked)
 			{
-				_underlying = 0;
+				_denKind = 0;
 			}
 			else
 			{
-				_underlying = 1;
+				_denKind = 1;
 			}
 			ToggleDenSummit(!chbPaldea.Checked);
 			cbArea.SelectedIndex = ((!chbPaldea.Checked) ? _area : 0);
@@ -1316,7 +1316,7 @@ namespace SeedSearch
 				chbPaldea.Checked = true;
 				cbArea.Text = dgSearch.SelectedRows[0].Cells[0].Value.ToString();
 				init = true;
-				_version = cbArea.SelectedIndex;
+				_eventIndex = cbArea.SelectedIndex;
 				setSeedList();
 				return;
 			}
@@ -1351,9 +1351,9 @@ namespace SeedSearch
 			{
 				rbRare.Checked = true;
 			}
-			_underlying = ((!rbNormal.Checked) ? 1 : 0);
+			_denKind = ((!rbNormal.Checked) ? 1 : 0);
 			init = true;
-			setArea(_den, _underlying);
+			setArea(_den, _denKind);
 			setSeedList();
 		}
 
