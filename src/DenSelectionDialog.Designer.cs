@@ -51,8 +51,8 @@ namespace SeedSearch
 			colSearchStar = new DataGridViewTextBoxColumn();
 			colSearchIVs = new DataGridViewTextBoxColumn();
 			colSearchAbility = new DataGridViewTextBoxColumn();
-			cmsResetCheck = new ContextMenuStrip(components);
-			tsmiReset = new ToolStripMenuItem();
+			cmsSearch = new ContextMenuStrip(components);
+			tsmiSelectDen = new ToolStripMenuItem();
 			btnTarget = new Button();
 			cbTarget = new ComboBox();
 			toolTip = new ToolTip(components);
@@ -68,7 +68,7 @@ namespace SeedSearch
 			((System.ComponentModel.ISupportInitialize)nudTera).BeginInit();
 			gbVersion.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)dgSearch).BeginInit();
-			cmsResetCheck.SuspendLayout();
+			cmsSearch.SuspendLayout();
 			SuspendLayout();
 			cbArea.DropDownStyle = ComboBoxStyle.DropDownList;
 			cbArea.FormattingEnabled = true;
@@ -311,7 +311,7 @@ namespace SeedSearch
 			dgSearch.ColumnHeadersHeight = 24;
 			dgSearch.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 			dgSearch.Columns.AddRange(new DataGridViewColumn[6] { colArea, colDen, colKind, colSearchStar, colSearchIVs, colSearchAbility });
-			dgSearch.ContextMenuStrip = cmsResetCheck;
+			dgSearch.ContextMenuStrip = cmsSearch;
 			dgSearch.Cursor = Cursors.Default;
 			dgSearch.EditMode = DataGridViewEditMode.EditProgrammatically;
 			dgSearch.ImeMode = ImeMode.Alpha;
@@ -364,20 +364,20 @@ namespace SeedSearch
 			colSearchAbility.ReadOnly = true;
 			colSearchAbility.Resizable = DataGridViewTriState.True;
 			colSearchAbility.Width = 160;
-			cmsResetCheck.Items.AddRange(new ToolStripItem[1] { tsmiReset });
-			cmsResetCheck.Name = nameof(cmsResetCheck);
-			cmsResetCheck.Size = new System.Drawing.Size(132, 26);
-			tsmiReset.Name = nameof(tsmiReset);
-			tsmiReset.Size = new System.Drawing.Size(131, 22);
-			tsmiReset.Text = StringDecoder.Decode("左筰㊑鍺暟");
-			tsmiReset.Click += tsmiCpyToList_Click;
+			cmsSearch.Items.AddRange(new ToolStripItem[1] { tsmiSelectDen });
+			cmsSearch.Name = nameof(cmsSearch);
+			cmsSearch.Size = new System.Drawing.Size(132, 26);
+			tsmiSelectDen.Name = nameof(tsmiSelectDen);
+			tsmiSelectDen.Size = new System.Drawing.Size(131, 22);
+			tsmiSelectDen.Text = StringDecoder.Decode("左筰㊑鍺暟");
+			tsmiSelectDen.Click += tsmiSelectDen_Click;
 			btnTarget.Location = new System.Drawing.Point(76, 160);
 			btnTarget.Name = nameof(btnTarget);
 			btnTarget.Size = new System.Drawing.Size(114, 23);
 			btnTarget.TabIndex = 15;
 			btnTarget.Text = StringDecoder.Decode("左筰㊑樞礣");
 			btnTarget.UseVisualStyleBackColor = true;
-			btnTarget.Click += btnSearchSeed_Click;
+			btnTarget.Click += btnTarget_Click;
 			cbTarget.AutoCompleteMode = AutoCompleteMode.Suggest;
 			cbTarget.AutoCompleteSource = AutoCompleteSource.ListItems;
 			cbTarget.FormattingEnabled = true;
@@ -402,8 +402,8 @@ namespace SeedSearch
 			ShowIcon = false;
 			StartPosition = FormStartPosition.CenterParent;
 			Text = StringDecoder.Decode("巧筷鉺憟");
-			FormClosed += MaxRaid_FormClosed;
-			Load += MaxRaid_Load;
+			FormClosed += DenSelectionDialog_FormClosed;
+			Load += DenSelectionDialog_Load;
 			((System.ComponentModel.ISupportInitialize)pbDen).EndInit();
 			((System.ComponentModel.ISupportInitialize)pbMap).EndInit();
 			gbMap.ResumeLayout(performLayout: false);
@@ -420,7 +420,7 @@ namespace SeedSearch
 			gbVersion.ResumeLayout(performLayout: false);
 			gbVersion.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)dgSearch).EndInit();
-			cmsResetCheck.ResumeLayout(performLayout: false);
+			cmsSearch.ResumeLayout(performLayout: false);
 			ResumeLayout(performLayout: false);
 		}
 	}

@@ -163,11 +163,11 @@ namespace SeedSearch
 
 		private ToolTip toolTip;
 
-		private ContextMenuStrip cmsResetCheck;
+		private ContextMenuStrip cmsSearch;
 
-		private ToolStripMenuItem tsmiReset;
+		private ToolStripMenuItem tsmiSelectDen;
 
-		private bool init = true;
+		private bool reactToChanges = true;
 
 		private DenSelectionDialog(int group, int den, int denKind, int eventIndex)
 		{
@@ -213,7 +213,7 @@ namespace SeedSearch
 			Close();
 		}
 
-		private void MaxRaid_Load(object sender, EventArgs e)
+		private void DenSelectionDialog_Load(object sender, EventArgs e)
 		{
 			Bitmap[][] denBitmaps = new Bitmap[17][]
 			{
@@ -806,9 +806,9 @@ namespace SeedSearch
 			toolTip.SetToolTip(dgSearch, (RaidDenHelper.currentLanguage == Language.JPN) ? "ダブルクリックでこの巣を選択" : "Double-click a row to select that den");
 			toolTip.SetToolTip(_pbMap, (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("ギ㇯㊦㎑鑺枟") : "Click an area to select it");
 			toolTip.SetToolTip(_pbDen, (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("左筰㊑鍺暟") : "Click a den to select it");
-			dgSearch.Leave += tbSetSeedState_Leave;
-			_pbMap.Leave += tbSetSeedState_Leave;
-			_pbDen.Leave += tbSetSeedState_Leave;
+			dgSearch.Leave += toolTipTarget_Leave;
+			_pbMap.Leave += toolTipTarget_Leave;
+			_pbDen.Leave += toolTipTarget_Leave;
 			if (RaidDenHelper.currentLanguage != Language.JPN)
 			{
 				Text = "Max Raid Battle";
@@ -835,7 +835,7 @@ namespace SeedSearch
 				dgSeedList.Columns[3].HeaderText = "Ability";
 				gbMap.Text = "Map";
 				btnHarf.Text = StringDecoder.Decode("@Ŭɬͤ");
-				tsmiReset.Text = "Select this den";
+				tsmiSelectDen.Text = "Select this den";
 			}
 		}
 
@@ -857,7 +857,7 @@ namespace SeedSearch
 				return;
 			}
 			setDenBitmap();
-			ToggleDenSummit(false);
+			SetMapActive(false);
 		}
 
 		private void pbMap_MouseDown(object sender, MouseEventArgs e)
@@ -879,7 +879,7 @@ namespace SeedSearch
 
 		private void cbArea_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (!init)
+			if (!reactToChanges)
 			{
 				return;
 			}
@@ -1085,7 +1085,7 @@ namespace SeedSearch
 
 		private void cbDen_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (init && _den != cbDen.SelectedIndex)
+			if (reactToChanges && _den != cbDen.SelectedIndex)
 			{
 				_den = cbDen.SelectedIndex;
 				_denKind = 0;
@@ -1097,7 +1097,7 @@ namespace SeedSearch
 
 		private void rbNormal_CheckedChanged(object sender, EventArgs e)
 		{
-			if (init && rbNormal.Checked && _denKind != 0 && !chbPaldea.Checked)
+			if (reactToChanges && rbNormal.Checked && _denKind != 0 && !chbPaldea.Checked)
 			{
 				_denKind = 0;
 				setDenBitmap();
@@ -1107,7 +1107,7 @@ namespace SeedSearch
 
 		private void rbRare_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!init || !rbRare.Checked || _denKind == 1 || chbPaldea.Checked)
+			if (!reactToChanges || !rbRare.Checked || _denKind == 1 || chbPaldea.Checked)
 			{
 				return;
 			}
@@ -1116,7 +1116,7 @@ namespace SeedSearch
 			setSeedList();
 		}
 
-		private void MaxRaid_FormClosed(object sender, FormClosedEventArgs e)
+		private void DenSelectionDialog_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			Bitmap[] mapBitmaps = _MapBitmaps;
 			foreach (Bitmap map in mapBitmaps)
@@ -1151,7 +1151,7 @@ namespace SeedSearch
 			}
 		}
 
-		private void ToggleDenSummit(bool active)
+		private void SetMapActive(bool active)
 		{
 			_pbSummit.Visible = (_pbUnderlying.Visible = !active);
 			setMap(!active);
@@ -1185,7 +1185,7 @@ namespace SeedSearch
 			{
 				_denKind = 1;
 			}
-			ToggleDenSummit(!chbPaldea.Checked);
+			SetMapActive(!chbPaldea.Checked);
 			cbArea.SelectedIndex = ((!chbPaldea.Checked) ? _area : 0);
 			setSeedList();
 		}
@@ -1253,7 +1253,7 @@ namespace SeedSearch
 			}
 		}
 
-		private void btnSearchSeed_Click(object sender, EventArgs e)
+		private void btnTarget_Click(object sender, EventArgs e)
 		{
 			dgSearch.Rows.Clear();
 			Rom rdh = rbSword.Checked ? Rom.Sword : Rom.Shield;
@@ -1312,15 +1312,15 @@ namespace SeedSearch
 			}
 			if (dgSearch.SelectedRows[0].Cells[1].Value.ToString() == ((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("゠㇚㋱㏉") : StringDecoder.Decode("@Ųɦͬѵ")))
 			{
-				init = false;
+				reactToChanges = false;
 				chbPaldea.Checked = true;
 				cbArea.Text = dgSearch.SelectedRows[0].Cells[0].Value.ToString();
-				init = true;
+				reactToChanges = true;
 				_eventIndex = cbArea.SelectedIndex;
 				setSeedList();
 				return;
 			}
-			init = false;
+			reactToChanges = false;
 			chbPaldea.Checked = false;
 			cbArea.Text = dgSearch.SelectedRows[0].Cells[0].Value.ToString();
 			_area = cbArea.SelectedIndex;
@@ -1352,7 +1352,7 @@ namespace SeedSearch
 				rbRare.Checked = true;
 			}
 			_denKind = ((!rbNormal.Checked) ? 1 : 0);
-			init = true;
+			reactToChanges = true;
 			setArea(_den, _denKind);
 			setSeedList();
 		}
@@ -1371,7 +1371,7 @@ namespace SeedSearch
 			setSeedList();
 		}
 
-		private void tbSetSeedState_Leave(object sender, EventArgs e)
+		private void toolTipTarget_Leave(object sender, EventArgs e)
 		{
 			toolTip.Active = false;
 			toolTip.Active = true;
@@ -1385,7 +1385,7 @@ namespace SeedSearch
 			}
 		}
 
-		private void tsmiCpyToList_Click(object sender, EventArgs e)
+		private void tsmiSelectDen_Click(object sender, EventArgs e)
 		{
 			dgSearch_DoubleClick(null, null);
 		}
