@@ -21,7 +21,7 @@ namespace SeedSearch
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
 			cbArea = new ComboBox();
-			btnHarf = new Button();
+			btnOK = new Button();
 			cbDen = new ComboBox();
 			pbDen = new PictureBox();
 			pbMap = new PictureBox();
@@ -77,14 +77,14 @@ namespace SeedSearch
 			cbArea.Size = new System.Drawing.Size(225, 23);
 			cbArea.TabIndex = 32;
 			cbArea.SelectedIndexChanged += cbArea_SelectedIndexChanged;
-			btnHarf.DialogResult = DialogResult.OK;
-			btnHarf.Location = new System.Drawing.Point(12, 573);
-			btnHarf.Name = nameof(btnHarf);
-			btnHarf.Size = new System.Drawing.Size(289, 40);
-			btnHarf.TabIndex = 37;
-			btnHarf.Text = StringDecoder.Decode("左筰㊑潸徛");
-			btnHarf.UseVisualStyleBackColor = true;
-			btnHarf.Click += btnHarf_Click;
+			btnOK.DialogResult = DialogResult.OK;
+			btnOK.Location = new System.Drawing.Point(12, 573);
+			btnOK.Name = nameof(btnOK);
+			btnOK.Size = new System.Drawing.Size(289, 40);
+			btnOK.TabIndex = 37;
+			btnOK.Text = StringDecoder.Decode("左筰㊑潸徛");
+			btnOK.UseVisualStyleBackColor = true;
+			btnOK.Click += btnOK_Click;
 			cbDen.DropDownStyle = ComboBoxStyle.DropDownList;
 			cbDen.FormattingEnabled = true;
 			cbDen.Items.AddRange(new object[12]
@@ -151,7 +151,7 @@ namespace SeedSearch
 			gbMap.TabStop = false;
 			gbMap.Text = StringDecoder.Decode("ポ㇁㋖");
 			gbDen.Controls.Add(gbSeedList);
-			gbDen.Controls.Add(btnHarf);
+			gbDen.Controls.Add(btnOK);
 			gbDen.Controls.Add(gbJudge);
 			gbDen.Controls.Add(chbPaldea);
 			gbDen.Controls.Add(cbArea);

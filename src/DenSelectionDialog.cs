@@ -69,9 +69,9 @@ namespace SeedSearch
 
 		private PictureBox _pbMap;
 
-		private PictureBox _pbUnderlying;
+		private PictureBox _pbDenShade;
 
-		private PictureBox _pbSummit;
+		private PictureBox _pbMapShade;
 
 		private PictureBox _pbDen;
 
@@ -91,7 +91,7 @@ namespace SeedSearch
 
 		private SwShRNGLibrary.Region _region;
 
-		private string[] _paldeapokemon;
+		private string[] _eventLabels;
 
 		private IContainer components;
 
@@ -99,7 +99,7 @@ namespace SeedSearch
 
 		private ComboBox cbArea;
 
-		private Button btnHarf;
+		private Button btnOK;
 
 		private ComboBox cbDen;
 
@@ -178,8 +178,8 @@ namespace SeedSearch
 			_eventIndex = eventIndex;
 			cbTarget.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
 			cbTarget.SelectedIndex = 0;
-			_paldeapokemon = RaidData.GetEventLabels();
-			if (_paldeapokemon.Length == 0)
+			_eventLabels = RaidData.GetEventLabels();
+			if (_eventLabels.Length == 0)
 			{
 				chbPaldea.Enabled = false;
 			}
@@ -208,7 +208,7 @@ namespace SeedSearch
 			}.ToList());
 		}
 
-		private void btnHarf_Click(object sender, EventArgs e)
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
@@ -756,7 +756,7 @@ namespace SeedSearch
 			_pbDen.MouseDown += pbDen_MouseDown;
 			_pbDen.MouseWheel += cbDen_MouseWheel;
 			_pbDen.Image = _denSet[0].layerImages[0];
-			_pbSummit = new PictureBox
+			_pbMapShade = new PictureBox
 			{
 				SizeMode = PictureBoxSizeMode.StretchImage,
 				Height = pbMap.Height,
@@ -764,7 +764,7 @@ namespace SeedSearch
 				Parent = _pbMap,
 				BackColor = Color.Transparent
 			};
-			_pbUnderlying = new PictureBox
+			_pbDenShade = new PictureBox
 			{
 				SizeMode = PictureBoxSizeMode.StretchImage,
 				Height = pbDen.Height,
@@ -780,10 +780,10 @@ namespace SeedSearch
 					surface.SetPixel(i, j, Color.FromArgb(127, 0, 0, 0));
 				}
 			}
-			_pbSummit.BackgroundImage = (Bitmap)surface.Clone();
-			_pbUnderlying.BackgroundImage = (Bitmap)surface.Clone();
-			_pbSummit.Visible = false;
-			_pbUnderlying.Visible = false;
+			_pbMapShade.BackgroundImage = (Bitmap)surface.Clone();
+			_pbDenShade.BackgroundImage = (Bitmap)surface.Clone();
+			_pbMapShade.Visible = false;
+			_pbDenShade.Visible = false;
 			if (_denKind == 2)
 			{
 				int eventIndex = _eventIndex;
@@ -834,7 +834,7 @@ namespace SeedSearch
 				dgSeedList.Columns[2].HeaderText = StringDecoder.Decode("Kŗ");
 				dgSeedList.Columns[3].HeaderText = "Ability";
 				gbMap.Text = "Map";
-				btnHarf.Text = StringDecoder.Decode("@Ŭɬͤ");
+				btnOK.Text = StringDecoder.Decode("@Ŭɬͤ");
 				tsmiSelectDen.Text = "Select this den";
 			}
 		}
@@ -849,7 +849,7 @@ namespace SeedSearch
 			if (_area < 17)
 			{
 				cbDen.Visible = gbJudge.Enabled = true;
-				_pbSummit.Visible = _pbUnderlying.Visible = false;
+				_pbMapShade.Visible = _pbDenShade.Visible = false;
 				pbMap.Image = Resources._00_全体マップ_01;
 				_pbMap.Image = _mapSet.layerImages[_area];
 				pbDen.Image = _MapBitmaps[_area];
@@ -866,8 +866,8 @@ namespace SeedSearch
 			{
 				return;
 			}
-			Point bf = pbMap.PointToClient(Cursor.Position);
-			int index = _mapSet.FindHitLayer(bf.X, bf.Y, 1);
+			Point pos = pbMap.PointToClient(Cursor.Position);
+			int index = _mapSet.FindHitLayer(pos.X, pos.Y, 1);
 			if (index != -1 && _area != index)
 			{
 				_area = index;
@@ -1065,8 +1065,8 @@ namespace SeedSearch
 			}
 			if (e.Button != MouseButtons.Right)
 			{
-				Point bf = pbDen.PointToClient(Cursor.Position);
-				int index = _denSet[_area].FindHitLayer(bf.X, bf.Y, 4);
+				Point pos = pbDen.PointToClient(Cursor.Position);
+				int index = _denSet[_area].FindHitLayer(pos.X, pos.Y, 4);
 				if (index == -1)
 				{
 					return;
@@ -1153,7 +1153,7 @@ namespace SeedSearch
 
 		private void SetMapActive(bool active)
 		{
-			_pbSummit.Visible = (_pbUnderlying.Visible = !active);
+			_pbMapShade.Visible = (_pbDenShade.Visible = !active);
 			setMap(!active);
 		}
 
@@ -1256,7 +1256,7 @@ namespace SeedSearch
 		private void btnTarget_Click(object sender, EventArgs e)
 		{
 			dgSearch.Rows.Clear();
-			Rom rdh = rbSword.Checked ? Rom.Sword : Rom.Shield;
+			Rom rom = rbSword.Checked ? Rom.Sword : Rom.Shield;
 			int selectedproof = (int)nudTera.Value;
 			int first = RaidDenHelper.denRegionMap[selectedproof, 0];
 			int last = RaidDenHelper.denRegionMap[selectedproof, 1];
@@ -1270,7 +1270,7 @@ namespace SeedSearch
 			};
 			foreach (SwShRNGLibrary.Region region in regions)
 			{
-				IReadOnlyList<MaxRaidArea> larea = MaxRaidArea.GetAreaList(rdh, region);
+				IReadOnlyList<MaxRaidArea> larea = MaxRaidArea.GetAreaList(rom, region);
 				foreach (MaxRaidArea area in larea)
 				{
 					string mapname = LangExtension.Translate(area.MapName, RaidDenHelper.currentLanguage);
@@ -1291,7 +1291,7 @@ namespace SeedSearch
 			string eventname = (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("゠㇚㋱㏉") : StringDecoder.Decode("@Ųɦͬѵ");
 			for (int num = 0; num < eventLabels.Length; num++)
 			{
-				IReadOnlyList<RaidTable> eventTables = RaidData.GetRaidTables(rdh, 0, 0, 2, num, SwShRNGLibrary.Region.WildArea);
+				IReadOnlyList<RaidTable> eventTables = RaidData.GetRaidTables(rom, 0, 0, 2, num, SwShRNGLibrary.Region.WildArea);
 				int j2 = 0;
 				foreach (RaidTable table in eventTables)
 				{

@@ -24,7 +24,7 @@ namespace SeedSearch.Tests
                 denList.SelectedIndex = 7;
                 Ui.Get<RadioButton>(dialog, "rbRare").Checked = true;
                 encounters = Ui.Get<DataGridView>(dialog, "dgSeedList").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).Distinct().ToArray();
-                Ui.Get<Button>(dialog, "btnHarf").PerformClick();
+                Ui.Get<Button>(dialog, "btnOK").PerformClick();
             });
 
             Assert.Null(failure);
