@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace SeedSearch
@@ -21,11 +20,9 @@ namespace SeedSearch
 			public Bitmap[] layerImages;
 			public void Dispose()
 			{
-				Bitmap[] array = this.layerImages;
-				foreach (Bitmap item in array)
+				foreach (Bitmap item in this.layerImages)
 				{
-					Bitmap item2 = item;
-					item2.Dispose();
+					item.Dispose();
 				}
 			}
 			public MapLayer(PictureBox pb, Bitmap[] bitmaps)
@@ -40,7 +37,6 @@ namespace SeedSearch
 			{
 				X = X * pbImageWidth / width;
 				Y = Y * pbImageHeight / height;
-				int catchedindex = -1;
 				for (int i = 0; i < layerImages.Length; i++)
 				{
 					for (int x = -delta; x < delta; x++)
@@ -57,7 +53,7 @@ namespace SeedSearch
 						}
 					}
 				}
-				return catchedindex;
+				return -1;
 			}
 		}
 
@@ -205,7 +201,7 @@ namespace SeedSearch
 				den,
 				denKind,
 				eventIndex
-			}.ToList());
+			});
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
