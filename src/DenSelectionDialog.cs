@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace SeedSearch
@@ -21,11 +20,9 @@ namespace SeedSearch
 			public Bitmap[] layerImages;
 			public void Dispose()
 			{
-				Bitmap[] array = this.layerImages;
-				foreach (Bitmap item in array)
+				foreach (Bitmap item in this.layerImages)
 				{
-					Bitmap item2 = item;
-					item2.Dispose();
+					item.Dispose();
 				}
 			}
 			public MapLayer(PictureBox pb, Bitmap[] bitmaps)
@@ -40,7 +37,6 @@ namespace SeedSearch
 			{
 				X = X * pbImageWidth / width;
 				Y = Y * pbImageHeight / height;
-				int catchedindex = -1;
 				for (int i = 0; i < layerImages.Length; i++)
 				{
 					for (int x = -delta; x < delta; x++)
@@ -57,7 +53,7 @@ namespace SeedSearch
 						}
 					}
 				}
-				return catchedindex;
+				return -1;
 			}
 		}
 
@@ -69,9 +65,9 @@ namespace SeedSearch
 
 		private PictureBox _pbMap;
 
-		private PictureBox _pbUnderlying;
+		private PictureBox _pbDenShade;
 
-		private PictureBox _pbSummit;
+		private PictureBox _pbMapShade;
 
 		private PictureBox _pbDen;
 
@@ -85,13 +81,13 @@ namespace SeedSearch
 
 		private int _den;
 
-		private int _underlying;
+		private int _denKind;
 
-		private int _version;
+		private int _eventIndex;
 
 		private SwShRNGLibrary.Region _region;
 
-		private string[] _paldeapokemon;
+		private string[] _eventLabels;
 
 		private IContainer components;
 
@@ -99,7 +95,7 @@ namespace SeedSearch
 
 		private ComboBox cbArea;
 
-		private Button btnHarf;
+		private Button btnOK;
 
 		private ComboBox cbDen;
 
@@ -163,57 +159,57 @@ namespace SeedSearch
 
 		private ToolTip toolTip;
 
-		private ContextMenuStrip cmsResetCheck;
+		private ContextMenuStrip cmsSearch;
 
-		private ToolStripMenuItem tsmiReset;
+		private ToolStripMenuItem tsmiSelectDen;
 
-		private bool init = true;
+		private bool reactToChanges = true;
 
-		private DenSelectionDialog(int group, int den, int underlying, int version)
+		private DenSelectionDialog(int group, int den, int denKind, int eventIndex)
 		{
 			InitializeComponent();
 			_area = group;
 			_den = den;
-			_underlying = underlying;
-			_version = version;
+			_denKind = denKind;
+			_eventIndex = eventIndex;
 			cbTarget.Items.AddRange(RaidDenHelper.sortedSpeciesNames);
 			cbTarget.SelectedIndex = 0;
-			_paldeapokemon = RaidData.GetEventLabels();
-			if (_paldeapokemon.Length == 0)
+			_eventLabels = RaidData.GetEventLabels();
+			if (_eventLabels.Length == 0)
 			{
 				chbPaldea.Enabled = false;
 			}
 		}
 
-		public static IReadOnlyList<int> SelectDen(int rom, int tera, int group, int den, int underlying, int version = 0)
+		public static IReadOnlyList<int> SelectDen(int rom, int tera, int group, int den, int denKind, int eventIndex = 0)
 		{
-			using (DenSelectionDialog maxRaidForm = new DenSelectionDialog(group, den, underlying, version))
+			using (DenSelectionDialog maxRaidForm = new DenSelectionDialog(group, den, denKind, eventIndex))
 			{
 				maxRaidForm.nudTera.Value = tera;
 				maxRaidForm.rbShield.Checked = (rom == 1);
 				if (maxRaidForm.ShowDialog() == DialogResult.OK)
 				{
-					group = ((maxRaidForm._underlying != 2) ? maxRaidForm._area : 0);
-					den = ((maxRaidForm._underlying != 2) ? maxRaidForm._den : 0);
-					underlying = maxRaidForm._underlying;
-					version = ((maxRaidForm._underlying == 2) ? maxRaidForm._version : 0);
+					group = ((maxRaidForm._denKind != 2) ? maxRaidForm._area : 0);
+					den = ((maxRaidForm._denKind != 2) ? maxRaidForm._den : 0);
+					denKind = maxRaidForm._denKind;
+					eventIndex = ((maxRaidForm._denKind == 2) ? maxRaidForm._eventIndex : 0);
 				}
 			}
 			return new List<int>(new int[4]
 			{
 				group,
 				den,
-				underlying,
-				version
-			}.ToList());
+				denKind,
+				eventIndex
+			});
 		}
 
-		private void btnHarf_Click(object sender, EventArgs e)
+		private void btnOK_Click(object sender, EventArgs e)
 		{
 			Close();
 		}
 
-		private void MaxRaid_Load(object sender, EventArgs e)
+		private void DenSelectionDialog_Load(object sender, EventArgs e)
 		{
 			Bitmap[][] denBitmaps = new Bitmap[17][]
 			{
@@ -756,7 +752,7 @@ namespace SeedSearch
 			_pbDen.MouseDown += pbDen_MouseDown;
 			_pbDen.MouseWheel += cbDen_MouseWheel;
 			_pbDen.Image = _denSet[0].layerImages[0];
-			_pbSummit = new PictureBox
+			_pbMapShade = new PictureBox
 			{
 				SizeMode = PictureBoxSizeMode.StretchImage,
 				Height = pbMap.Height,
@@ -764,7 +760,7 @@ namespace SeedSearch
 				Parent = _pbMap,
 				BackColor = Color.Transparent
 			};
-			_pbUnderlying = new PictureBox
+			_pbDenShade = new PictureBox
 			{
 				SizeMode = PictureBoxSizeMode.StretchImage,
 				Height = pbDen.Height,
@@ -780,18 +776,18 @@ namespace SeedSearch
 					surface.SetPixel(i, j, Color.FromArgb(127, 0, 0, 0));
 				}
 			}
-			_pbSummit.BackgroundImage = (Bitmap)surface.Clone();
-			_pbUnderlying.BackgroundImage = (Bitmap)surface.Clone();
-			_pbSummit.Visible = false;
-			_pbUnderlying.Visible = false;
-			if (_underlying == 2)
+			_pbMapShade.BackgroundImage = (Bitmap)surface.Clone();
+			_pbDenShade.BackgroundImage = (Bitmap)surface.Clone();
+			_pbMapShade.Visible = false;
+			_pbDenShade.Visible = false;
+			if (_denKind == 2)
 			{
-				int version = _version;
+				int eventIndex = _eventIndex;
 				cbArea.Items.Clear();
 				cbArea.Items.AddRange(RaidData.GetEventLabels());
-				setArea(_den, _underlying);
+				setArea(_den, _denKind);
 				chbPaldea.Checked = true;
-				cbArea.SelectedIndex = version;
+				cbArea.SelectedIndex = eventIndex;
 			}
 			else
 			{
@@ -799,16 +795,16 @@ namespace SeedSearch
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.WildArea));
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.IsleOfArmor));
 				cbArea.Items.AddRange(RaidData.GetAreaNames(SwShRNGLibrary.Region.CrownTundra));
-				setArea(_den, _underlying);
+				setArea(_den, _denKind);
 				cbArea.SelectedIndex = _area;
 			}
 			setSeedList();
 			toolTip.SetToolTip(dgSearch, (RaidDenHelper.currentLanguage == Language.JPN) ? "ダブルクリックでこの巣を選択" : "Double-click a row to select that den");
 			toolTip.SetToolTip(_pbMap, (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("ギ㇯㊦㎑鑺枟") : "Click an area to select it");
 			toolTip.SetToolTip(_pbDen, (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("左筰㊑鍺暟") : "Click a den to select it");
-			dgSearch.Leave += tbSetSeedState_Leave;
-			_pbMap.Leave += tbSetSeedState_Leave;
-			_pbDen.Leave += tbSetSeedState_Leave;
+			dgSearch.Leave += toolTipTarget_Leave;
+			_pbMap.Leave += toolTipTarget_Leave;
+			_pbDen.Leave += toolTipTarget_Leave;
 			if (RaidDenHelper.currentLanguage != Language.JPN)
 			{
 				Text = "Max Raid Battle";
@@ -834,22 +830,22 @@ namespace SeedSearch
 				dgSeedList.Columns[2].HeaderText = StringDecoder.Decode("Kŗ");
 				dgSeedList.Columns[3].HeaderText = "Ability";
 				gbMap.Text = "Map";
-				btnHarf.Text = StringDecoder.Decode("@Ŭɬͤ");
-				tsmiReset.Text = "Select this den";
+				btnOK.Text = StringDecoder.Decode("@Ŭɬͤ");
+				tsmiSelectDen.Text = "Select this den";
 			}
 		}
 
-		private void setArea(int den, int underlying)
+		private void setArea(int den, int denKind)
 		{
 			cbArea.SelectedIndex = _area;
 			cbDen.Items.Clear();
 			cbDen.Items.AddRange(RaidData.GetDenNames(_areaInRegion, _region));
 			cbDen.SelectedIndex = den;
-			_underlying = underlying;
+			_denKind = denKind;
 			if (_area < 17)
 			{
 				cbDen.Visible = gbJudge.Enabled = true;
-				_pbSummit.Visible = _pbUnderlying.Visible = false;
+				_pbMapShade.Visible = _pbDenShade.Visible = false;
 				pbMap.Image = Resources._00_全体マップ_01;
 				_pbMap.Image = _mapSet.layerImages[_area];
 				pbDen.Image = _MapBitmaps[_area];
@@ -857,7 +853,7 @@ namespace SeedSearch
 				return;
 			}
 			setDenBitmap();
-			ToggleDenSummit(false);
+			SetMapActive(false);
 		}
 
 		private void pbMap_MouseDown(object sender, MouseEventArgs e)
@@ -866,8 +862,8 @@ namespace SeedSearch
 			{
 				return;
 			}
-			Point bf = pbMap.PointToClient(Cursor.Position);
-			int index = _mapSet.FindHitLayer(bf.X, bf.Y, 1);
+			Point pos = pbMap.PointToClient(Cursor.Position);
+			int index = _mapSet.FindHitLayer(pos.X, pos.Y, 1);
 			if (index != -1 && _area != index)
 			{
 				_area = index;
@@ -879,17 +875,17 @@ namespace SeedSearch
 
 		private void cbArea_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (!init)
+			if (!reactToChanges)
 			{
 				return;
 			}
 			if (chbPaldea.Checked)
 			{
-				if (_version == cbArea.SelectedIndex)
+				if (_eventIndex == cbArea.SelectedIndex)
 				{
 					return;
 				}
-				_version = cbArea.SelectedIndex;
+				_eventIndex = cbArea.SelectedIndex;
 				setSeedList();
 				return;
 			}
@@ -947,7 +943,7 @@ namespace SeedSearch
 				_region = SwShRNGLibrary.Region.CrownTundra;
 				_areaInRegion = _area - 32;
 			}
-			IReadOnlyList<RaidTable> tables = RaidData.GetRaidTables(rbSword.Checked ? Rom.Sword : Rom.Shield, _areaInRegion, _den, _underlying, _version, _region);
+			IReadOnlyList<RaidTable> tables = RaidData.GetRaidTables(rbSword.Checked ? Rom.Sword : Rom.Shield, _areaInRegion, _den, _denKind, _eventIndex, _region);
 			for (int a = RaidDenHelper.denRegionMap[selectedproof, 0]; a < RaidDenHelper.denRegionMap[selectedproof, 1]; a++)
 			{
 				RaidBattleSlot tmpslot = null;
@@ -1031,17 +1027,17 @@ namespace SeedSearch
 				return;
 			}
 			pbMap.Image = Resources._00_全体マップ_01;
-			setArea(_den, _underlying);
+			setArea(_den, _denKind);
 		}
 
 		private void setDenBitmap()
 		{
 			if (_area < 17)
 			{
-				_pbDen.Image = (_underlying % 2 == 0) ? _DenBitmaps[_area][_den] : _DenBitmaps_vio[_area][_den];
+				_pbDen.Image = (_denKind % 2 == 0) ? _DenBitmaps[_area][_den] : _DenBitmaps_vio[_area][_den];
 			}
 			cbDen.SelectedIndex = _den;
-			switch (_underlying)
+			switch (_denKind)
 			{
 				case 1:
 					chbPaldea.Checked = false;
@@ -1065,18 +1061,18 @@ namespace SeedSearch
 			}
 			if (e.Button != MouseButtons.Right)
 			{
-				Point bf = pbDen.PointToClient(Cursor.Position);
-				int index = _denSet[_area].FindHitLayer(bf.X, bf.Y, 4);
+				Point pos = pbDen.PointToClient(Cursor.Position);
+				int index = _denSet[_area].FindHitLayer(pos.X, pos.Y, 4);
 				if (index == -1)
 				{
 					return;
 				}
-				_underlying = ((_den == index && _underlying != 2) ? (_underlying ^ 1) : 0);
+				_denKind = ((_den == index && _denKind != 2) ? (_denKind ^ 1) : 0);
 				_den = index;
 			}
 			else
 			{
-				_underlying ^= 1;
+				_denKind ^= 1;
 			}
 			setDenBitmap();
 			setSeedList();
@@ -1085,10 +1081,10 @@ namespace SeedSearch
 
 		private void cbDen_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (init && _den != cbDen.SelectedIndex)
+			if (reactToChanges && _den != cbDen.SelectedIndex)
 			{
 				_den = cbDen.SelectedIndex;
-				_underlying = 0;
+				_denKind = 0;
 				rbNormal.Checked = true;
 				setDenBitmap();
 				setSeedList();
@@ -1097,9 +1093,9 @@ namespace SeedSearch
 
 		private void rbNormal_CheckedChanged(object sender, EventArgs e)
 		{
-			if (init && rbNormal.Checked && _underlying != 0 && !chbPaldea.Checked)
+			if (reactToChanges && rbNormal.Checked && _denKind != 0 && !chbPaldea.Checked)
 			{
-				_underlying = 0;
+				_denKind = 0;
 				setDenBitmap();
 				setSeedList();
 			}
@@ -1107,16 +1103,16 @@ namespace SeedSearch
 
 		private void rbRare_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!init || !rbRare.Checked || _underlying == 1 || chbPaldea.Checked)
+			if (!reactToChanges || !rbRare.Checked || _denKind == 1 || chbPaldea.Checked)
 			{
 				return;
 			}
-			_underlying = 1;
+			_denKind = 1;
 			setDenBitmap();
 			setSeedList();
 		}
 
-		private void MaxRaid_FormClosed(object sender, FormClosedEventArgs e)
+		private void DenSelectionDialog_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			Bitmap[] mapBitmaps = _MapBitmaps;
 			foreach (Bitmap map in mapBitmaps)
@@ -1151,9 +1147,9 @@ namespace SeedSearch
 			}
 		}
 
-		private void ToggleDenSummit(bool active)
+		private void SetMapActive(bool active)
 		{
-			_pbSummit.Visible = (_pbUnderlying.Visible = !active);
+			_pbMapShade.Visible = (_pbDenShade.Visible = !active);
 			setMap(!active);
 		}
 
@@ -1175,17 +1171,17 @@ namespace SeedSearch
 			gbJudge.Enabled = !chbPaldea.Checked;
 			if (chbPaldea.Checked)
 			{
-				_underlying = 2;
+				_denKind = 2;
 			}
 			else if (rbNormal.Checked)
 			{
-				_underlying = 0;
+				_denKind = 0;
 			}
 			else
 			{
-				_underlying = 1;
+				_denKind = 1;
 			}
-			ToggleDenSummit(!chbPaldea.Checked);
+			SetMapActive(!chbPaldea.Checked);
 			cbArea.SelectedIndex = ((!chbPaldea.Checked) ? _area : 0);
 			setSeedList();
 		}
@@ -1253,10 +1249,10 @@ namespace SeedSearch
 			}
 		}
 
-		private void btnSearchSeed_Click(object sender, EventArgs e)
+		private void btnTarget_Click(object sender, EventArgs e)
 		{
 			dgSearch.Rows.Clear();
-			Rom rdh = rbSword.Checked ? Rom.Sword : Rom.Shield;
+			Rom rom = rbSword.Checked ? Rom.Sword : Rom.Shield;
 			int selectedproof = (int)nudTera.Value;
 			int first = RaidDenHelper.denRegionMap[selectedproof, 0];
 			int last = RaidDenHelper.denRegionMap[selectedproof, 1];
@@ -1270,7 +1266,7 @@ namespace SeedSearch
 			};
 			foreach (SwShRNGLibrary.Region region in regions)
 			{
-				IReadOnlyList<MaxRaidArea> larea = MaxRaidArea.GetAreaList(rdh, region);
+				IReadOnlyList<MaxRaidArea> larea = MaxRaidArea.GetAreaList(rom, region);
 				foreach (MaxRaidArea area in larea)
 				{
 					string mapname = LangExtension.Translate(area.MapName, RaidDenHelper.currentLanguage);
@@ -1291,7 +1287,7 @@ namespace SeedSearch
 			string eventname = (RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("゠㇚㋱㏉") : StringDecoder.Decode("@Ųɦͬѵ");
 			for (int num = 0; num < eventLabels.Length; num++)
 			{
-				IReadOnlyList<RaidTable> eventTables = RaidData.GetRaidTables(rdh, 0, 0, 2, num, SwShRNGLibrary.Region.WildArea);
+				IReadOnlyList<RaidTable> eventTables = RaidData.GetRaidTables(rom, 0, 0, 2, num, SwShRNGLibrary.Region.WildArea);
 				int j2 = 0;
 				foreach (RaidTable table in eventTables)
 				{
@@ -1312,15 +1308,15 @@ namespace SeedSearch
 			}
 			if (dgSearch.SelectedRows[0].Cells[1].Value.ToString() == ((RaidDenHelper.currentLanguage == Language.JPN) ? StringDecoder.Decode("゠㇚㋱㏉") : StringDecoder.Decode("@Ųɦͬѵ")))
 			{
-				init = false;
+				reactToChanges = false;
 				chbPaldea.Checked = true;
 				cbArea.Text = dgSearch.SelectedRows[0].Cells[0].Value.ToString();
-				init = true;
-				_version = cbArea.SelectedIndex;
+				reactToChanges = true;
+				_eventIndex = cbArea.SelectedIndex;
 				setSeedList();
 				return;
 			}
-			init = false;
+			reactToChanges = false;
 			chbPaldea.Checked = false;
 			cbArea.Text = dgSearch.SelectedRows[0].Cells[0].Value.ToString();
 			_area = cbArea.SelectedIndex;
@@ -1351,9 +1347,9 @@ namespace SeedSearch
 			{
 				rbRare.Checked = true;
 			}
-			_underlying = ((!rbNormal.Checked) ? 1 : 0);
-			init = true;
-			setArea(_den, _underlying);
+			_denKind = ((!rbNormal.Checked) ? 1 : 0);
+			reactToChanges = true;
+			setArea(_den, _denKind);
 			setSeedList();
 		}
 
@@ -1371,7 +1367,7 @@ namespace SeedSearch
 			setSeedList();
 		}
 
-		private void tbSetSeedState_Leave(object sender, EventArgs e)
+		private void toolTipTarget_Leave(object sender, EventArgs e)
 		{
 			toolTip.Active = false;
 			toolTip.Active = true;
@@ -1385,7 +1381,7 @@ namespace SeedSearch
 			}
 		}
 
-		private void tsmiCpyToList_Click(object sender, EventArgs e)
+		private void tsmiSelectDen_Click(object sender, EventArgs e)
 		{
 			dgSearch_DoubleClick(null, null);
 		}
