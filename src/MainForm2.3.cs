@@ -121,12 +121,12 @@ namespace SeedSearch
 					array = Slot4Boxes;
 					break;
 			}
-			entry.ga = int.Parse(array[0].Text);
-			entry.gb = int.Parse(array[1].Text);
-			entry.gc = int.Parse(array[2].Text);
-			entry.gd = int.Parse(array[3].Text);
-			entry.ge = int.Parse(array[4].Text);
-			entry.gf = int.Parse(array[5].Text);
+			entry.HpIv = int.Parse(array[0].Text);
+			entry.AttackIv = int.Parse(array[1].Text);
+			entry.DefenseIv = int.Parse(array[2].Text);
+			entry.SpAttackIv = int.Parse(array[3].Text);
+			entry.SpDefenseIv = int.Parse(array[4].Text);
+			entry.SpeedIv = int.Parse(array[5].Text);
 		}
 
 		private int[] GetSlotValues(int slot)
@@ -329,15 +329,15 @@ namespace SeedSearch
 		private void FillCalcParams(SeedChecker entry, int slot)
 		{
 			FillSlotValues(entry, slot);
-			entry.fy = GetTargetOffset(slot);
-			entry.gj = GetSlotValue(slot);
-			entry.gi = GetSelectedAbilityIndex(slot);
-			entry.gm = GetSlotNameJp(slot);
-			entry.gk = !IsGenderFixed(slot);
-			entry.gl = GetNameIndex(slot);
-			entry.gg = GetRequiredCount(slot);
-			entry.gh = GetSlotGenderId(slot);
-			entry.fz = RaidDenHelper.GetFormVariantIndex(selectedSpecies[slot]);
+			entry.FrameOffset = GetTargetOffset(slot);
+			entry.Ability = GetSlotValue(slot);
+			entry.AbilityDraw = GetSelectedAbilityIndex(slot);
+			entry.AbilityName = GetSlotNameJp(slot);
+			entry.GenderDrawn = !IsGenderFixed(slot);
+			entry.Characteristic = GetNameIndex(slot);
+			entry.FlawlessCount = GetRequiredCount(slot);
+			entry.Nature = GetSlotGenderId(slot);
+			entry.Form = RaidDenHelper.GetFormVariantIndex(selectedSpecies[slot]);
 		}
 
 		private unsafe void RunSearch2()
@@ -584,9 +584,9 @@ namespace SeedSearch
 			for (int j = 0; j < list3.Count; j++)
 			{
 				SeedChecker entry = list3[j];
-				int[] array3 = entry.gn();
+				int[] array3 = entry.GetIvs();
 				int num3 = 0;
-				if (entry.gl >= 0)
+				if (entry.Characteristic >= 0)
 				{
 					for (int l = 0; l < 6; l++)
 					{
@@ -594,7 +594,7 @@ namespace SeedSearch
 						for (; num4 < 6 && array3[(l + num4) % 6] != 31; num4++)
 						{
 						}
-						if ((l + num4) % 6 == array2[entry.gl])
+						if ((l + num4) % 6 == array2[entry.Characteristic])
 						{
 							num3++;
 						}
@@ -610,22 +610,22 @@ namespace SeedSearch
 				}
 				if (flag && j == 1)
 				{
-					for (int m = list3[0].gg; m < entry.gg; m++)
+					for (int m = list3[0].FlawlessCount; m < entry.FlawlessCount; m++)
 					{
-						list.Add((double)(entry.gg - m) / (double)(6 - m));
+						list.Add((double)(entry.FlawlessCount - m) / (double)(6 - m));
 					}
-					for (int n = 0; n < 6 - entry.gg; n++)
+					for (int n = 0; n < 6 - entry.FlawlessCount; n++)
 					{
 						list.Add(0.03125);
 					}
 				}
 				else if (j >= 1)
 				{
-					for (int num5 = 0; num5 < entry.gg; num5++)
+					for (int num5 = 0; num5 < entry.FlawlessCount; num5++)
 					{
-						list.Add((double)(entry.gg - num5) / (double)(6 - num5));
+						list.Add((double)(entry.FlawlessCount - num5) / (double)(6 - num5));
 					}
-					for (int num6 = 0; num6 < 6 - entry.gg; num6++)
+					for (int num6 = 0; num6 < 6 - entry.FlawlessCount; num6++)
 					{
 						list.Add(0.03125);
 					}
@@ -633,17 +633,17 @@ namespace SeedSearch
 					string[] array4 = list2[j];
 					foreach (string text in array4)
 					{
-						if (text == entry.gm)
+						if (text == entry.AbilityName)
 						{
 							num7++;
 						}
 					}
 					list.Add((double)num7 / (double)list2[j].Length);
-					if (entry.fz == 0)
+					if (entry.Form == 0)
 					{
 						list.Add(0.04);
 					}
-					else if (entry.fz == 1)
+					else if (entry.Form == 1)
 					{
 						list.Add(1.0 / 13.0);
 					}

@@ -220,7 +220,7 @@ namespace SeedSearch
                 for (int j = 0; j < checkCount; j++)
                 {
                     ulong seed = Slot2Check.Checked ? j == 2 ? Convert.ToUInt64(seeds[i], 16) + 759637003812055404ul : j == 3 ? Convert.ToUInt64(seeds[i], 16) + 10172918291619845063ul : Convert.ToUInt64(seeds[i], 16) + 9793099789713817361ul : j == 1 ? Convert.ToUInt64(seeds[i], 16) + 759637003812055404ul : j == 2 ? Convert.ToUInt64(seeds[i], 16) + 10172918291619845063ul : Convert.ToUInt64(seeds[i], 16) + 9793099789713817361ul;
-                    if (!SeedChecker.gp(seed, checks[j]))
+                    if (!SeedChecker.Matches(seed, checks[j]))
                     {
                         seeds.RemoveAt(i);
                         i--;

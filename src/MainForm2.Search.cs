@@ -40,12 +40,12 @@ namespace SeedSearch
         // Times the check of one seed against a fixed creature with all IVs 31, in ticks.
         private void RunBenchmark()
         {
-            var check = new SeedChecker { ga = 31, gb = 31, gc = 31, gd = 31, ge = 31, gf = 31, gg = 1, gh = -1, gi = 0, gj = -1, gk = false, gl = -1 };
+            var check = new SeedChecker { HpIv = 31, AttackIv = 31, DefenseIv = 31, SpAttackIv = 31, SpDefenseIv = 31, SpeedIv = 31, FlawlessCount = 1, Nature = -1, AbilityDraw = 0, Ability = -1, GenderDrawn = false, Characteristic = -1 };
             Stopwatch watch = Stopwatch.StartNew();
             const int rounds = 100000;
             for (ulong seed = 0; seed < rounds; seed++)
             {
-                SeedChecker.gp(seed, check);
+                SeedChecker.Matches(seed, check);
             }
             averageTicks = (int)(watch.ElapsedTicks / rounds);
         }

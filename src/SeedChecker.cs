@@ -3,38 +3,39 @@ using System;
 namespace SeedSearch
 {
     // One entered creature of a den, as the search checks it.
-    //   ga..gf: the six IVs in box order; gg: flawless IV count
-    //   gi: ability draw (0 = one of two, 1 = one of three, 2 = fixed, no draw); gj: ability index or < 0
-    //   gk: gender is drawn; gh: nature or < 0; gl: characteristic or < 0; fz: form (natures drawn from a list)
-    //   fy: frame offset from the first creature (used by the native search)
+    //   HpIv..SpeedIv: the six IVs in box order; FlawlessCount: flawless IV count
+    //   AbilityDraw: 0 = one of two, 1 = one of three, 2 = fixed, no draw; Ability: ability index or < 0
+    //   GenderDrawn: gender is drawn; Nature: nature or < 0; Characteristic: characteristic or < 0
+    //   Form: form (natures drawn from a list); AbilityName: the entered ability's Japanese name
+    //   FrameOffset: frame offset from the first creature (used by the native search)
     public class SeedChecker
     {
-        public int fy;
-        public int fz;
-        public int ga;
-        public int gb;
-        public int gc;
-        public int gd;
-        public int ge;
-        public int gf;
-        public int gg;
-        public int gh;
-        public int gi;
-        public int gj;
-        public bool gk;
-        public int gl;
-        public string gm;
+        public int FrameOffset;
+        public int Form;
+        public int HpIv;
+        public int AttackIv;
+        public int DefenseIv;
+        public int SpAttackIv;
+        public int SpDefenseIv;
+        public int SpeedIv;
+        public int FlawlessCount;
+        public int Nature;
+        public int AbilityDraw;
+        public int Ability;
+        public bool GenderDrawn;
+        public int Characteristic;
+        public string AbilityName;
 
         //characteristic index -> IV box
         private static readonly int[] CharacteristicStat = { 0, 1, 2, 5, 3, 4 };
 
-        //natures drawn for the two forms of fz 1 and 2
+        //natures drawn for the forms Form 1 and 2
         private static readonly int[] FormNatures1 = { 3, 4, 2, 8, 9, 19, 22, 11, 13, 14, 0, 6, 24 };
         private static readonly int[] FormNatures2 = { 1, 5, 7, 10, 12, 15, 16, 17, 18, 20, 21, 23 };
 
-        public int[] gn()
+        public int[] GetIvs()
         {
-            return new int[] { ga, gb, gc, gd, ge, gf };
+            return new int[] { HpIv, AttackIv, DefenseIv, SpAttackIv, SpDefenseIv, SpeedIv };
         }
 
         //Draws EC, ID and PID and the IVs with the given flawless count; returns the EC.
@@ -66,12 +67,12 @@ namespace SeedSearch
             return ec;
         }
 
-        public static bool gp(ulong seed, SeedChecker check)
+        public static bool Matches(ulong seed, SeedChecker check)
         {
             Generator128 rng = new Generator128(seed, Generator128.Multiplier);
             int[] ivs = new int[6];
-            ulong ec = GenerateIvs(rng, check.gg, ivs);
-            int[] entered = check.gn();
+            ulong ec = GenerateIvs(rng, check.FlawlessCount, ivs);
+            int[] entered = check.GetIvs();
             for (int i = 0; i < 6; i++)
             {
                 if (ivs[i] != entered[i])
@@ -80,26 +81,26 @@ namespace SeedSearch
                 }
             }
 
-            if (check.gi == 0 || check.gi == 1)
+            if (check.AbilityDraw == 0 || check.AbilityDraw == 1)
             {
-                int ability = (int)rng.NextBounded(check.gi == 0 ? 2uL : 3uL);
-                if (check.gj >= 0 && ability != check.gj)
+                int ability = (int)rng.NextBounded(check.AbilityDraw == 0 ? 2uL : 3uL);
+                if (check.Ability >= 0 && ability != check.Ability)
                 {
                     return false;
                 }
             }
 
-            if (check.gk)
+            if (check.GenderDrawn)
             {
                 rng.NextBounded(253);
             }
 
             int nature;
-            if (check.fz == 1)
+            if (check.Form == 1)
             {
                 nature = FormNatures1[rng.NextBounded(13)];
             }
-            else if (check.fz == 2)
+            else if (check.Form == 2)
             {
                 nature = FormNatures2[rng.NextBounded(12)];
             }
@@ -107,12 +108,12 @@ namespace SeedSearch
             {
                 nature = (int)rng.NextBounded(25);
             }
-            if (check.gh >= 0 && nature != check.gh)
+            if (check.Nature >= 0 && nature != check.Nature)
             {
                 return false;
             }
 
-            if (check.gl >= 0)
+            if (check.Characteristic >= 0)
             {
                 int best = 0;
                 for (int i = 0; i < 6; i++)
@@ -124,7 +125,7 @@ namespace SeedSearch
                 {
                     characteristic = (characteristic + 1) % 6;
                 }
-                if (characteristic != check.gl)
+                if (characteristic != check.Characteristic)
                 {
                     return false;
                 }

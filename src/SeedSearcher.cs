@@ -142,20 +142,20 @@ namespace SeedSearch
 
             for (int i = 0; i < Slots.Count; i++)
             {
-                ((int*)ability.ToPointer())[i] = Slots[i].fz;
-                ((int*)ivEnable.ToPointer())[i] = Slots[i].fy;
-                ((int*)hp.ToPointer())[i] = Slots[i].gg;
-                ((int*)at.ToPointer())[i] = Slots[i].ga;
-                ((int*)spA.ToPointer())[i] = Slots[i].gb;
-                ((int*)df.ToPointer())[i] = Slots[i].gc;
-                ((int*)spe.ToPointer())[i] = Slots[i].gd;
-                ((int*)spa.ToPointer())[i] = Slots[i].ge;
-                ((int*)spd.ToPointer())[i] = Slots[i].gf;
-                ((int*)hiddenPowerOption.ToPointer())[i] = Slots[i].gi;
-                ((int*)hiddenPowerIndex.ToPointer())[i] = Slots[i].gj;
-                ((int*)gender.ToPointer())[i] = Slots[i].gk ? 1 : 0;
-                ((int*)targetNature.ToPointer())[i] = Slots[i].gh;
-                ((int*)teraType.ToPointer())[i] = Slots[i].gl;
+                ((int*)ability.ToPointer())[i] = Slots[i].Form;
+                ((int*)ivEnable.ToPointer())[i] = Slots[i].FrameOffset;
+                ((int*)hp.ToPointer())[i] = Slots[i].FlawlessCount;
+                ((int*)at.ToPointer())[i] = Slots[i].HpIv;
+                ((int*)spA.ToPointer())[i] = Slots[i].AttackIv;
+                ((int*)df.ToPointer())[i] = Slots[i].DefenseIv;
+                ((int*)spe.ToPointer())[i] = Slots[i].SpAttackIv;
+                ((int*)spa.ToPointer())[i] = Slots[i].SpDefenseIv;
+                ((int*)spd.ToPointer())[i] = Slots[i].SpeedIv;
+                ((int*)hiddenPowerOption.ToPointer())[i] = Slots[i].AbilityDraw;
+                ((int*)hiddenPowerIndex.ToPointer())[i] = Slots[i].Ability;
+                ((int*)gender.ToPointer())[i] = Slots[i].GenderDrawn ? 1 : 0;
+                ((int*)targetNature.ToPointer())[i] = Slots[i].Nature;
+                ((int*)teraType.ToPointer())[i] = Slots[i].Characteristic;
             }
             
             IntPtr p0 = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(ulong)) * table0.Count);
@@ -411,16 +411,16 @@ namespace SeedSearch
 
         private bool HasFixedOption()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            return Slots[first ? 0 : 1].gi == 2;
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            return Slots[first ? 0 : 1].AbilityDraw == 2;
         }
 
         private bool IsSingleOption()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            if (Slots[first ? 0 : 1].gi != 0)
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            if (Slots[first ? 0 : 1].AbilityDraw != 0)
             {
-                return Slots[first ? 0 : 1].gj == 1;
+                return Slots[first ? 0 : 1].Ability == 1;
             }
 
             return true;
@@ -428,8 +428,8 @@ namespace SeedSearch
 
         private bool HasExtraBit()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            return Slots[first ? 0 : 1].gk;
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            return Slots[first ? 0 : 1].GenderDrawn;
         }
 
         private int FixedCount()
@@ -448,12 +448,12 @@ namespace SeedSearch
             if (indeterminateBits == 31)
             {
                 text = "{";
-                text += new string('3', Slots[0].gg + indeterminateBits);
+                text += new string('3', Slots[0].FlawlessCount + indeterminateBits);
             }
             else
             {
                 text = "`";
-                text += new string('3', Slots[0].gg + indeterminateBits);
+                text += new string('3', Slots[0].FlawlessCount + indeterminateBits);
                 text += new string('5', FixedCount());
                 text += new string('x', ExtraCount());
                 if (!HasFixedOption())
@@ -490,18 +490,18 @@ namespace SeedSearch
                 num = (int)BitMatrix.CountVariables(pattern, null);
                 if (num > 64)
                 {
-                    letterOffsets = new int[indeterminateBits + Slots[0].gg + 20];
+                    letterOffsets = new int[indeterminateBits + Slots[0].FlawlessCount + 20];
                     for (int i = 0; i < FixedCount(); i++)
                     {
                         if (Flags != null && (Flags[i] & 1) != 0)
                         {
-                            letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 1;
+                            letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 1;
                             if ((Flags[i] & 2) != 0)
                             {
-                                letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 2;
+                                letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 2;
                                 if ((Flags[i] & 4) != 0)
                                 {
-                                    letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 3;
+                                    letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 3;
                                 }
                             }
                         }
@@ -522,7 +522,7 @@ namespace SeedSearch
 
                         num -= 9;
                         array[array.Length - 1] = 254;
-                        for (int k = 4; k < 4 + indeterminateBits + Slots[0].gg; k++)
+                        for (int k = 4; k < 4 + indeterminateBits + Slots[0].FlawlessCount; k++)
                         {
                             if (num > 64)
                             {
@@ -621,13 +621,13 @@ namespace SeedSearch
             int pos = 3; //scan position in the pattern
             list.Add(new List<ulong>());
             Console.WriteLine("Populating Middle Layers");
-            while (pos < indeterminateBits + Slots[0].gg + 3)
+            while (pos < indeterminateBits + Slots[0].FlawlessCount + 3)
             {
                 if (pos < filterPattern.Length && filterPattern[pos] != 'x')
                 {
-                    if (pos == indeterminateBits + Slots[0].gg + 2 || indeterminateBits == 0)
+                    if (pos == indeterminateBits + Slots[0].FlawlessCount + 2 || indeterminateBits == 0)
                     {
-                        int[] arrr = Slots[0].gn();
+                        int[] arrr = Slots[0].GetIvs();
 
                         for (int j = 0; j < arrr.Length; j++)
                         {
@@ -641,9 +641,9 @@ namespace SeedSearch
                     }
                     else
                     {
-                        int[] arrr = Slots[0].gn();
+                        int[] arrr = Slots[0].GetIvs();
 
-                        for (int j = 0; j < arrr.Length && Slots[0].gg != 1; j++)
+                        for (int j = 0; j < arrr.Length && Slots[0].FlawlessCount != 1; j++)
                         {
                             if (arrr[j] == 31)
                             {
@@ -677,20 +677,20 @@ namespace SeedSearch
                 pos = pos + (TotalLength - 6);
             }
             Console.WriteLine("Populating Last Layers");
-            if (TotalLength == 6 - Slots[0].gg)
+            if (TotalLength == 6 - Slots[0].FlawlessCount)
             {
-                if (Slots[0].gi != 2)
+                if (Slots[0].AbilityDraw != 2)
                 {
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        if (Slots[0].gj == -1 || (Slots[0].gi != 0 && Slots[0].gj != 1))
+                        if (Slots[0].Ability == -1 || (Slots[0].AbilityDraw != 0 && Slots[0].Ability != 1))
                         {
                             list[list.Count - 1].Add(0 & GetBitMask(filterPattern[pos]));
                             list[list.Count - 1].Add(1 & GetBitMask(filterPattern[pos]));
                         }
                         else
                         {
-                            list[list.Count - 1].Add((ulong)Slots[0].gj & GetBitMask(filterPattern[pos]));
+                            list[list.Count - 1].Add((ulong)Slots[0].Ability & GetBitMask(filterPattern[pos]));
                         }
                         list.Add(new List<ulong>());
                     }
@@ -700,17 +700,17 @@ namespace SeedSearch
                     --pos;
                 }
 
-                if (Slots[0].gk)
+                if (Slots[0].GenderDrawn)
                 {
                     ++pos;
                 }
 
-                if (filterPattern.Length > pos && !(Slots[0].gi == 1 && Slots[0].gj != 1))
+                if (filterPattern.Length > pos && !(Slots[0].AbilityDraw == 1 && Slots[0].Ability != 1))
                 {
                     ++pos;
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        list[list.Count - 1].Add((ulong)Slots[0].gh & GetBitMask(filterPattern[pos]));
+                        list[list.Count - 1].Add((ulong)Slots[0].Nature & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(25 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(26 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(27 & GetBitMask(filterPattern[pos]));
@@ -726,18 +726,18 @@ namespace SeedSearch
             else
             {
 
-                if (Slots[1].gi != 2)
+                if (Slots[1].AbilityDraw != 2)
                 {
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        if (Slots[1].gj == -1 || (Slots[1].gi != 0 && Slots[1].gj != 1))
+                        if (Slots[1].Ability == -1 || (Slots[1].AbilityDraw != 0 && Slots[1].Ability != 1))
                         {
                             list[list.Count - 1].Add(0 & GetBitMask(filterPattern[pos]));
                             list[list.Count - 1].Add(1 & GetBitMask(filterPattern[pos]));
                         }
                         else
                         {
-                            list[list.Count - 1].Add((ulong)Slots[1].gj & GetBitMask(filterPattern[pos]));
+                            list[list.Count - 1].Add((ulong)Slots[1].Ability & GetBitMask(filterPattern[pos]));
                         }
                         list.Add(new List<ulong>());
                     }
@@ -747,17 +747,17 @@ namespace SeedSearch
                     --pos;
                 }
 
-                if (Slots[1].gk)
+                if (Slots[1].GenderDrawn)
                 {
                     ++pos;
                 }
 
-                if (filterPattern.Length > pos && !(Slots[1].gi == 1 && Slots[1].gj != 1))
+                if (filterPattern.Length > pos && !(Slots[1].AbilityDraw == 1 && Slots[1].Ability != 1))
                 {
                     ++pos;
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        list[list.Count - 1].Add((ulong)Slots[1].gh & GetBitMask(filterPattern[pos]));
+                        list[list.Count - 1].Add((ulong)Slots[1].Nature & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(25 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(26 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(27 & GetBitMask(filterPattern[pos]));

@@ -1,7 +1,7 @@
 /* The native seed search, exported as xSwSeedSearch for SeedSearcher.NativeSearch.
  * Each candidate seed is the XOR of one entry of each of the 12 tables. A candidate is a
  * match when every entered creature, made from the candidate advanced by its frame offset,
- * fits its entry in the same way as SeedChecker.gp checks it. */
+ * fits its entry in the same way as SeedChecker.Matches checks it. */
 #include <stdint.h>
 
 #define MULTIPLIER 9413281287807789659ULL

@@ -13,22 +13,22 @@ namespace SeedSearch.Tests
         // The first creature of den seed 76066F59B881697F, as the den's third frame makes it.
         private const ulong CreatureSeed = 0xFDEE83B92059A890;
 
-        private static SeedChecker Creature() => new SeedChecker { ga = 9, gb = 31, gc = 23, gd = 18, ge = 23, gf = 31, gg = 2, gi = 0, gj = 0, gk = false, gh = 18, gl = 1, fz = 0 };
+        private static SeedChecker Creature() => new SeedChecker { HpIv = 9, AttackIv = 31, DefenseIv = 23, SpAttackIv = 18, SpDefenseIv = 23, SpeedIv = 31, FlawlessCount = 2, AbilityDraw = 0, Ability = 0, GenderDrawn = false, Nature = 18, Characteristic = 1, Form = 0 };
 
         [Fact]
         public void CheckAcceptsTheCreatureOfItsSeedOnly()
         {
-            Assert.True(SeedChecker.gp(CreatureSeed, Creature()));
+            Assert.True(SeedChecker.Matches(CreatureSeed, Creature()));
 
             var changedIv = Creature();
-            changedIv.gc = 24;
+            changedIv.DefenseIv = 24;
             var changedNature = Creature();
-            changedNature.gh = 17;
+            changedNature.Nature = 17;
             var changedCharacteristic = Creature();
-            changedCharacteristic.gl = 2;
-            Assert.False(SeedChecker.gp(CreatureSeed, changedIv));
-            Assert.False(SeedChecker.gp(CreatureSeed, changedNature));
-            Assert.False(SeedChecker.gp(CreatureSeed, changedCharacteristic));
+            changedCharacteristic.Characteristic = 2;
+            Assert.False(SeedChecker.Matches(CreatureSeed, changedIv));
+            Assert.False(SeedChecker.Matches(CreatureSeed, changedNature));
+            Assert.False(SeedChecker.Matches(CreatureSeed, changedCharacteristic));
         }
 
         // The native search, given tables whose combinations hold the seed, writes it into a result pair.
@@ -38,7 +38,7 @@ namespace SeedSearch.Tests
         public void NativeSearchFindsTheSeedAmongTheCombinations(int thirdIv, bool found)
         {
             var entry = Creature();
-            entry.gc = thirdIv;
+            entry.DefenseIv = thirdIv;
             var tables = Enumerable.Range(0, 12).Select(i => i == 0 ? new ulong[] { 1, CreatureSeed ^ 5, 7 } : i == 1 ? new ulong[] { 0, 5 } : new ulong[] { 0 }).ToArray();
             IntPtr Ints(params int[] values)
             {
@@ -53,8 +53,8 @@ namespace SeedSearch.Tests
             Marshal.Copy(pairs, 0, output, 20);
 
             SeedSearcher.NativeSearch.xSwSeedSearch(t[0], t[1], t[2], t[3], t[4], t[5], t[6], t[7], t[8], t[9], t[10], t[11],
-                Ints(tables.Select(table => table.Length).ToArray()), Ints(entry.gg), Ints(entry.ga), Ints(entry.gb), Ints(entry.gc), Ints(entry.gd), Ints(entry.ge), Ints(entry.gf),
-                Ints(entry.gi), Ints(entry.gj), Ints(0), Ints(entry.gh), Ints(entry.gl), Ints(entry.fz), 1, output, Ints(0));
+                Ints(tables.Select(table => table.Length).ToArray()), Ints(entry.FlawlessCount), Ints(entry.HpIv), Ints(entry.AttackIv), Ints(entry.DefenseIv), Ints(entry.SpAttackIv), Ints(entry.SpDefenseIv), Ints(entry.SpeedIv),
+                Ints(entry.AbilityDraw), Ints(entry.Ability), Ints(0), Ints(entry.Nature), Ints(entry.Characteristic), Ints(entry.Form), 1, output, Ints(0));
 
             Marshal.Copy(output, pairs, 0, 20);
             Assert.Equal(found, pairs[2] == pairs[3] && (ulong)pairs[2] == CreatureSeed);
