@@ -125,37 +125,37 @@ namespace SeedSearch
 
             ulong totalRange = ComputeCount();
 
-            IntPtr ivEnable = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hp = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr at = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spA = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr df = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spe = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spa = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spd = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hiddenPowerIndex = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr frameOffsets = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr flawlessCounts = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr hpIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr attackIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr defenseIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr spAttackIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr spDefenseIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr speedIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr abilities = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
             IntPtr gender = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hiddenPowerOption = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr abilityDraws = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
             IntPtr targetNature = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr teraType = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr ability = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr characteristics = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr forms = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
 
             for (int i = 0; i < Slots.Count; i++)
             {
-                ((int*)ability.ToPointer())[i] = Slots[i].Form;
-                ((int*)ivEnable.ToPointer())[i] = Slots[i].FrameOffset;
-                ((int*)hp.ToPointer())[i] = Slots[i].FlawlessCount;
-                ((int*)at.ToPointer())[i] = Slots[i].HpIv;
-                ((int*)spA.ToPointer())[i] = Slots[i].AttackIv;
-                ((int*)df.ToPointer())[i] = Slots[i].DefenseIv;
-                ((int*)spe.ToPointer())[i] = Slots[i].SpAttackIv;
-                ((int*)spa.ToPointer())[i] = Slots[i].SpDefenseIv;
-                ((int*)spd.ToPointer())[i] = Slots[i].SpeedIv;
-                ((int*)hiddenPowerOption.ToPointer())[i] = Slots[i].AbilityDraw;
-                ((int*)hiddenPowerIndex.ToPointer())[i] = Slots[i].Ability;
+                ((int*)forms.ToPointer())[i] = Slots[i].Form;
+                ((int*)frameOffsets.ToPointer())[i] = Slots[i].FrameOffset;
+                ((int*)flawlessCounts.ToPointer())[i] = Slots[i].FlawlessCount;
+                ((int*)hpIvs.ToPointer())[i] = Slots[i].HpIv;
+                ((int*)attackIvs.ToPointer())[i] = Slots[i].AttackIv;
+                ((int*)defenseIvs.ToPointer())[i] = Slots[i].DefenseIv;
+                ((int*)spAttackIvs.ToPointer())[i] = Slots[i].SpAttackIv;
+                ((int*)spDefenseIvs.ToPointer())[i] = Slots[i].SpDefenseIv;
+                ((int*)speedIvs.ToPointer())[i] = Slots[i].SpeedIv;
+                ((int*)abilityDraws.ToPointer())[i] = Slots[i].AbilityDraw;
+                ((int*)abilities.ToPointer())[i] = Slots[i].Ability;
                 ((int*)gender.ToPointer())[i] = Slots[i].GenderDrawn ? 1 : 0;
                 ((int*)targetNature.ToPointer())[i] = Slots[i].Nature;
-                ((int*)teraType.ToPointer())[i] = Slots[i].Characteristic;
+                ((int*)characteristics.ToPointer())[i] = Slots[i].Characteristic;
             }
             
             IntPtr p0 = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(ulong)) * table0.Count);
@@ -243,46 +243,46 @@ namespace SeedSearch
                 counts2 = RaidDenHelper.ReadStructs(counts, counts2);
 
                 int[] resultEV = new int[Slots.Count];
-                resultEV = RaidDenHelper.ReadStructs(ivEnable, resultEV);
+                resultEV = RaidDenHelper.ReadStructs(frameOffsets, resultEV);
 
                 int[] resultha = new int[Slots.Count];
-                resultha = RaidDenHelper.ReadStructs(hp, resultha);
+                resultha = RaidDenHelper.ReadStructs(flawlessCounts, resultha);
 
                 int[] resultAt = new int[Slots.Count];
-                resultAt = RaidDenHelper.ReadStructs(at, resultAt);
+                resultAt = RaidDenHelper.ReadStructs(hpIvs, resultAt);
 
                 int[] resultSA = new int[Slots.Count];
-                resultSA = RaidDenHelper.ReadStructs(spA, resultSA);
+                resultSA = RaidDenHelper.ReadStructs(attackIvs, resultSA);
 
                 int[] resultdf = new int[Slots.Count];
-                resultdf = RaidDenHelper.ReadStructs(df, resultdf);
+                resultdf = RaidDenHelper.ReadStructs(defenseIvs, resultdf);
 
                 int[] resultSe = new int[Slots.Count];
-                resultSe = RaidDenHelper.ReadStructs(spe, resultSe);
+                resultSe = RaidDenHelper.ReadStructs(spAttackIvs, resultSe);
 
                 int[] resultSa = new int[Slots.Count];
-                resultSa = RaidDenHelper.ReadStructs(spa, resultSa);
+                resultSa = RaidDenHelper.ReadStructs(spDefenseIvs, resultSa);
 
                 int[] resultSd = new int[Slots.Count];
-                resultSd = RaidDenHelper.ReadStructs(spd, resultSd);
+                resultSd = RaidDenHelper.ReadStructs(speedIvs, resultSd);
 
                 int[] results = new int[Slots.Count];
-                results = RaidDenHelper.ReadStructs(hiddenPowerIndex, results);
+                results = RaidDenHelper.ReadStructs(abilities, results);
 
                 int[] results2 = new int[Slots.Count];
                 results2 = RaidDenHelper.ReadStructs(gender, results2);
 
                 int[] hiddenPOption = new int[Slots.Count];
-                hiddenPOption = RaidDenHelper.ReadStructs(hiddenPowerOption, hiddenPOption);
+                hiddenPOption = RaidDenHelper.ReadStructs(abilityDraws, hiddenPOption);
 
                 int[] results3 = new int[Slots.Count];
                 results3 = RaidDenHelper.ReadStructs(targetNature, results3);
 
                 int[] results4 = new int[Slots.Count];
-                results4 = RaidDenHelper.ReadStructs(teraType, results4);
+                results4 = RaidDenHelper.ReadStructs(characteristics, results4);
 
                 int[] results5 = new int[Slots.Count];
-                results5 = RaidDenHelper.ReadStructs(ability, results5);
+                results5 = RaidDenHelper.ReadStructs(forms, results5);
 
                 ulong[] count = { (ulong)Slots.Count };
 
@@ -334,8 +334,8 @@ namespace SeedSearch
                     for (ulong j = 0; j < jumpMax; j++)
                     {
                         Console.WriteLine("Initializing index " + (j * (ulong)0x400).ToString());
-                        NativeSearch.cuSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts, hp, at, spA, df,
-                            spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender, targetNature, teraType, ability, (ulong)Slots.Count, nat, ivEnable, j);
+                        NativeSearch.cuSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts, flawlessCounts, hpIvs, attackIvs, defenseIvs,
+                            spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender, targetNature, characteristics, forms, (ulong)Slots.Count, nat, frameOffsets, j);
                         if (*(long*)output.ToPointer() == 1)
                         {
                             //set nat to 1
@@ -368,19 +368,19 @@ namespace SeedSearch
                 else if (Environment.Is64BitProcess)
                 {
                     NativeSearch.xSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts,
-                        hp, at, spA, df, spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender,
-                        targetNature, teraType, ability, (ulong)Slots.Count, output, ivEnable);
+                        flawlessCounts, hpIvs, attackIvs, defenseIvs, spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender,
+                        targetNature, characteristics, forms, (ulong)Slots.Count, output, frameOffsets);
                 }
                 else
                 {
                     NativeSearch.SeedSearch32(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts,
-                        hp, at, spA, df, spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender,
-                        targetNature, teraType, ability, (ulong)Slots.Count, output, ivEnable);
+                        flawlessCounts, hpIvs, attackIvs, defenseIvs, spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender,
+                        targetNature, characteristics, forms, (ulong)Slots.Count, output, frameOffsets);
                 }
             }
             //After the search the Marshal commands free the memory we asked the computer to
             //prepare for the method.
-            Marshal.FreeCoTaskMem(ivEnable);
+            Marshal.FreeCoTaskMem(frameOffsets);
             Marshal.FreeCoTaskMem(counts);
             Marshal.FreeCoTaskMem(p0);
             Marshal.FreeCoTaskMem(p1);
@@ -394,19 +394,19 @@ namespace SeedSearch
             Marshal.FreeCoTaskMem(p9);
             Marshal.FreeCoTaskMem(p10);
             Marshal.FreeCoTaskMem(p11);
-            Marshal.FreeCoTaskMem(hp);
-            Marshal.FreeCoTaskMem(ability);
-            Marshal.FreeCoTaskMem(hiddenPowerIndex);
-            Marshal.FreeCoTaskMem(teraType);
-            Marshal.FreeCoTaskMem(hiddenPowerOption);
-            Marshal.FreeCoTaskMem(at);
+            Marshal.FreeCoTaskMem(flawlessCounts);
+            Marshal.FreeCoTaskMem(forms);
+            Marshal.FreeCoTaskMem(abilities);
+            Marshal.FreeCoTaskMem(characteristics);
+            Marshal.FreeCoTaskMem(abilityDraws);
+            Marshal.FreeCoTaskMem(hpIvs);
             Marshal.FreeCoTaskMem(gender);
-            Marshal.FreeCoTaskMem(df);
+            Marshal.FreeCoTaskMem(defenseIvs);
             Marshal.FreeCoTaskMem(targetNature);
-            Marshal.FreeCoTaskMem(spa);
-            Marshal.FreeCoTaskMem(spe);
-            Marshal.FreeCoTaskMem(spd);
-            Marshal.FreeCoTaskMem(spA);
+            Marshal.FreeCoTaskMem(spDefenseIvs);
+            Marshal.FreeCoTaskMem(spAttackIvs);
+            Marshal.FreeCoTaskMem(speedIvs);
+            Marshal.FreeCoTaskMem(attackIvs);
         }
 
         private bool HasFixedOption()

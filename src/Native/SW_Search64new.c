@@ -119,10 +119,10 @@ static void write_result(int64_t *output, uint64_t seed)
 int xSwSeedSearch(const uint64_t *p0, const uint64_t *p1, const uint64_t *p2, const uint64_t *p3,
     const uint64_t *p4, const uint64_t *p5, const uint64_t *p6, const uint64_t *p7,
     const uint64_t *p8, const uint64_t *p9, const uint64_t *p10, const uint64_t *p11,
-    const uint32_t *counts, const int *hp, const int *at, const int *spA, const int *df,
-    const int *spe, const int *spa, const int *spd, const int *hiddenPowerOption,
-    const int *hiddenPowerIndex, const int *gender, const int *targetNature, const int *teraType,
-    const int *ability, uint64_t slotCount, int64_t *output, const int *ivEnable)
+    const uint32_t *counts, const int *flawlessCounts, const int *hpIvs, const int *attackIvs, const int *defenseIvs,
+    const int *spAttackIvs, const int *spDefenseIvs, const int *speedIvs, const int *abilityDraws,
+    const int *abilities, const int *gender, const int *targetNature, const int *characteristics,
+    const int *forms, uint64_t slotCount, int64_t *output, const int *frameOffsets)
 {
     const uint64_t *tables[12] = { p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11 };
     uint64_t partial[13];
@@ -132,20 +132,20 @@ int xSwSeedSearch(const uint64_t *p0, const uint64_t *p1, const uint64_t *p2, co
     int i, level, found = 0;
 
     for (i = 0; i < n; i++) {
-        slots[i].flawless = hp[i];
-        slots[i].ivs[0] = at[i];
-        slots[i].ivs[1] = spA[i];
-        slots[i].ivs[2] = df[i];
-        slots[i].ivs[3] = spe[i];
-        slots[i].ivs[4] = spa[i];
-        slots[i].ivs[5] = spd[i];
-        slots[i].ability_mode = hiddenPowerOption[i];
-        slots[i].ability = hiddenPowerIndex[i];
+        slots[i].flawless = flawlessCounts[i];
+        slots[i].ivs[0] = hpIvs[i];
+        slots[i].ivs[1] = attackIvs[i];
+        slots[i].ivs[2] = defenseIvs[i];
+        slots[i].ivs[3] = spAttackIvs[i];
+        slots[i].ivs[4] = spDefenseIvs[i];
+        slots[i].ivs[5] = speedIvs[i];
+        slots[i].ability_mode = abilityDraws[i];
+        slots[i].ability = abilities[i];
         slots[i].gender = gender[i];
         slots[i].nature = targetNature[i];
-        slots[i].characteristic = teraType[i];
-        slots[i].form = ability[i];
-        slots[i].offset = ivEnable[i];
+        slots[i].characteristic = characteristics[i];
+        slots[i].form = forms[i];
+        slots[i].offset = frameOffsets[i];
     }
 
     /* tables 11..1 are walked by an odometer, table 0 innermost; partial[k] is the XOR of the
