@@ -49,11 +49,11 @@ namespace SeedSearch {
 			HighBits[rd] ^= HighBits[r0];
 			return this;
 		}
-		public static BitMatrix Submatrix(BitMatrix mtx, int rowOff, int colFff, int row, int col) {
+		public static BitMatrix Submatrix(BitMatrix mtx, int rowOff, int colOff, int row, int col) {
 			BitMatrix ret = CreateZero(row);
 			for (int r = 0; r < row; r++) {
 				for (int c = 0; c < col; c++) {
-					_ = ret.SetBit(r, c, mtx.GetBit(rowOff + r, colFff + c));
+					_ = ret.SetBit(r, c, mtx.GetBit(rowOff + r, colOff + c));
 				}
 			}
 			return ret;
@@ -95,22 +95,22 @@ namespace SeedSearch {
 			}
 			return SetColumn(target, buff_t);
 		}
-		public static BitMatrix Xor(BitMatrix _i, BitMatrix _j) {
-			BitMatrix ret = new(_i);
-			for (int i = 0; i < _i.Size; i++) {
-				ret.HighBits[i] ^= _j.HighBits[i];
-				ret.LowBits[i] ^= _j.LowBits[i];
+		public static BitMatrix Xor(BitMatrix a, BitMatrix b) {
+			BitMatrix ret = new(a);
+			for (int i = 0; i < a.Size; i++) {
+				ret.HighBits[i] ^= b.HighBits[i];
+				ret.LowBits[i] ^= b.LowBits[i];
 			}
 			return ret;
 		}
 
-		public static BitMatrix Multiply(BitMatrix _i, BitMatrix _j) {
-			BitMatrix ret = CreateZero(_i.Size);
-			for (int r = 0; r < _i.Size; r++) {
+		public static BitMatrix Multiply(BitMatrix a, BitMatrix b) {
+			BitMatrix ret = CreateZero(a.Size);
+			for (int r = 0; r < a.Size; r++) {
 				for (int c = 0; c < 128; c++) {
 					byte x = 0;
-					for (int i = 0; i < _j.Size; i++) {
-						x ^= (byte)(_i.GetBit(r, i) & _j.GetBit(i, c));
+					for (int i = 0; i < b.Size; i++) {
+						x ^= (byte)(a.GetBit(r, i) & b.GetBit(i, c));
 					}
 					_ = ret.SetBit(r, c, x);
 				}
@@ -753,8 +753,8 @@ namespace SeedSearch {
 		public BitMatrix BasisMatrix;
 		public ulong[] BuildSpanTable(string seed_format, int[]? need) {
 			BasisMatrix = BitMatrix.BuildReducedMatrix(seed_format, need);
-			BitMatrix seed = BitMatrix.BuildMatrix(seed_format, need);
-			List<ulong> x = seed.GetKernelRows();
+			BitMatrix matrix = BitMatrix.BuildMatrix(seed_format, need);
+			List<ulong> x = matrix.GetKernelRows();
 
 			int n = x.Count;
 			int m = 1 << n;
@@ -775,7 +775,7 @@ namespace SeedSearch {
 			return result.ToArray();
 		}
 		public ulong Evaluate(string seed_format, int[]? need) {
-			byte[] shotData = BitMatrix.BuildBitVector(seed_format, need, 0, 9413281287807789659);
+			byte[] shotData = BitMatrix.BuildBitVector(seed_format, need, 0, Generator128.Multiplier);
 			ulong shotResult = 0;
 			for (int i = 0; i < shotData.Length; i++) {
 				if (shotData[i] != 0) {
