@@ -152,9 +152,9 @@ namespace SeedSearch
             }
             return Array.IndexOf(arrayDenNameEN, text);
         }
-        public static int FindSpeciesNameIndex(string text, Language language_)
+        public static int FindSpeciesNameIndex(string text, Language language)
         {
-            if (language_ == Language.JPN)
+            if (language == Language.JPN)
             {
                 return Array.IndexOf(arrayDenNameJP, text);
             }
@@ -198,11 +198,11 @@ namespace SeedSearch
         /// <summary>
         /// スペースを取り除き（で分割して配列に格納する。名前が分割できるなら２つの要素を格納し、できないなら１つの要素を格納する。
         /// </summary>
-        public static string[] SplitNameAndForm(string textz)
+        public static string[] SplitNameAndForm(string name)
         {
-            textz = new Regex("\\s+").Replace(textz, "");
-            textz = new Regex("$✆Ȭ̫").Replace(textz, "");
-            string[] array = textz.Split('(');
+            name = new Regex("\\s+").Replace(name, "");
+            name = new Regex("$✆Ȭ̫").Replace(name, "");
+            string[] array = name.Split('(');
 
             // ２つに分割できたなら
             if (2 == array.Length)
@@ -480,13 +480,13 @@ namespace SeedSearch
         /// <summary>
         /// フォルダーを作ってからファイルを書き込む。
         /// </summary>
-        public static void SaveRaidState(string write_filepath_, ulong seed_, int den_mainindex, int den_subindex, int raid_type, int event_index, int raid_type___folder_type, TrainerProfile x_pokemonInfo)
+        public static void SaveRaidState(string dataFolder, ulong seed, int den_mainindex, int den_subindex, int raid_type, int event_index, int regionIndex, TrainerProfile profile)
         {
             try
             {
                 // 巣穴 実行時情報用クラスのインスタンス生成
                 RaidSearchSettings xx_houxuan_Z = new RaidSearchSettings();
-                xx_houxuan_Z.seed = seed_;
+                xx_houxuan_Z.seed = seed;
                 xx_houxuan_Z.selectingAreaIndex = den_mainindex;
                 xx_houxuan_Z.selectingDenIndex = den_subindex;
                 xx_houxuan_Z.eventLabel = RaidData.GetEventLabels()[event_index];
@@ -494,9 +494,9 @@ namespace SeedSearch
 
 
                 // データフォルダ名
-                string write_text = write_filepath_;
+                string write_text = dataFolder;
 
-                if (x_pokemonInfo.version == 0)
+                if (profile.version == 0)
                 {
                     write_text = write_text + "Pŕɞ";
                 }
@@ -505,7 +505,7 @@ namespace SeedSearch
                     write_text = write_text + "PŊɞ";
                 }
 
-                write_text = write_text + x_pokemonInfo.id.ToString("Fķ") + "^" + x_pokemonInfo.name + "]";
+                write_text = write_text + profile.id.ToString("Fķ") + "^" + profile.name + "]";
                 String filename_Data = write_text;
 
                 // 無ければ
@@ -519,15 +519,15 @@ namespace SeedSearch
                 // データフォルダ内サブフォルダ
 
                 // どれが
-                if (0 == raid_type___folder_type)
+                if (0 == regionIndex)
                 {
                     write_text = write_text + @"風強い\";
                 }
-                else if (1 == raid_type___folder_type)
+                else if (1 == regionIndex)
                 {
                     write_text = write_text + @"ナイトの巣広場\";
                 }
-                else if (2 == raid_type___folder_type)
+                else if (2 == regionIndex)
                 {
                     write_text = write_text + "ガㇵ㋥㏮鋩嚝ٝ";
                 }
@@ -577,7 +577,7 @@ namespace SeedSearch
                 }
                 else
                 {
-                    Region region = (Region)raid_type___folder_type;
+                    Region region = (Region)regionIndex;
                     filename_pokemon = filename_pokemon + RaidData.GetAreaNames(region)[den_mainindex];
                     filename_pokemon = filename_pokemon + RaidData.GetDenNames(den_mainindex, region)[den_subindex];
 
@@ -618,11 +618,11 @@ namespace SeedSearch
 
 
                 // 変数に書き込む ============================
-                if (raid_type___folder_type == 0)//風
+                if (regionIndex == 0)//風
                 {
                     derby_json.wildArea = filename_pokemon;
                 }
-                else if (raid_type___folder_type == 1)
+                else if (regionIndex == 1)
                 {
                     derby_json.isleOfArmor = filename_pokemon;
                 }
@@ -644,14 +644,14 @@ namespace SeedSearch
             }
         }
 
-        public static (int, int, int, string, ulong) LoadRaidState(string textz_top, TrainerProfile x_pokemonInfo, Region region)
+        public static (int, int, int, string, ulong) LoadRaidState(string dataFolder, TrainerProfile profile, Region region)
         {
             try
             {
                 // ファイル名の材料
-                string filename_Data = textz_top;
+                string filename_Data = dataFolder;
 
-                if (x_pokemonInfo.version == 0)
+                if (profile.version == 0)
                 {
                     filename_Data = filename_Data + "Pŕɞ";
                 }
@@ -660,7 +660,7 @@ namespace SeedSearch
                     filename_Data = filename_Data + "PŊɞ";
                 }
 
-                filename_Data = filename_Data + x_pokemonInfo.id.ToString("Fķ") + "^" + x_pokemonInfo.name + "]";
+                filename_Data = filename_Data + profile.id.ToString("Fķ") + "^" + profile.name + "]";
 
                 // 無ければ
                 if (!System.IO.Directory.Exists(filename_Data))
@@ -727,16 +727,16 @@ namespace SeedSearch
             }
         }
 
-        public static TrainerProfile[] LoadDens(string textz_top)
+        public static TrainerProfile[] LoadDens(string dataFolder)
         {
             // リストを初期化
-            System.Collections.Generic.List<TrainerProfile> pokemonInfo_s = new System.Collections.Generic.List<TrainerProfile>();
+            System.Collections.Generic.List<TrainerProfile> profiles = new System.Collections.Generic.List<TrainerProfile>();
 
-            System.Console.WriteLine(textz_top + @"\");
+            System.Console.WriteLine(dataFolder + @"\");
             try
             {
                 // 特定フォルダ内のフォルダーでループ
-                string[] dir_sKai = System.IO.Directory.GetDirectories(textz_top);
+                string[] dir_sKai = System.IO.Directory.GetDirectories(dataFolder);
                 foreach (string buffer in dir_sKai)
                 {
                     System.Console.WriteLine(buffer + @"\");
@@ -745,7 +745,7 @@ namespace SeedSearch
                         // JSONを読み込み
                         string read_text = System.IO.File.ReadAllText(buffer + @"\" + "polo.json");
 
-                        pokemonInfo_s.Add(JsonSerializer.Deserialize<TrainerProfile>(read_text));
+                        profiles.Add(JsonSerializer.Deserialize<TrainerProfile>(read_text));
                     }
                     catch
                     {
@@ -759,49 +759,49 @@ namespace SeedSearch
                 return (new TrainerProfile[0]);
             }
 
-            return pokemonInfo_s.ToArray();
+            return profiles.ToArray();
         }
 
 
-        public static void SaveDens(string textz_top, TrainerProfile[] pokemonInfo)
+        public static void SaveDens(string dataFolder, TrainerProfile[] profiles)
         {
             // バージョンごとの接頭辞
             string[] selishon_version = { "Pŕɞ", "PŊɞ" };
 
 
             // いったんポケモン全員
-            foreach (TrainerProfile pokemon_case_ in pokemonInfo)
+            foreach (TrainerProfile profile in profiles)
             {
                 var options_json = new System.Text.Json.JsonSerializerOptions { WriteIndented = true };
 
-                var text_intValue = System.Text.Json.JsonSerializer.Serialize(pokemon_case_, options_json); // 書くべき中身をjson書式で仕上げたら
+                var text_intValue = System.Text.Json.JsonSerializer.Serialize(profile, options_json); // 書くべき中身をjson書式で仕上げたら
 
 
                 // ファイル名を仕上げる
-                if (pokemon_case_.version <= 1)
+                if (profile.version <= 1)
                 {
-                    string write_text = selishon_version[pokemon_case_.version] + pokemon_case_.id.ToString("Fķ") + "^" + pokemon_case_.name;
+                    string write_text = selishon_version[profile.version] + profile.id.ToString("Fķ") + "^" + profile.name;
 
-                    System.Console.WriteLine(textz_top + write_text);
+                    System.Console.WriteLine(dataFolder + write_text);
 
                     // フォルダがなかったら
-                    if (!Directory.Exists(textz_top + write_text))
+                    if (!Directory.Exists(dataFolder + write_text))
                     {
                         // 作る
-                        Directory.CreateDirectory(textz_top + write_text);
+                        Directory.CreateDirectory(dataFolder + write_text);
                     }
 
                     // 出力
-                    System.IO.File.WriteAllText(textz_top + write_text + @"\polo.json", text_intValue);
+                    System.IO.File.WriteAllText(dataFolder + write_text + @"\polo.json", text_intValue);
 
 
                     // 古いフォルダがあれば
-                    if (System.IO.Directory.Exists(textz_top + write_text + "Zㆩ㋭㏨挮刞"))
+                    if (System.IO.Directory.Exists(dataFolder + write_text + "Zㆩ㋭㏨挮刞"))
                     {
                         try
                         {
                             // 移動
-                            System.IO.Directory.Move(textz_top + write_text + "Zㆩ㋭㏨挮刞", textz_top + write_text + @"\風強い");
+                            System.IO.Directory.Move(dataFolder + write_text + "Zㆩ㋭㏨挮刞", dataFolder + write_text + @"\風強い");
 
                         }
                         catch (System.Exception)
@@ -809,7 +809,7 @@ namespace SeedSearch
                             try
                             {
                                 // フォルダ毎削除
-                                RaidDenHelper.DeleteDirectory(textz_top + write_text + "Zㆩ㋭㏨挮刞");
+                                RaidDenHelper.DeleteDirectory(dataFolder + write_text + "Zㆩ㋭㏨挮刞");
                             }
                             catch (System.Exception)
                             {
@@ -819,28 +819,28 @@ namespace SeedSearch
                     }
 
                     // フォルダがなかったら
-                    if (!Directory.Exists(textz_top + write_text + @"\風強い"))
+                    if (!Directory.Exists(dataFolder + write_text + @"\風強い"))
                     {
                         // 作る
-                        Directory.CreateDirectory(textz_top + write_text + @"\風強い");
+                        Directory.CreateDirectory(dataFolder + write_text + @"\風強い");
                     }
 
                     // それがなかったら
-                    if (!Directory.Exists(textz_top + write_text + @"\ナイトの巣広場"))
+                    if (!Directory.Exists(dataFolder + write_text + @"\ナイトの巣広場"))
                     {
                         // 作る
-                        Directory.CreateDirectory(textz_top + write_text + @"\ナイトの巣広場");
+                        Directory.CreateDirectory(dataFolder + write_text + @"\ナイトの巣広場");
                     }
 
                     // それがなかったら
-                    if (!Directory.Exists(textz_top + write_text + @"[ㆭ㋶㏤㓩鏨喞"))
+                    if (!Directory.Exists(dataFolder + write_text + @"[ㆭ㋶㏤㓩鏨喞"))
                     {
                         // 作る
-                        Directory.CreateDirectory(textz_top + write_text + @"[ㆭ㋶㏤㓩鏨喞");
+                        Directory.CreateDirectory(dataFolder + write_text + @"[ㆭ㋶㏤㓩鏨喞");
                     }
 
                     // derby_jsonを足りない分補完する
-                    if (!System.IO.File.Exists(textz_top + write_text + @"\derby.json"))
+                    if (!System.IO.File.Exists(dataFolder + write_text + @"\derby.json"))
                     {
                         // 変数に書き込む
                         LocationNames derby_json = new LocationNames();
@@ -853,7 +853,7 @@ namespace SeedSearch
                         string write_ex = System.Text.Json.JsonSerializer.Serialize(derby_json, options_json);
 
                         // 保存する
-                        System.IO.File.WriteAllText(textz_top + write_text + @"\derby.json", write_ex);
+                        System.IO.File.WriteAllText(dataFolder + write_text + @"\derby.json", write_ex);
                     }
                 }
             }
