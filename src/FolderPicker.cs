@@ -74,7 +74,7 @@ namespace SeedSearch
                     AddExtension = false,
                     CheckFileExists = false,
                     DereferenceLinks = true,
-                    Filter = "Folders|\n",
+                    Filter = FolderFilter,
                     InitialDirectory = initialDirectory,
                     Multiselect = false,
                     Title = title
@@ -99,13 +99,13 @@ namespace SeedSearch
 
             private static readonly Assembly winFormsAssembly = typeof(FileDialog).Assembly;
             private static readonly Type fileDialogType = winFormsAssembly.GetType("System.Windows.Forms.FileDialogNative+IFileDialog");
-            private static readonly MethodInfo createVistaDialogMethod = typeof(OpenFileDialog).GetMethod("CreateVistaDialog", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            private static readonly MethodInfo onBeforeVistaDialogMethod = typeof(OpenFileDialog).GetMethod("OnBeforeVistaDialog", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            private static readonly MethodInfo getOptionsMethod = typeof(FileDialog).GetMethod("GetOptions", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            private static readonly MethodInfo setOptionsMethod = fileDialogType.GetMethod("SetOptions", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            private static readonly MethodInfo createVistaDialogMethod = typeof(OpenFileDialog).GetMethod("CreateVistaDialog", AllInstance);
+            private static readonly MethodInfo onBeforeVistaDialogMethod = typeof(OpenFileDialog).GetMethod("OnBeforeVistaDialog", AllInstance);
+            private static readonly MethodInfo getOptionsMethod = typeof(FileDialog).GetMethod("GetOptions", AllInstance);
+            private static readonly MethodInfo setOptionsMethod = fileDialogType.GetMethod("SetOptions", AllInstance);
             private static readonly uint pickFoldersFlag = (uint)winFormsAssembly.GetType("System.Windows.Forms.FileDialogNative+FOS").GetField("FOS_PICKFOLDERS").GetValue(null);
             private static readonly ConstructorInfo eventSinkConstructor = winFormsAssembly.GetType("System.Windows.Forms.FileDialog+VISTADIALOGEVENTSINK")
-                .GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { typeof(FileDialog) }, null);
+                .GetConstructor(AllInstance, null, new Type[] { typeof(FileDialog) }, null);
 
             private static readonly MethodInfo adviseMethod = fileDialogType.GetMethod("Advise");
             private static readonly MethodInfo unadviseMethod = fileDialogType.GetMethod("Unadvise");

@@ -86,7 +86,7 @@ namespace SeedSearch
             return value << count | value >> 64 - count;
         }
 
-        private static ulong InitialState = 9413281287807789659UL;
+        private static ulong InitialState = Generator128.Multiplier;
 
         private static int RotateS1 = 37;
 
