@@ -718,8 +718,7 @@ namespace SeedSearch
                 read_Z = JsonSerializer.Deserialize<RaidSearchSettings>(read_text);
 
 
-                var aremasu = (read_Z.selectingAreaIndex, read_Z.selectingDenIndex, read_Z.raidType, read_Z.eventLabel, read_Z.seed);
-                return aremasu;
+                return (read_Z.selectingAreaIndex, read_Z.selectingDenIndex, read_Z.raidType, read_Z.eventLabel, read_Z.seed);
             }
             catch
             {

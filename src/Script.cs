@@ -43,20 +43,17 @@ namespace SeedSearch {
 			if (type == 2) {
 				return eventRaid.GetEventList(game)[event_id];
 			}
-			Den tmper = MaxRaidArea.GetAreaList(game, region)[mapID].DenList[denID];
-			return type != 0 ? tmper.Rare : tmper.Normal;
+			Den den = MaxRaidArea.GetAreaList(game, region)[mapID].DenList[denID];
+			return type != 0 ? den.Rare : den.Normal;
 		}
 		public static string[] GetEventLabels() {
-			string[] listEvent = eventRaid.GetEventLabelList().ToArray();
-			return listEvent;
+			return eventRaid.GetEventLabelList().ToArray();
 		}
 		public static string[] GetAreaNames(Region region = Region.WildArea) {
-			var listMap = MaxRaidArea.GetAreaList(Rom.Sword, region).Select(x => x.MapName.Translate(RaidDenHelper.currentLanguage)).ToList();
-			return listMap.ToArray();
+			return MaxRaidArea.GetAreaList(Rom.Sword, region).Select(x => x.MapName.Translate(RaidDenHelper.currentLanguage)).ToArray();
 		}
 		public static string[] GetDenNames(int mapID, Region region = Region.WildArea) {
-			var list = MaxRaidArea.GetAreaList(Rom.Sword, region).ToArray()[mapID].DenList.Select(x => x.Label).ToArray();
-			return list;
+			return MaxRaidArea.GetAreaList(Rom.Sword, region).ToArray()[mapID].DenList.Select(x => x.Label).ToArray();
 		}
 	}
 }

@@ -320,7 +320,7 @@ namespace SeedSearch
                     {
                         ((long*)nat.ToPointer())[i] = ((long*)output.ToPointer())[i];
                     }
-                    ulong totalRangeC = (ulong)totalRange /
+                    ulong totalRangeC = totalRange /
                             ((ulong)table0.Count * (ulong)table1.Count * 0x400);
                     Console.WriteLine("Total Range: " + totalRange.ToString());
                     Console.WriteLine("P0Count: " + table0.Count.ToString());
@@ -329,11 +329,11 @@ namespace SeedSearch
                     Console.WriteLine("P3Count: " + table3.Count.ToString());
                     Console.WriteLine("P4Count: " + table4.Count.ToString());
                     Console.WriteLine("P5Count: " + table5.Count.ToString());
-                    ulong jumpMax = (ulong)(totalRangeC / 1024) + 1;
+                    ulong jumpMax = (totalRangeC / 1024) + 1;
                     Console.WriteLine("Total Jump: " + jumpMax.ToString());
                     for (ulong j = 0; j < jumpMax; j++)
                     {
-                        Console.WriteLine("Initializing index " + (j * (ulong)0x400).ToString());
+                        Console.WriteLine("Initializing index " + (j * 0x400).ToString());
                         NativeSearch.cuSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts, flawlessCounts, hpIvs, attackIvs, defenseIvs,
                             spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender, targetNature, characteristics, forms, (ulong)Slots.Count, nat, frameOffsets, j);
                         if (*(long*)output.ToPointer() == 1)
@@ -483,11 +483,11 @@ namespace SeedSearch
 
         private string FitPattern(string pattern)
         {
-            int num = (int)BitMatrix.CountVariables(pattern, null);
+            int num = BitMatrix.CountVariables(pattern, null);
             if (num > 64)
             {
                 pattern = "D" + pattern;
-                num = (int)BitMatrix.CountVariables(pattern, null);
+                num = BitMatrix.CountVariables(pattern, null);
                 if (num > 64)
                 {
                     letterOffsets = new int[indeterminateBits + Slots[0].FlawlessCount + 20];
@@ -507,7 +507,7 @@ namespace SeedSearch
                         }
                     }
 
-                    num = (int)BitMatrix.CountVariables(pattern, letterOffsets);
+                    num = BitMatrix.CountVariables(pattern, letterOffsets);
                     if (num > 64)
                     {
                         int[] array = new int[pattern.Length];
