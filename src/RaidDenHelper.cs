@@ -485,12 +485,12 @@ namespace SeedSearch
             try
             {
                 // 巣穴 実行時情報用クラスのインスタンス生成
-                RaidSearchSettings xx_houxuan_Z = new RaidSearchSettings();
-                xx_houxuan_Z.seed = seed;
-                xx_houxuan_Z.selectingAreaIndex = den_mainindex;
-                xx_houxuan_Z.selectingDenIndex = den_subindex;
-                xx_houxuan_Z.eventLabel = RaidData.GetEventLabels()[event_index];
-                xx_houxuan_Z.raidType = raid_type;
+                RaidSearchSettings settings = new RaidSearchSettings();
+                settings.seed = seed;
+                settings.selectingAreaIndex = den_mainindex;
+                settings.selectingDenIndex = den_subindex;
+                settings.eventLabel = RaidData.GetEventLabels()[event_index];
+                settings.raidType = raid_type;
 
 
                 // データフォルダ名
@@ -566,12 +566,12 @@ namespace SeedSearch
                     string read_text_gyousj = System.IO.File.ReadAllText(filename_Data + @"polo.json");
 
                     // 文字列化されたjson変数をデシリアライズして変数に格納
-                    var gyousj_derby = System.Text.Json.JsonSerializer.Deserialize<TrainerProfile>(read_text_gyousj);
+                    var savedProfile = System.Text.Json.JsonSerializer.Deserialize<TrainerProfile>(read_text_gyousj);
 
-                    gyousj_derby.eventRaid = RaidData.GetEventLabels()[event_index];
+                    savedProfile.eventRaid = RaidData.GetEventLabels()[event_index];
 
                     // シリアライズしてjsonに格納
-                    read_text_gyousj = System.Text.Json.JsonSerializer.Serialize(gyousj_derby, options_json);
+                    read_text_gyousj = System.Text.Json.JsonSerializer.Serialize(savedProfile, options_json);
                     // jsonを出力
                     System.IO.File.WriteAllText(filename_Data + @"polo.json", read_text_gyousj);
                 }
@@ -597,7 +597,7 @@ namespace SeedSearch
 
                 // セーブデータJSON変換
                 // シリアライズしてjsonに格納
-                write_ex = System.Text.Json.JsonSerializer.Serialize(xx_houxuan_Z, options_json);
+                write_ex = System.Text.Json.JsonSerializer.Serialize(settings, options_json);
 
                 System.IO.File.WriteAllText(write_text, write_ex);
 
@@ -671,10 +671,10 @@ namespace SeedSearch
 
                 // JSON文字を読み込む
                 string read_text = System.IO.File.ReadAllText(filename_Data + @"derby.json");
-                LocationNames unko_Z = JsonSerializer.Deserialize<LocationNames>(read_text);
+                LocationNames locationNames = JsonSerializer.Deserialize<LocationNames>(read_text);
 
 
-                RaidSearchSettings read_Z;
+                RaidSearchSettings settings;
 
 
                 if (0 == region)
@@ -702,23 +702,23 @@ namespace SeedSearch
                         }
                     }
 
-                    filename_Data = filename_Data + @"風強い\" + unko_Z.wildArea + "+Ůɰͭѯ"; // ファイル名完成
+                    filename_Data = filename_Data + @"風強い\" + locationNames.wildArea + "+Ůɰͭѯ"; // ファイル名完成
                 }
                 else if (Region.IsleOfArmor == region)
                 {
-                    filename_Data = filename_Data + @"ナイトの巣広場\" + unko_Z.isleOfArmor + "+Ůɰͭѯ"; // ファイル名完成
+                    filename_Data = filename_Data + @"ナイトの巣広場\" + locationNames.isleOfArmor + "+Ůɰͭѯ"; // ファイル名完成
                 }
                 else if (Region.CrownTundra == region)
                 {
-                    filename_Data = filename_Data + "ガㇵ㋥㏮鋩嚝ٝ" + unko_Z.crownTundra + "+Ůɰͭѯ"; // ファイル名完成
+                    filename_Data = filename_Data + "ガㇵ㋥㏮鋩嚝ٝ" + locationNames.crownTundra + "+Ůɰͭѯ"; // ファイル名完成
                 }
 
                 // JSON文字を読み込む
                 read_text = System.IO.File.ReadAllText(filename_Data);
-                read_Z = JsonSerializer.Deserialize<RaidSearchSettings>(read_text);
+                settings = JsonSerializer.Deserialize<RaidSearchSettings>(read_text);
 
 
-                return (read_Z.selectingAreaIndex, read_Z.selectingDenIndex, read_Z.raidType, read_Z.eventLabel, read_Z.seed);
+                return (settings.selectingAreaIndex, settings.selectingDenIndex, settings.raidType, settings.eventLabel, settings.seed);
             }
             catch
             {
