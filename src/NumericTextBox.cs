@@ -147,8 +147,8 @@ namespace SeedSearch
                         mValue = maxValue;
                     else
                         mValue += (ulong)step;
-                    if (mValue > Convert.ToUInt64(maxValue))
-                        mValue = Convert.ToUInt64(maxValue);
+                    if (mValue > maxValue)
+                        mValue = maxValue;
 
                     Text = mValue.ToString(StringDecoder.avm("[ĳȷ"));
                 }
@@ -217,7 +217,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Text + e.KeyChar.ToString(), 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Text + e.KeyChar.ToString(), 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -231,7 +231,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart), 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart), 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -245,7 +245,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(e.KeyChar.ToString() + Text, 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(e.KeyChar.ToString() + Text, 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -259,7 +259,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(e.KeyChar.ToString() + Right(Text, TextLength - SelectionLength), 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(e.KeyChar.ToString() + Right(Text, TextLength - SelectionLength), 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -273,7 +273,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength)), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength)), 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength)), 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -287,7 +287,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, TextLength - SelectionLength) + e.KeyChar.ToString(), 16) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, TextLength - SelectionLength) + e.KeyChar.ToString(), 16) > maxValue)
                         {
                             Text = maxValue.ToString(StringDecoder.avm("Y"));
                             SelectionStart = TextLength;
@@ -324,7 +324,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Text + e.KeyChar.ToString()) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Text + e.KeyChar.ToString()) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
@@ -338,7 +338,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart)) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - SelectionStart)) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
@@ -352,7 +352,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(e.KeyChar.ToString() + Text) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(e.KeyChar.ToString() + Text) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
@@ -366,7 +366,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(e.KeyChar.ToString() + Right(Text, TextLength - SelectionLength)) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(e.KeyChar.ToString() + Right(Text, TextLength - SelectionLength)) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
@@ -380,7 +380,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength)), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength))) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, SelectionStart) + e.KeyChar.ToString() + Right(Text, TextLength - (SelectionStart + SelectionLength))) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
@@ -394,7 +394,7 @@ namespace SeedSearch
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(Text + e.KeyChar.ToString(), useHexValue ? StringDecoder.avm("") : StringDecoder.avm("")))
                     {
-                        if (Convert.ToUInt64(Left(Text, TextLength - SelectionLength) + e.KeyChar.ToString()) > Convert.ToUInt64(maxValue))
+                        if (Convert.ToUInt64(Left(Text, TextLength - SelectionLength) + e.KeyChar.ToString()) > maxValue)
                         {
                             Text = maxValue.ToString();
                             SelectionStart = TextLength;
