@@ -125,37 +125,37 @@ namespace SeedSearch
 
             ulong totalRange = ComputeCount();
 
-            IntPtr ivEnable = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hp = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr at = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spA = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr df = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spe = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spa = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr spd = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hiddenPowerIndex = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr frameOffsets = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr flawlessCounts = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr hpIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr attackIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr defenseIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr spAttackIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr spDefenseIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr speedIvs = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr abilities = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
             IntPtr gender = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr hiddenPowerOption = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr abilityDraws = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
             IntPtr targetNature = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr teraType = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
-            IntPtr ability = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr characteristics = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
+            IntPtr forms = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(int)) * Slots.Count);
 
             for (int i = 0; i < Slots.Count; i++)
             {
-                ((int*)ability.ToPointer())[i] = Slots[i].fz;
-                ((int*)ivEnable.ToPointer())[i] = Slots[i].fy;
-                ((int*)hp.ToPointer())[i] = Slots[i].gg;
-                ((int*)at.ToPointer())[i] = Slots[i].ga;
-                ((int*)spA.ToPointer())[i] = Slots[i].gb;
-                ((int*)df.ToPointer())[i] = Slots[i].gc;
-                ((int*)spe.ToPointer())[i] = Slots[i].gd;
-                ((int*)spa.ToPointer())[i] = Slots[i].ge;
-                ((int*)spd.ToPointer())[i] = Slots[i].gf;
-                ((int*)hiddenPowerOption.ToPointer())[i] = Slots[i].gi;
-                ((int*)hiddenPowerIndex.ToPointer())[i] = Slots[i].gj;
-                ((int*)gender.ToPointer())[i] = Slots[i].gk ? 1 : 0;
-                ((int*)targetNature.ToPointer())[i] = Slots[i].gh;
-                ((int*)teraType.ToPointer())[i] = Slots[i].gl;
+                ((int*)forms.ToPointer())[i] = Slots[i].Form;
+                ((int*)frameOffsets.ToPointer())[i] = Slots[i].FrameOffset;
+                ((int*)flawlessCounts.ToPointer())[i] = Slots[i].FlawlessCount;
+                ((int*)hpIvs.ToPointer())[i] = Slots[i].HpIv;
+                ((int*)attackIvs.ToPointer())[i] = Slots[i].AttackIv;
+                ((int*)defenseIvs.ToPointer())[i] = Slots[i].DefenseIv;
+                ((int*)spAttackIvs.ToPointer())[i] = Slots[i].SpAttackIv;
+                ((int*)spDefenseIvs.ToPointer())[i] = Slots[i].SpDefenseIv;
+                ((int*)speedIvs.ToPointer())[i] = Slots[i].SpeedIv;
+                ((int*)abilityDraws.ToPointer())[i] = Slots[i].AbilityDraw;
+                ((int*)abilities.ToPointer())[i] = Slots[i].Ability;
+                ((int*)gender.ToPointer())[i] = Slots[i].GenderDrawn ? 1 : 0;
+                ((int*)targetNature.ToPointer())[i] = Slots[i].Nature;
+                ((int*)characteristics.ToPointer())[i] = Slots[i].Characteristic;
             }
             
             IntPtr p0 = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(ulong)) * table0.Count);
@@ -243,46 +243,46 @@ namespace SeedSearch
                 counts2 = RaidDenHelper.ReadStructs(counts, counts2);
 
                 int[] resultEV = new int[Slots.Count];
-                resultEV = RaidDenHelper.ReadStructs(ivEnable, resultEV);
+                resultEV = RaidDenHelper.ReadStructs(frameOffsets, resultEV);
 
                 int[] resultha = new int[Slots.Count];
-                resultha = RaidDenHelper.ReadStructs(hp, resultha);
+                resultha = RaidDenHelper.ReadStructs(flawlessCounts, resultha);
 
                 int[] resultAt = new int[Slots.Count];
-                resultAt = RaidDenHelper.ReadStructs(at, resultAt);
+                resultAt = RaidDenHelper.ReadStructs(hpIvs, resultAt);
 
                 int[] resultSA = new int[Slots.Count];
-                resultSA = RaidDenHelper.ReadStructs(spA, resultSA);
+                resultSA = RaidDenHelper.ReadStructs(attackIvs, resultSA);
 
                 int[] resultdf = new int[Slots.Count];
-                resultdf = RaidDenHelper.ReadStructs(df, resultdf);
+                resultdf = RaidDenHelper.ReadStructs(defenseIvs, resultdf);
 
                 int[] resultSe = new int[Slots.Count];
-                resultSe = RaidDenHelper.ReadStructs(spe, resultSe);
+                resultSe = RaidDenHelper.ReadStructs(spAttackIvs, resultSe);
 
                 int[] resultSa = new int[Slots.Count];
-                resultSa = RaidDenHelper.ReadStructs(spa, resultSa);
+                resultSa = RaidDenHelper.ReadStructs(spDefenseIvs, resultSa);
 
                 int[] resultSd = new int[Slots.Count];
-                resultSd = RaidDenHelper.ReadStructs(spd, resultSd);
+                resultSd = RaidDenHelper.ReadStructs(speedIvs, resultSd);
 
                 int[] results = new int[Slots.Count];
-                results = RaidDenHelper.ReadStructs(hiddenPowerIndex, results);
+                results = RaidDenHelper.ReadStructs(abilities, results);
 
                 int[] results2 = new int[Slots.Count];
                 results2 = RaidDenHelper.ReadStructs(gender, results2);
 
                 int[] hiddenPOption = new int[Slots.Count];
-                hiddenPOption = RaidDenHelper.ReadStructs(hiddenPowerOption, hiddenPOption);
+                hiddenPOption = RaidDenHelper.ReadStructs(abilityDraws, hiddenPOption);
 
                 int[] results3 = new int[Slots.Count];
                 results3 = RaidDenHelper.ReadStructs(targetNature, results3);
 
                 int[] results4 = new int[Slots.Count];
-                results4 = RaidDenHelper.ReadStructs(teraType, results4);
+                results4 = RaidDenHelper.ReadStructs(characteristics, results4);
 
                 int[] results5 = new int[Slots.Count];
-                results5 = RaidDenHelper.ReadStructs(ability, results5);
+                results5 = RaidDenHelper.ReadStructs(forms, results5);
 
                 ulong[] count = { (ulong)Slots.Count };
 
@@ -320,7 +320,7 @@ namespace SeedSearch
                     {
                         ((long*)nat.ToPointer())[i] = ((long*)output.ToPointer())[i];
                     }
-                    ulong totalRangeC = (ulong)totalRange /
+                    ulong totalRangeC = totalRange /
                             ((ulong)table0.Count * (ulong)table1.Count * 0x400);
                     Console.WriteLine("Total Range: " + totalRange.ToString());
                     Console.WriteLine("P0Count: " + table0.Count.ToString());
@@ -329,13 +329,13 @@ namespace SeedSearch
                     Console.WriteLine("P3Count: " + table3.Count.ToString());
                     Console.WriteLine("P4Count: " + table4.Count.ToString());
                     Console.WriteLine("P5Count: " + table5.Count.ToString());
-                    ulong jumpMax = (ulong)(totalRangeC / 1024) + 1;
+                    ulong jumpMax = (totalRangeC / 1024) + 1;
                     Console.WriteLine("Total Jump: " + jumpMax.ToString());
                     for (ulong j = 0; j < jumpMax; j++)
                     {
-                        Console.WriteLine("Initializing index " + (j * (ulong)0x400).ToString());
-                        NativeSearch.cuSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts, hp, at, spA, df,
-                            spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender, targetNature, teraType, ability, (ulong)Slots.Count, nat, ivEnable, j);
+                        Console.WriteLine("Initializing index " + (j * 0x400).ToString());
+                        NativeSearch.cuSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts, flawlessCounts, hpIvs, attackIvs, defenseIvs,
+                            spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender, targetNature, characteristics, forms, (ulong)Slots.Count, nat, frameOffsets, j);
                         if (*(long*)output.ToPointer() == 1)
                         {
                             //set nat to 1
@@ -368,19 +368,19 @@ namespace SeedSearch
                 else if (Environment.Is64BitProcess)
                 {
                     NativeSearch.xSwSeedSearch(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts,
-                        hp, at, spA, df, spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender,
-                        targetNature, teraType, ability, (ulong)Slots.Count, output, ivEnable);
+                        flawlessCounts, hpIvs, attackIvs, defenseIvs, spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender,
+                        targetNature, characteristics, forms, (ulong)Slots.Count, output, frameOffsets);
                 }
                 else
                 {
                     NativeSearch.SeedSearch32(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, counts,
-                        hp, at, spA, df, spe, spa, spd, hiddenPowerOption, hiddenPowerIndex, gender,
-                        targetNature, teraType, ability, (ulong)Slots.Count, output, ivEnable);
+                        flawlessCounts, hpIvs, attackIvs, defenseIvs, spAttackIvs, spDefenseIvs, speedIvs, abilityDraws, abilities, gender,
+                        targetNature, characteristics, forms, (ulong)Slots.Count, output, frameOffsets);
                 }
             }
             //After the search the Marshal commands free the memory we asked the computer to
             //prepare for the method.
-            Marshal.FreeCoTaskMem(ivEnable);
+            Marshal.FreeCoTaskMem(frameOffsets);
             Marshal.FreeCoTaskMem(counts);
             Marshal.FreeCoTaskMem(p0);
             Marshal.FreeCoTaskMem(p1);
@@ -394,33 +394,33 @@ namespace SeedSearch
             Marshal.FreeCoTaskMem(p9);
             Marshal.FreeCoTaskMem(p10);
             Marshal.FreeCoTaskMem(p11);
-            Marshal.FreeCoTaskMem(hp);
-            Marshal.FreeCoTaskMem(ability);
-            Marshal.FreeCoTaskMem(hiddenPowerIndex);
-            Marshal.FreeCoTaskMem(teraType);
-            Marshal.FreeCoTaskMem(hiddenPowerOption);
-            Marshal.FreeCoTaskMem(at);
+            Marshal.FreeCoTaskMem(flawlessCounts);
+            Marshal.FreeCoTaskMem(forms);
+            Marshal.FreeCoTaskMem(abilities);
+            Marshal.FreeCoTaskMem(characteristics);
+            Marshal.FreeCoTaskMem(abilityDraws);
+            Marshal.FreeCoTaskMem(hpIvs);
             Marshal.FreeCoTaskMem(gender);
-            Marshal.FreeCoTaskMem(df);
+            Marshal.FreeCoTaskMem(defenseIvs);
             Marshal.FreeCoTaskMem(targetNature);
-            Marshal.FreeCoTaskMem(spa);
-            Marshal.FreeCoTaskMem(spe);
-            Marshal.FreeCoTaskMem(spd);
-            Marshal.FreeCoTaskMem(spA);
+            Marshal.FreeCoTaskMem(spDefenseIvs);
+            Marshal.FreeCoTaskMem(spAttackIvs);
+            Marshal.FreeCoTaskMem(speedIvs);
+            Marshal.FreeCoTaskMem(attackIvs);
         }
 
         private bool HasFixedOption()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            return Slots[first ? 0 : 1].gi == 2;
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            return Slots[first ? 0 : 1].AbilityDraw == 2;
         }
 
         private bool IsSingleOption()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            if (Slots[first ? 0 : 1].gi != 0)
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            if (Slots[first ? 0 : 1].AbilityDraw != 0)
             {
-                return Slots[first ? 0 : 1].gj == 1;
+                return Slots[first ? 0 : 1].Ability == 1;
             }
 
             return true;
@@ -428,8 +428,8 @@ namespace SeedSearch
 
         private bool HasExtraBit()
         {
-            bool first = TotalLength == 6 - Slots[0].gg;
-            return Slots[first ? 0 : 1].gk;
+            bool first = TotalLength == 6 - Slots[0].FlawlessCount;
+            return Slots[first ? 0 : 1].GenderDrawn;
         }
 
         private int FixedCount()
@@ -448,12 +448,12 @@ namespace SeedSearch
             if (indeterminateBits == 31)
             {
                 text = "{";
-                text += new string('3', Slots[0].gg + indeterminateBits);
+                text += new string('3', Slots[0].FlawlessCount + indeterminateBits);
             }
             else
             {
                 text = "`";
-                text += new string('3', Slots[0].gg + indeterminateBits);
+                text += new string('3', Slots[0].FlawlessCount + indeterminateBits);
                 text += new string('5', FixedCount());
                 text += new string('x', ExtraCount());
                 if (!HasFixedOption())
@@ -483,31 +483,31 @@ namespace SeedSearch
 
         private string FitPattern(string pattern)
         {
-            int num = (int)BitMatrix.CountVariables(pattern, null);
+            int num = BitMatrix.CountVariables(pattern, null);
             if (num > 64)
             {
                 pattern = "D" + pattern;
-                num = (int)BitMatrix.CountVariables(pattern, null);
+                num = BitMatrix.CountVariables(pattern, null);
                 if (num > 64)
                 {
-                    letterOffsets = new int[indeterminateBits + Slots[0].gg + 20];
+                    letterOffsets = new int[indeterminateBits + Slots[0].FlawlessCount + 20];
                     for (int i = 0; i < FixedCount(); i++)
                     {
                         if (Flags != null && (Flags[i] & 1) != 0)
                         {
-                            letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 1;
+                            letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 1;
                             if ((Flags[i] & 2) != 0)
                             {
-                                letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 2;
+                                letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 2;
                                 if ((Flags[i] & 4) != 0)
                                 {
-                                    letterOffsets[indeterminateBits + Slots[0].gg + 3 + i] = 3;
+                                    letterOffsets[indeterminateBits + Slots[0].FlawlessCount + 3 + i] = 3;
                                 }
                             }
                         }
                     }
 
-                    num = (int)BitMatrix.CountVariables(pattern, letterOffsets);
+                    num = BitMatrix.CountVariables(pattern, letterOffsets);
                     if (num > 64)
                     {
                         int[] array = new int[pattern.Length];
@@ -522,7 +522,7 @@ namespace SeedSearch
 
                         num -= 9;
                         array[array.Length - 1] = 254;
-                        for (int k = 4; k < 4 + indeterminateBits + Slots[0].gg; k++)
+                        for (int k = 4; k < 4 + indeterminateBits + Slots[0].FlawlessCount; k++)
                         {
                             if (num > 64)
                             {
@@ -621,13 +621,13 @@ namespace SeedSearch
             int pos = 3; //scan position in the pattern
             list.Add(new List<ulong>());
             Console.WriteLine("Populating Middle Layers");
-            while (pos < indeterminateBits + Slots[0].gg + 3)
+            while (pos < indeterminateBits + Slots[0].FlawlessCount + 3)
             {
                 if (pos < filterPattern.Length && filterPattern[pos] != 'x')
                 {
-                    if (pos == indeterminateBits + Slots[0].gg + 2 || indeterminateBits == 0)
+                    if (pos == indeterminateBits + Slots[0].FlawlessCount + 2 || indeterminateBits == 0)
                     {
-                        int[] arrr = Slots[0].gn();
+                        int[] arrr = Slots[0].GetIvs();
 
                         for (int j = 0; j < arrr.Length; j++)
                         {
@@ -641,9 +641,9 @@ namespace SeedSearch
                     }
                     else
                     {
-                        int[] arrr = Slots[0].gn();
+                        int[] arrr = Slots[0].GetIvs();
 
-                        for (int j = 0; j < arrr.Length && Slots[0].gg != 1; j++)
+                        for (int j = 0; j < arrr.Length && Slots[0].FlawlessCount != 1; j++)
                         {
                             if (arrr[j] == 31)
                             {
@@ -677,20 +677,20 @@ namespace SeedSearch
                 pos = pos + (TotalLength - 6);
             }
             Console.WriteLine("Populating Last Layers");
-            if (TotalLength == 6 - Slots[0].gg)
+            if (TotalLength == 6 - Slots[0].FlawlessCount)
             {
-                if (Slots[0].gi != 2)
+                if (Slots[0].AbilityDraw != 2)
                 {
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        if (Slots[0].gj == -1 || (Slots[0].gi != 0 && Slots[0].gj != 1))
+                        if (Slots[0].Ability == -1 || (Slots[0].AbilityDraw != 0 && Slots[0].Ability != 1))
                         {
                             list[list.Count - 1].Add(0 & GetBitMask(filterPattern[pos]));
                             list[list.Count - 1].Add(1 & GetBitMask(filterPattern[pos]));
                         }
                         else
                         {
-                            list[list.Count - 1].Add((ulong)Slots[0].gj & GetBitMask(filterPattern[pos]));
+                            list[list.Count - 1].Add((ulong)Slots[0].Ability & GetBitMask(filterPattern[pos]));
                         }
                         list.Add(new List<ulong>());
                     }
@@ -700,17 +700,17 @@ namespace SeedSearch
                     --pos;
                 }
 
-                if (Slots[0].gk)
+                if (Slots[0].GenderDrawn)
                 {
                     ++pos;
                 }
 
-                if (filterPattern.Length > pos && !(Slots[0].gi == 1 && Slots[0].gj != 1))
+                if (filterPattern.Length > pos && !(Slots[0].AbilityDraw == 1 && Slots[0].Ability != 1))
                 {
                     ++pos;
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        list[list.Count - 1].Add((ulong)Slots[0].gh & GetBitMask(filterPattern[pos]));
+                        list[list.Count - 1].Add((ulong)Slots[0].Nature & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(25 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(26 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(27 & GetBitMask(filterPattern[pos]));
@@ -726,18 +726,18 @@ namespace SeedSearch
             else
             {
 
-                if (Slots[1].gi != 2)
+                if (Slots[1].AbilityDraw != 2)
                 {
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        if (Slots[1].gj == -1 || (Slots[1].gi != 0 && Slots[1].gj != 1))
+                        if (Slots[1].Ability == -1 || (Slots[1].AbilityDraw != 0 && Slots[1].Ability != 1))
                         {
                             list[list.Count - 1].Add(0 & GetBitMask(filterPattern[pos]));
                             list[list.Count - 1].Add(1 & GetBitMask(filterPattern[pos]));
                         }
                         else
                         {
-                            list[list.Count - 1].Add((ulong)Slots[1].gj & GetBitMask(filterPattern[pos]));
+                            list[list.Count - 1].Add((ulong)Slots[1].Ability & GetBitMask(filterPattern[pos]));
                         }
                         list.Add(new List<ulong>());
                     }
@@ -747,17 +747,17 @@ namespace SeedSearch
                     --pos;
                 }
 
-                if (Slots[1].gk)
+                if (Slots[1].GenderDrawn)
                 {
                     ++pos;
                 }
 
-                if (filterPattern.Length > pos && !(Slots[1].gi == 1 && Slots[1].gj != 1))
+                if (filterPattern.Length > pos && !(Slots[1].AbilityDraw == 1 && Slots[1].Ability != 1))
                 {
                     ++pos;
                     if (pos < filterPattern.Length && filterPattern[pos] != 'x' && filterPattern[pos] != 'f')
                     {
-                        list[list.Count - 1].Add((ulong)Slots[1].gh & GetBitMask(filterPattern[pos]));
+                        list[list.Count - 1].Add((ulong)Slots[1].Nature & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(25 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(26 & GetBitMask(filterPattern[pos]));
                         list[list.Count - 1].Add(27 & GetBitMask(filterPattern[pos]));
