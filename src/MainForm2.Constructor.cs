@@ -256,31 +256,22 @@ namespace SeedSearch
             {
                 CharacteristicPairs = engCharacteristics;
             }
-            List<string> inText;
-            inText = CharacteristicPairs.Select(t => t.Item2).ToList();
+            List<string> inText = CharacteristicPairs.Select(t => t.Item2).ToList();
 
             Slot1CharacteristicBox.Items.Clear();
-            object[] A1;
-            A1 = inText.ToArray();
-            Slot1CharacteristicBox.Items.AddRange(A1);
+            Slot1CharacteristicBox.Items.AddRange(inText.ToArray());
             Slot1CharacteristicBox.SelectedIndex = 0;
 
             Slot2CharacteristicBox.Items.Clear();
-            object[] A2;
-            A2 = inText.ToArray();
-            Slot2CharacteristicBox.Items.AddRange(A2);
+            Slot2CharacteristicBox.Items.AddRange(inText.ToArray());
             Slot2CharacteristicBox.SelectedIndex = 0;
 
             Slot3CharacteristicBox.Items.Clear();
-            object[] A3;
-            A3 = inText.ToArray();
-            Slot3CharacteristicBox.Items.AddRange(A3);
+            Slot3CharacteristicBox.Items.AddRange(inText.ToArray());
             Slot3CharacteristicBox.SelectedIndex = 0;
 
             Slot4CharacteristicBox.Items.Clear();
-            object[] A4;
-            A4 = inText.ToArray();
-            Slot4CharacteristicBox.Items.AddRange(A4);
+            Slot4CharacteristicBox.Items.AddRange(inText.ToArray());
             Slot4CharacteristicBox.SelectedIndex = 0;
 
 

@@ -206,10 +206,10 @@ namespace SeedSearch
 				Slot2FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
 				Slot3FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
 				Slot4FlawlessCount.ReadOnly = autoIvMenuItem.Checked;
-				Slot1FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
-				Slot2FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
-				Slot3FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
-				Slot4FlawlessCount.Increment = (decimal)(autoIvMenuItem.Checked ? 0 : 1);
+				Slot1FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+				Slot2FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+				Slot3FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
+				Slot4FlawlessCount.Increment = autoIvMenuItem.Checked ? 0 : 1;
 				if (autoIvMenuItem.Checked)
 				{
 					RefreshCheckboxes();

@@ -984,7 +984,7 @@ namespace SeedSearch
 			if (this.useDenListMenuItem.Checked)
 			{
 				this.Slot1IndexBox.SelectedIndex = this.Species1Forms[this.PrimaryCombo.SelectedIndex].Hidden;
-				this.Slot1FlawlessCount.Value = (decimal)this.Species1Forms[this.PrimaryCombo.SelectedIndex].FlawlessIV;
+				this.Slot1FlawlessCount.Value = this.Species1Forms[this.PrimaryCombo.SelectedIndex].FlawlessIV;
 				this.hiddenLocks[0] = this.Species1Forms[this.PrimaryCombo.SelectedIndex].HiddenLock;
 			}
 			if ((this.useDenListMenuItem.Checked ? (this.Species1Forms[this.PrimaryCombo.SelectedIndex].Hidden == 1) : (this.Slot1IndexBox.SelectedIndex == 1)))

@@ -67,7 +67,7 @@ namespace SeedSearch
 					}
 				}
 			}
-			list.AddRange((IEnumerable<string>)RaidData.GetEventLabels());
+			list.AddRange(RaidData.GetEventLabels());
 			LocationCombo.DataSource = list;
 			AreaCombo.Items.AddRange(RaidData.GetAreaNames(SelectedRegion));
 			AreaCombo.Items.AddRange(RaidData.GetEventLabels());

@@ -31,7 +31,7 @@ namespace SeedSearch
             if (useDenListMenuItem.Checked)
             {
                 Slot2IndexBox.SelectedIndex = Species2Forms[SecondaryCombo.SelectedIndex].Hidden;
-                Slot2FlawlessCount.Value = (decimal)Species2Forms[SecondaryCombo.SelectedIndex].FlawlessIV;
+                Slot2FlawlessCount.Value = Species2Forms[SecondaryCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[1] = Species2Forms[SecondaryCombo.SelectedIndex].HiddenLock;
             }
 
@@ -84,7 +84,7 @@ namespace SeedSearch
             if (useDenListMenuItem.Checked)
             {
                 Slot3IndexBox.SelectedIndex = Species3Forms[TertiaryCombo.SelectedIndex].Hidden;
-                Slot3FlawlessCount.Value = (decimal)Species3Forms[TertiaryCombo.SelectedIndex].FlawlessIV;
+                Slot3FlawlessCount.Value = Species3Forms[TertiaryCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[2] = Species3Forms[TertiaryCombo.SelectedIndex].HiddenLock;
             }
 
@@ -521,7 +521,7 @@ namespace SeedSearch
             if (useDenListMenuItem.Checked)
             {
                 Slot4IndexBox.SelectedIndex = Species3Forms[fourthCombo.SelectedIndex].Hidden;
-                Slot4FlawlessCount.Value = (decimal)Species3Forms[fourthCombo.SelectedIndex].FlawlessIV;
+                Slot4FlawlessCount.Value = Species3Forms[fourthCombo.SelectedIndex].FlawlessIV;
                 hiddenLocks[3] = Species3Forms[fourthCombo.SelectedIndex].HiddenLock;
             }
 
